@@ -1,0 +1,117 @@
+using System;
+using System.Drawing;
+using Hand.Fendevio.Lambda;
+using Hand.Fendevio.Lambda.Print;
+using Hand.Fendevio.Common;
+using Hand.Fendevio.OutRec;
+using Microsoft.VisualBasic;
+
+namespace Hand.Fendevio.Hojin29
+{
+    /// <summary>
+    /// Prints the 別表一（一の二） sheet for consolidated companies; same rules as the ordinary sheet, but
+    /// with H01020 item numbers.
+    /// </summary>
+    class PrintH01021 : PrintClass
+    {
+        public PrintH01021(string id_, DataManager dm_)
+            : base(id_, dm_)
+        {
+            DrawClasses.Add( new DrawH01021( ID, PrintHojin.PRINTDATADLL, dm_ ) );
+        }
+
+        // 別表一（一の二）連結法人の確定申告書
+        private class DrawH01021 : HojinDrawClass
+        {
+            private string ID_;
+
+            public DrawH01021(string id_, string printdll_, DataManager dm_)
+                : base(id_, printdll_, dm_)
+            {
+                this.ID_ = id_;
+                this.onJyokenZero += Zero;
+                this.onJudgeJyoken += JokenPrint;
+                // Same left shift as the ordinary sheet.
+                base.Margin = new PointF( -1.5f, 0.0F);
+            }
+
+            private bool Zero(FieldNameClass fieldname_, DataManager dm_, int recno_)
+            {
+                switch ( fieldname_.ToString() )
+                {
+                    case "H01020_T_1_2_17":     // 検算欄が中間申告の場合印字しない
+                        return dm_[ "X_SHINKOKUKBNkubunCD" ].I == 3;
+
+                    case "H01020_T_3_1_6":  // 確定欠損額について × 発展欠損金額 ＝   0
+                        // The deficit-related line is hidden whenever H01020_T_3_1_5 is non-zero.
+                        return dm_[ "H01020_T_3_1_5" ].C != 0;
+
+                }
+                return false;
+            }
+            private void JokenPrint( ref OutRecClass outrec_ , DataManager dm_ , int recno_ )
+            {
+                switch( outrec_.FieldName.ToString() )
+                {
+                case "X_SEIRIBANGO":
+                    string s = Strings.StrConv( outrec_.Text[0].Replace( "　", "  " ), VbStrConv.Narrow, 0 );
+                    outrec_.Text[0] = s.PadRight( outrec_.OutFormat.固定桁数 );
+                    break;
+                        
+                case "H02000_T_1_2_8":
+                    outrec_.IsPrint = ( dm_[ "K01000_T_1_1_19" ].I == 0 && dm_[ "K01000_T_1_1_20" ].I == 0 && dm_[ "K01000_T_1_1_41" ].I == 0);    // 事実上の期限超過の修正申告の場合に印字しない
+                    break;
+
+                case "K01000_T_1_1_1": //青色・白色のフラグ
+                    outrec_.Text[0] = ( dm_["K01000_T_1_1_1"].I == 1 ? "白色申告" : "青色申告" );
+                    break;
+
+                case "K01000_T_1_1_54":
+                    outrec_.IsPrint = dm_[ "K01000_T_4_1_1" ].I == 0;
+                    break;
+
+                case "X_DAIHYONMKN":
+                    // Representative and accountant fields are hidden when their H01020_T_5 flag
+                    // is non-zero.
+                    outrec_.IsPrint = dm_[ "H01020_T_5_1_4" ].C == 0;
+                    break;
+                    
+                case "X_DAIHYONM":
+                    outrec_.IsPrint = dm_[ "H01020_T_5_1_1" ].C == 0;
+                    break;
+                        
+                case "X_KEIRSEKININSHA":
+                    outrec_.IsPrint = dm_[ "H01020_T_5_1_2" ].C == 0;
+                    break;
+
+                case "X_ZEIRISHIJIMUSYONM":
+                    outrec_.IsPrint = dm_[ "H01020_T_5_1_5" ].C == 0;
+                    break;
+
+                case "X_ZEIRISHIKATAGAKI":
+                case "X_ZEIRISHINM":
+                case "X_ZEIRISHITYOKUSETUZYUNIN":
+                    outrec_.IsPrint = dm_[ "H01020_T_5_1_3" ].C == 0;
+                    break;
+
+                case "H01020_T_4_2_3":  // 功績欠損金の繰戻し(要or不要)があれば効果日印字
+                    // The 要 and 不要 variants of this field share one flag and print in opposite
+                    // cases.
+                    if ( outrec_.Jyoken.個別判定要素 == "要" )
+                    {
+                        outrec_.IsPrint = !( dm_[ ((Object)outrec_.FieldName ).ToString() ].I == 1 );
+                    }
+                    else
+                    {
+                        outrec_.IsPrint = dm_[ ((Object)outrec_.FieldName ).ToString() ].I == 1;
+                    }
+                    break;
+
+                default:
+                    break;
+                }
+            }
+        }
+
+    }
+}
