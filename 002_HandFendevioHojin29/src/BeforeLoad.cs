@@ -1,15 +1,5 @@
 using System.Windows.Forms;
 
-using Infragistics.Win;
-using Infragistics.Win.UltraWinToolbars;
-using Infragistics.Win.UltraWinTabControl;
-using Infragistics.Win.UltraWinEditors; 
-using Infragistics.Win.Misc;
-using Infragistics.Win.UltraWinListView;
-using Infragistics.Win.UltraWinGrid;
-using Infragistics.Win.UltraWinTree;
-using Infragistics.Win.UltraWinDock;
-using Infragistics.Shared;
 
 using Hand.Com;
 using Hand.Com.Win32;

@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using Infragistics.Win;
-using Infragistics.Win.UltraWinGrid;
 using Hand.Control;
 using Hand.Fendevio.Common;
 using Hand.Fendevio.Lambda;

@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 
-using Infragistics.Win;
-using Infragistics.Win.UltraWinListView;
 
 using Hand.Fendevio.Lambda;
 

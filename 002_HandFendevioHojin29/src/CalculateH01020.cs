@@ -3,19 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Resources;
 
-using Infragistics.Shared;
-using Infragistics.Win;
-using Infragistics.Win.DataSource;
-using Infragistics.Win.Misc;
-using Infragistics.Win.UltraWinDataSource;
-using Infragistics.Win.UltraWinEditors;
-using Infragistics.Win.UltraWinGrid;
-using Infragistics.Win.UltraWinListView;
-using Infragistics.Win.UltraWinMaskedEdit;
-using Infragistics.Win.UltraWinTabbedMdi;
-using Infragistics.Win.UltraWinTabControl;
-using Infragistics.Win.UltraWinToolbars;
-using Infragistics.Win.UltraWinTree;
 
 using DenshiMaster2;
 using GenkaData24;

@@ -1,6 +1,5 @@
 // $Id$
 using System;
-using Infragistics.Win.UltraWinGrid;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.HojinShared;
 

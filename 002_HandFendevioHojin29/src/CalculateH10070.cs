@@ -1,11 +1,8 @@
 using System;
 using System.Windows.Forms;
 
-using Infragistics.Win;
-using Infragistics.Win.UltraWinTree;
 
 using Hand.Fendevio.Lambda;
-using Hand.Windows.Printing;
 using GengoConverterForWith;
 
 namespace Hand.Fendevio.Hojin29

@@ -1,6 +1,5 @@
 using System;
 using Hand.Fendevio.Lambda;
-using Hand.Windows.Printing;
 
 namespace Hand.Fendevio.Hojin29
 {

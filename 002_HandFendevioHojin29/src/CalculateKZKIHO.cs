@@ -1,10 +1,4 @@
 using System;
-using Infragistics.Win;
-using Infragistics.Win.UltraWinGrid;
-using Infragistics.Win.UltraWinToolbars;
-using Infragistics.Win.UltraWinEditors;
-using Infragistics.Win.UltraWinTabControl;
-using Infragistics.Win.UltraWinListView;
 using Hand.Fendevio;
 using Hand.Fendevio.Lambda;
 

@@ -1,4 +1,3 @@
-using Infragistics.Win;
 using System;
 using System.Windows.Forms;
 using Hand.Fendevio.Lambda;

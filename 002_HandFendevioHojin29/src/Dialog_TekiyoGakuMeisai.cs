@@ -1,4 +1,3 @@
-using Infragistics.Win;
 using System;
 using System.Data;
 using System.Drawing;

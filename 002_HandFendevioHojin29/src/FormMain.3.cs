@@ -7,9 +7,6 @@ using Hand.Fendevio.Shared;
 using Hand.Fendevio.SchemaCheck;
 using Hand.Fendevio.Lambda;
 
-using Infragistics.Win.UltraWinTree;
-using Infragistics.Win.UltraWinTabbedMdi;
-using Infragistics.Win;
 
 namespace Hand.Fendevio.Hojin29
 

@@ -4,7 +4,6 @@ using System.Text;
 using System.Data;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Print;
-using Hand.Fendevio.Lambda.MsOut;
 
 namespace Hand.Fendevio.Hojin29 {
     /// <summary>

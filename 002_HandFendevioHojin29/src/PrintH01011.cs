@@ -3,11 +3,6 @@ using System.Drawing;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Common;
 using Hand.Fendevio.Lambda.Print;
-using Infragistics.Shared;
-using Infragistics.Win;
-using Infragistics.Win.UltraWinGrid;
-using Infragistics.Win.UltraWinEditors;
-using Hand.Fendevio.OutRec;
 using Microsoft.VisualBasic;
 
 namespace Hand.Fendevio.Hojin29

@@ -2,11 +2,6 @@ using System;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Common;
 using Hand.Fendevio.Lambda.Print;
-using Infragistics.Shared;
-using Infragistics.Win;
-using Infragistics.Win.UltraWinGrid;
-using Infragistics.Win.UltraWinEditors;
-using Hand.Fendevio.OutRec;
 
 
 namespace Hand.Fendevio.Hojin29

@@ -3,7 +3,6 @@ using System.Drawing;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Print;
 using Hand.Fendevio.Common;
-using Hand.Fendevio.OutRec;
 using Microsoft.VisualBasic;
 
 namespace Hand.Fendevio.Hojin29

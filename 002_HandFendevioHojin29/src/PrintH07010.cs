@@ -1,8 +1,6 @@
 using Hand.Fendevio.Common;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Print;
-using Hand.Fendevio.Lambda.Print.UltraReport;
-using Hand.Fendevio.Lambda.Report;
 
 namespace Hand.Fendevio.Hojin29
 {

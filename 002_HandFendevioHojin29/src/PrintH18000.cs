@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Print;
-using Hand.Fendevio.Lambda.MsOut;
 
 namespace Hand.Fendevio.Hojin29 {
     internal class PrintH18000 : PrintClass {

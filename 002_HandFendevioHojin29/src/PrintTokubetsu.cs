@@ -1,5 +1,6 @@
 using System;
 
+using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Print;
 
 namespace Hand.Fendevio.Hojin29

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Data;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Print;
-using Hand.Fendevio.Lambda.Print.DrawClass;
 
 namespace Hand.Fendevio.Hojin29 {
 	/// <summary>

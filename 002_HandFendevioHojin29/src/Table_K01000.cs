@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Hand.Fendevio.Lambda;
-using Hand.Fendevio.Lambda.Applications.ButtonIDs;
 using Hand.Fendevio.Lambda.Controls;
 
 namespace Hand.Fendevio.Hojin29 {
