@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 
 namespace Hand.Fendevio.Lambda.Controls
@@ -11,8 +12,7 @@ namespace Hand.Fendevio.Lambda.Controls
 
         private ControlsManager()
         {
-            using (Bitmap bitmap = new Bitmap(1, 1))
-            using (Graphics g = Graphics.FromImage(bitmap))
+            using (Graphics g = Graphics.FromHwnd(IntPtr.Zero))
             {
                 this.DPI = g.DpiX;
             }

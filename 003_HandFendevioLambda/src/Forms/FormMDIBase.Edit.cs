@@ -501,21 +501,21 @@ namespace Hand.Fendevio.Lambda
                 }
                 else
                 {
-                    this.MoveNext(shift == false);
+                    this.MoveNext(this.curRow, this.curCell, this.curRecord, shift == false);
                 }
             }
             return true;
         }
 
         /// <summary>
-        /// 並び順で次（前）の入力できるセルへ
+        /// 並び順で、位置（Row・セル・行）の次（前）の入力できるセルへ
         /// </summary>
-        private void MoveNext(bool forward_)
+        private void MoveNext(Controls.Row row_, Cell cell_, int record_, bool forward_)
         {
             List<Controls.Row> rows = this.AllRows();
-            Controls.Row row = this.curRow;
-            Cell cell = this.curCell;
-            int record = this.curRecord;
+            Controls.Row row = row_;
+            Cell cell = cell_;
+            int record = record_;
             for (int n = 0; n < 100000; n++)
             {
                 if (Step(rows, ref row, ref cell, ref record, forward_) == false)
@@ -527,7 +527,7 @@ namespace Hand.Fendevio.Lambda
                     this.MoveTo(row, cell, record, true);
                     return;
                 }
-                if (row == this.curRow && cell == this.curCell && record == this.curRecord)
+                if (row == row_ && cell == cell_ && record == record_)
                 {
                     return;
                 }
@@ -568,30 +568,34 @@ namespace Hand.Fendevio.Lambda
         }
 
         /// <summary>
-        /// 上下の移動：明細は同じ列の前後の行、単票は真上・真下に近い入力できるセル。
-        /// なければ並び順の前後へ。
+        /// 上下の移動：明細は同じ列の前後の行（端なら前後の Row へ）、単票は真上・真下に近い
+        /// 入力できるセル（なければ並び順の前後へ）。
         /// </summary>
         private void MoveVertical(bool down_)
         {
             int step = down_ ? 1 : -1;
-            if (this.curRow is Rows && this.curRecord + step >= this.curRow.FirstIndex && this.curRecord + step <= this.curRow.LastIndex)
+            if (this.curRow is Rows)
             {
-                this.MoveTo(this.curRow, this.curCell, this.curRecord + step, true);
+                if (this.curRecord + step >= this.curRow.FirstIndex && this.curRecord + step <= this.curRow.LastIndex)
+                {
+                    this.MoveTo(this.curRow, this.curCell, this.curRecord + step, true);
+                }
+                else
+                {
+                    this.MoveNext(this.curRow, down_ ? this.curRow.Cells[this.curRow.Cells.Count - 1] : this.curRow.Cells[0], this.curRecord, down_);
+                }
                 return;
             }
             Cell best = null;
             long bestScore = long.MaxValue;
-            if ((this.curRow is Rows) == false)
-            {
-                foreach (Cell cell in this.curRow.Cells)
+            foreach (Cell cell in this.curRow.Cells)
                 {
-                    int dy = (cell.Bounds.Top - this.curCell.Bounds.Top) * step;
-                    long score = (long)dy * 100000 + Math.Abs(cell.Bounds.Left - this.curCell.Bounds.Left);
-                    if (dy > 0 && score < bestScore && this.curRow.IsEditable(cell, -1))
-                    {
-                        best = cell;
-                        bestScore = score;
-                    }
+                int dy = (cell.Bounds.Top - this.curCell.Bounds.Top) * step;
+                long score = (long)dy * 100000 + Math.Abs(cell.Bounds.Left - this.curCell.Bounds.Left);
+                if (dy > 0 && score < bestScore && this.curRow.IsEditable(cell, -1))
+                {
+                    best = cell;
+                    bestScore = score;
                 }
             }
             if (best != null)
@@ -600,7 +604,7 @@ namespace Hand.Fendevio.Lambda
             }
             else
             {
-                this.MoveNext(down_);
+                this.MoveNext(this.curRow, this.curCell, this.curRecord, down_);
             }
         }
 

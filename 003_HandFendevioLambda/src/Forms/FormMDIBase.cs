@@ -216,13 +216,13 @@ namespace Hand.Fendevio.Lambda
             {
                 return;
             }
-            if (string.IsNullOrEmpty(this.DefaultFieldNo))
-            {
-                this.MoveFirstCell();
-            }
-            else
+            if (string.IsNullOrEmpty(this.DefaultFieldNo) == false)
             {
                 this.MoveFieldNo(this.DefaultFieldNo);
+            }
+            if (this.curCell == null)
+            {
+                this.MoveFirstCell();
             }
         }
 
