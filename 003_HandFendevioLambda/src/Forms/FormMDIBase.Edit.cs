@@ -274,12 +274,20 @@ namespace Hand.Fendevio.Lambda
         /// </summary>
         public void MoveFieldNo(string fieldNo_, int index_)
         {
+            this.MoveField(fieldNo_, index_, true);
+        }
+
+        /// <summary>
+        /// 項目の index_ 行目へ移る（focus_ = false ならフォーカスは動かさない）
+        /// </summary>
+        private void MoveField(string fieldNo_, int index_, bool focus_)
+        {
             foreach (Controls.Row row in this.AllRows())
             {
                 Cell cell = row.Cells.FirstOrDefault(c => c.FieldNo == fieldNo_);
                 if (cell != null)
                 {
-                    this.MoveTo(row, cell, row is Rows ? index_ : -1, true);
+                    this.MoveTo(row, cell, row is Rows ? index_ : -1, focus_);
                     return;
                 }
             }
@@ -300,10 +308,18 @@ namespace Hand.Fendevio.Lambda
         }
 
         /// <summary>
-        /// 入力できる最初のセルへ移る
+        /// 最初のセル（DefaultFieldNo、なければ入力できる最初のセル）へ移る
         /// </summary>
-        private void MoveFirstCell()
+        private void MoveDefaultCell(bool focus_)
         {
+            if (string.IsNullOrEmpty(this.DefaultFieldNo) == false)
+            {
+                this.MoveField(this.DefaultFieldNo, 0, focus_);
+                if (this.curCell != null)
+                {
+                    return;
+                }
+            }
             foreach (Controls.Row row in this.AllRows())
             {
                 for (int record = row.FirstIndex; record <= row.LastIndex; record++)
@@ -312,7 +328,7 @@ namespace Hand.Fendevio.Lambda
                     {
                         if (row.IsEditable(cell, record))
                         {
-                            this.MoveTo(row, cell, record, true);
+                            this.MoveTo(row, cell, record, focus_);
                             return;
                         }
                     }
@@ -589,7 +605,7 @@ namespace Hand.Fendevio.Lambda
             Cell best = null;
             long bestScore = long.MaxValue;
             foreach (Cell cell in this.curRow.Cells)
-                {
+            {
                 int dy = (cell.Bounds.Top - this.curCell.Bounds.Top) * step;
                 long score = (long)dy * 100000 + Math.Abs(cell.Bounds.Left - this.curCell.Bounds.Left);
                 if (dy > 0 && score < bestScore && this.curRow.IsEditable(cell, -1))

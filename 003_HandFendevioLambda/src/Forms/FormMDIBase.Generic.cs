@@ -22,6 +22,9 @@ namespace Hand.Fendevio.Lambda
         private const int GenericColumnWidth = 110;
         private const int GenericLineHeight = 22;
         private const int GenericRowCount = 10;
+        private const int GenericTableColumns = 8;
+        private const int GenericCardSlots = 4;
+        private const int GenericGridHeight = 600;
 
         #endregion
 
@@ -40,7 +43,7 @@ namespace Hand.Fendevio.Lambda
                 return;
             }
             IList<FormFieldInfo> fields = this.D.FieldList.GetFields(this.FormId);
-            IList<string> tables = this.D.FieldList.GetTables(this.FormId).Where(t => t.Length > 6 && this.D.T.Tables.Contains(t)).ToList();
+            IList<string> tables = this.D.FieldList.GetTables(this.FormId).Where(t => this.D.T.Tables.Contains(t)).ToList();
             if (fields.Count == 0 && tables.Count == 0)
             {
                 return;
@@ -87,7 +90,8 @@ namespace Hand.Fendevio.Lambda
         /// </summary>
         private RowList NewGrid(string table_, IList<FormFieldInfo> fields_)
         {
-            string prefix = table_.Substring(0, 6) + "_D_" + table_.Substring(6) + "_";
+            // 明細表 "<帳票ID 6 文字><番号>" の列は "<帳票ID>_D_<番号>_<列>"（番号のない表は "<表>_D__<列>"）
+            string prefix = table_.Length > 6 ? table_.Substring(0, 6) + "_D_" + table_.Substring(6) + "_" : table_ + "_D__";
             List<FormFieldInfo> columns = fields_.Where(f => f.Key.StartsWith(prefix, StringComparison.Ordinal)).ToList();
             if (columns.Count == 0)
             {
@@ -102,15 +106,37 @@ namespace Hand.Fendevio.Lambda
             RowList grid = new RowList();
             grid.GridType = MeisaiType.VerticalDown;
             grid.DesignRowCount = GenericRowCount;
-            grid.HeaderHeight = GenericLineHeight;
-            int x = 0;
-            foreach (FormFieldInfo column in columns)
+            int width;
+            int recordHeight;
+            if (columns.Count <= GenericTableColumns)
             {
-                grid.HeaderFixedCells.Add(NewFixedCell(x, 0, GenericColumnWidth, column.Caption, "C"));
-                grid.MeisaiCells.Add(NewCell(column.Key, x, 0, GenericColumnWidth, column.Calc == false));
-                x += GenericColumnWidth;
+                // 列が少なければ表の形：見出し１行、１行に１明細
+                grid.HeaderHeight = GenericLineHeight;
+                for (int i = 0; i < columns.Count; i++)
+                {
+                    grid.HeaderFixedCells.Add(NewFixedCell(i * GenericColumnWidth, 0, GenericColumnWidth, columns[i].Caption, "C"));
+                    grid.MeisaiCells.Add(NewCell(columns[i].Key, i * GenericColumnWidth, 0, GenericColumnWidth, columns[i].Calc == false));
+                }
+                width = columns.Count * GenericColumnWidth;
+                recordHeight = GenericLineHeight;
             }
-            grid.Size = new Size(x + SystemInformation.VerticalScrollBarWidth, GenericLineHeight * (GenericRowCount + 1));
+            else
+            {
+                // 列が多ければ１明細を「見出しと値」の組で折り返して並べる
+                int slot = GenericColumnWidth * 2;
+                for (int i = 0; i < columns.Count; i++)
+                {
+                    int x = i % GenericCardSlots * slot;
+                    int y = i / GenericCardSlots * GenericLineHeight;
+                    grid.MeisaiFixedCells.Add(NewFixedCell(x, y, GenericColumnWidth, columns[i].Caption, "L"));
+                    grid.MeisaiCells.Add(NewCell(columns[i].Key, x + GenericColumnWidth, y, GenericColumnWidth, columns[i].Calc == false));
+                }
+                width = GenericCardSlots * slot;
+                recordHeight = ((columns.Count - 1) / GenericCardSlots + 1) * GenericLineHeight + 6;
+                grid.MeisaiFixedCells.Add(NewFixedCell(0, recordHeight - 6, width, string.Empty, "L"));
+            }
+            int visible = Math.Max(1, Math.Min(GenericRowCount, GenericGridHeight / recordHeight));
+            grid.Size = new Size(width + SystemInformation.VerticalScrollBarWidth, grid.HeaderHeight + recordHeight * visible);
             return grid;
         }
 

@@ -204,6 +204,12 @@ namespace Hand.Fendevio.Lambda
                 this.BuildGenericView();
                 this.SetupRows();
                 this.ReDraw();
+                // 表示された時にフォーカスが最初のセルの編集コントロールへ入るようにする
+                this.MoveDefaultCell(false);
+                if (this.curEditor != null)
+                {
+                    this.ActiveControl = this.curEditor;
+                }
             }
             this.isLoaded = true;
             base.OnLoad(e);
@@ -216,14 +222,7 @@ namespace Hand.Fendevio.Lambda
             {
                 return;
             }
-            if (string.IsNullOrEmpty(this.DefaultFieldNo) == false)
-            {
-                this.MoveFieldNo(this.DefaultFieldNo);
-            }
-            if (this.curCell == null)
-            {
-                this.MoveFirstCell();
-            }
+            this.MoveDefaultCell(true);
         }
 
         /// <summary>
@@ -288,8 +287,18 @@ namespace Hand.Fendevio.Lambda
         {
             foreach (KeyValuePair<RowList, string> grid in this.genericGrids)
             {
-                this.D.CreateInitDBRows(grid.Value, grid.Key.DesignRowCount);
-                grid.Key.meisai.DataRows = this.D.T.Tables[grid.Value].Select(this.viewIdx > 0 ? "VIEWIDX = " + this.viewIdx : string.Empty, "VIEWIDX");
+                DataTable table = this.D.T.Tables[grid.Value];
+                if (table.Columns.Contains("VIEWIDX") == false)
+                {
+                    grid.Key.meisai.DataRows = table.Select();
+                    continue;
+                }
+                if (grid.Value.Length > 6)
+                {
+                    // 帳票の明細表（"<帳票ID><番号>"）は入力できる行を用意する
+                    this.D.CreateInitDBRows(grid.Value, grid.Key.DesignRowCount);
+                }
+                grid.Key.meisai.DataRows = table.Select(this.viewIdx > 0 ? "VIEWIDX = " + this.viewIdx : string.Empty, "VIEWIDX");
             }
         }
 
