@@ -134,7 +134,6 @@ namespace Hand.Fendevio.Hojin29
             currentDirectoryBack = ConfigManager.GetInstance().Setting.CurrentDirectory;
             ConfigManager.GetInstance().Setting.CurrentDirectory = ConfigManager.GetInstance().Setting.HojinSetting.GenkaDataCurrentDirectory;
 
-            InitH16Setting();
             //ユーザコントロールの作成
             userControlGenkaImport1 = new UserControlGenkaImport1(this);
             userControlGenkaImport1.Dock = DockStyle.Fill;
@@ -150,6 +149,8 @@ namespace Hand.Fendevio.Hojin29
             userControlGenkaImport4 = new UserControlGenkaImport4(this);
             userControlGenkaImport4.Dock = DockStyle.Fill;
             userControlGenkaImport4.Parent = panelCenter;
+            // 作業フォルダを既定に戻す処理が１ページ目を使うので、ページを作った後で設定を整える
+            InitH16Setting();
             //ツールチップの設定
             SetTooltip(buttonCancel, "画面を閉じます", "キャンセル");
             SetTooltip(buttonNext, "次のステップへ進みます", "次へ");

@@ -5,12 +5,9 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinToolbars;
-using Hand.Fendevio.Schema;
 using Hand.Fendevio.Lambda;
-using Hand.Fendevio.Lambda.Controls.DataGridView;
 using Hand.Fendevio.Athena.DenshiMaster2;
 using Hand.Fendevio.FendevioCommon2;
-using Hand.Fendevio.GengakuShokyaku2;
 
 namespace Hand.Fendevio.Hojin29
 {

@@ -7,11 +7,6 @@ using System.Windows.Forms;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Controls;
 using Infragistics.Win.UltraWinToolbars;
-using Hand.Fendevio.shoyonkoutu21;
-using Hand.Fendevio.Hojin29.TableClass;
-using Hand.Fendevio.lserosion21;
-using Hand.Fendevio.Hojin29.TableClass.H15000zeimuken;
-using Hand.Fendevio.Hojin29.TableClass.H18000syotoku;
 
 namespace Hand.Fendevio.Hojin29
 {
