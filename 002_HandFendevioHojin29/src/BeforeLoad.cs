@@ -1,10 +1,6 @@
 using System.Windows.Forms;
 
 
-using Hand.Com;
-using Hand.Com.Win32;
-using Hand.Com.Xml; 
-using Hand.Fendevio.Common;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Hojin29.Properties; 
  

@@ -1,10 +1,7 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using Hand.Control;
-using Hand.Fendevio.Common;
 using Hand.Fendevio.Lambda;
-using Hand.Fendevio.LambdaDB2;
 
 namespace Hand.Fendevio.Hojin29
 {

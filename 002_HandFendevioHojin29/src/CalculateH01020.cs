@@ -4,20 +4,8 @@ using System.Windows.Forms;
 using System.Resources;
 
 
-using DenshiMaster2;
-using GenkaData24;
 using Hand.Fendevio;
-using Hand.Fendevio.errMessage;
 using Hand.Fendevio.Lambda;
-using Hand.Fendevio.Security;
-using Hand.Fendevio.shinlist;
-using Hand.Fendevio.XBRL;
-using Fendevio.data;
-using Fendevio.tax;
-using FendevioCipher.Nazuna;
-using FendevioCommon2;
-using MyNumberAPI;
-using FendevioShared29;
 
 namespace Hand.Fendevio.Hojin29
 {

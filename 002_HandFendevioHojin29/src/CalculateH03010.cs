@@ -1,6 +1,5 @@
 using System;
 using Hand.Fendevio.Lambda;
-using Hand.Fendevio.Common;
 
 namespace Hand.Fendevio.Hojin29
 {

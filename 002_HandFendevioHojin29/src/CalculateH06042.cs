@@ -1,7 +1,6 @@
 // $Id$
 using System;
 using Hand.Fendevio.Lambda;
-using Hand.Fendevio.HojinShared;
 using System.Data;
 
 namespace Hand.Fendevio.Hojin29

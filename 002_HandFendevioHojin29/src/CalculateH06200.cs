@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Hand.Fendevio.Lambda;
-using Hand.Fendevio.Common;
 namespace Hand.Fendevio.Hojin29
 {
     /// <summary>

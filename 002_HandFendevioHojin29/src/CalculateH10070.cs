@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 
 using Hand.Fendevio.Lambda;
-using GengoConverterForWith;
 
 namespace Hand.Fendevio.Hojin29
 {

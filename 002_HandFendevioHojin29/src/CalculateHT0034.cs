@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using Hand.Fendevio.Lambda;
-using Hand.Fendevio.Utility;
 namespace Hand.Fendevio.Hojin29{
 	/// <summary>
 	/// CalculateHT0034 の概要の説明です。

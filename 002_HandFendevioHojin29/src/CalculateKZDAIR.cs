@@ -1,6 +1,7 @@
 using System;
 using Hand.Fendevio;
 using Hand.Fendevio.Lambda;
+using Controls = Hand.Fendevio.Lambda.Controls;
 namespace Hand.Fendevio.Hojin29
 {
     /// <summary>

@@ -7,7 +7,6 @@ namespace Hand.Fendevio.Hojin29
     using System.Linq;
     using System.Windows.Forms;
     using Hand.Fendevio.Lambda;
-    using Hand.Fendevio.Common;
 
     public partial class ConvertKurikoshi
     {

@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Collections;
 
-using Hand.Fendevio.Shared;
 using Hand.Fendevio.SchemaCheck;
 using Hand.Fendevio.Lambda;
 

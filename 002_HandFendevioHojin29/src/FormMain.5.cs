@@ -6,11 +6,6 @@ using System.Windows.Forms;
 
 
 using Hand.Fendevio.Lambda;
-using Hand.Fendevio.SmartReSize;
-using Hand.Fendevio.Common;
-using Hand.Fendevio.UpdateClient;
-using Hand.Fendevio.CustomCheckManager;
-using Hand.Fendevio.EnableDataManager;
 using Hand.Fendevio.SchemaCheck;
 
 namespace Hand.Fendevio.Hojin29

@@ -2,9 +2,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.Security.Cryptography.X509Certificates;
 
-using Hand.Fendevio.Common;
 using Hand.Fendevio.Lambda;
-using Hand.Fendevio.DenshiMaster;
 using Hand.Fendevio.SchemaCheck;
 
 namespace Hand.Fendevio.Hojin29

@@ -8,7 +8,6 @@ using System.IO;
 using Hand.Fendevio.FendevioCommon2;
 using Hand.Fendevio.Athena;
 using Hand.Fendevio.Athena.DenshiMaster2;
-using Hand.Fendevio.Pelops;
 
 namespace Hand.Fendevio.Hojin29
 {

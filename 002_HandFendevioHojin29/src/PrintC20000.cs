@@ -2,7 +2,6 @@ namespace Hand.Fendevio.Hojin29
 {
     using Hand.Fendevio.Lambda;
     using Hand.Fendevio.Lambda.Print;
-    using Hand.Fendevio.FendevioCommon;
     using System;
     using System.Data;
 

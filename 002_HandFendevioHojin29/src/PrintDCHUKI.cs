@@ -6,7 +6,6 @@ using Hand.Fendevio.Lambda.Print;
 using Hand.Fendevio.Lambda;
 using Microsoft.VisualBasic;
 using System.Data;
-using Hand.Fendevio.Common;
 
 namespace Hand.Fendevio.Hojin29
 {

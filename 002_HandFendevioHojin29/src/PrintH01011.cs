@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using Hand.Fendevio.Lambda;
-using Hand.Fendevio.Common;
 using Hand.Fendevio.Lambda.Print;
 using Microsoft.VisualBasic;
 

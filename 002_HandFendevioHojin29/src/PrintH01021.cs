@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Print;
-using Hand.Fendevio.Common;
 using Microsoft.VisualBasic;
 
 namespace Hand.Fendevio.Hojin29

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Hand.Fendevio.Common;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Print;
 

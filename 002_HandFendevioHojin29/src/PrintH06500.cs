@@ -1,5 +1,4 @@
 using System.Data;
-using Hand.Fendevio.Common;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Print;
 

@@ -52,9 +52,9 @@ namespace Hand.Fendevio.Lambda
     public static class ShowHelp
     {
         /// <summary>
-        /// 説明書のファイル名（プログラムと同じフォルダ）
+        /// 説明書のファイル名（プログラムと同じフォルダ。プログラムが起動時に設定する）
         /// </summary>
-        public const string ManualFileName = "Manual.pdf";
+        public static string ManualFileName { get; set; }
 
         /// <summary>
         /// 説明書をヘルプIDのページで開く（0 は目次）。ページ指定できないビューアでは先頭から開く。

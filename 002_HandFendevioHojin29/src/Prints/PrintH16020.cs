@@ -1,0 +1,22 @@
+using Hand.Fendevio.Lambda;
+using Hand.Fendevio.Lambda.Print;
+
+namespace Hand.Fendevio.Hojin29
+{
+    /// <summary>
+    /// H16020 の印刷
+    /// </summary>
+    class PrintH16020 : PrintClass
+    {
+        /// <summary>
+        /// 1頁の明細の行数（レイアウトの Block と同じ）
+        /// </summary>
+        private const int RowsPerPage = 10;
+
+        public PrintH16020(string id_, DataManager dm_)
+            : base(id_, dm_)
+        {
+            drawClasses.Add(new HojinPagedDrawClass(id_, PrintHojin.PRINTDATADLL, dm_, RowsPerPage, "H160201"));
+        }
+    }
+}
