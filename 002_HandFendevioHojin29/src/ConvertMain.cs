@@ -23,6 +23,14 @@ namespace Hand.Fendevio.Hojin29
                 ConvertKurikoshi.PreExecute1(D_);
                 // 繰越の主変換（繰越欠損・月数の移し替え、前期の値の消去、申告区分を確定に）
                 ConvertChukan.Execute(D_);
+                // 事業年度を翌事業年度（K01000_T_2_1_*：基本情報が計算した翌期、予定申告のデータでは PreExecute1 が写した予定申告の事業年度）にする
+                string[] period = { "FROMyy", "FROMmm", "FROMdd", "TOyy", "TOmm", "TOdd" };
+                for (int i = 0; i < period.Length; i++)
+                {
+                    D_["X_JIGYONENDO" + period[i]].SS = D_["K01000_T_2_1_" + (i + 1)].S;
+                }
+                // 予定申告のデータからは通常のメニュー（MainMenuBK）に戻す
+                MenuConvert.YoteiMenuEdit(false, D_);
                 // 財務諸表の当期の値を前期の値にする
                 ConvertKurikoshi.NewDataProc(D_);
                 if (D_.IsOldEdition)
