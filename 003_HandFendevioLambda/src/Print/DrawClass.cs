@@ -38,14 +38,22 @@ namespace Hand.Fendevio.Lambda.Print
 
         #region コンストラクタ
         public DrawClass(string id_, string printdll_, DataManager dm_)
-            : this(id_, printdll_, (DataSet)null)
+            : this(id_, printdll_, dm_, null)
         {
-            this.DataManager = dm_;
         }
 
         public DrawClass(string id_, string printdll_, DataSet ds_)
+            : this(id_, printdll_, null, ds_)
         {
-            this.Layout = PrintLayout.Load(printdll_, id_);
+        }
+
+        /// <summary>
+        /// レイアウトは DataManager があればその項目一覧と明細表からも作れる
+        /// </summary>
+        private DrawClass(string id_, string printdll_, DataManager dm_, DataSet ds_)
+        {
+            this.Layout = PrintLayout.Load(printdll_, id_, dm_ != null ? dm_.FieldList : null, dm_ != null ? dm_.T : ds_);
+            this.DataManager = dm_;
             this.dataSet = ds_;
             this.MaxPageNo = 1;
             this.TargetNo = 1;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
@@ -40,9 +41,10 @@ namespace Hand.Fendevio.Lambda.Print
         #endregion
 
         /// <summary>
-        /// printdll_ の名のアセンブリ（プログラムと同じフォルダ）から帳票 id_ のレイアウトを読む
+        /// printdll_ の名のアセンブリ（プログラムと同じフォルダ）から帳票 id_ のレイアウトを読む。
+        /// レイアウトがないか Form 属性を持つときは、項目一覧 fields_ とデータ data_ の明細表から作る（LayoutGenerator）
         /// </summary>
-        internal static PrintLayout Load(string printdll_, string id_)
+        internal static PrintLayout Load(string printdll_, string id_, FormFieldList fields_, DataSet data_)
         {
             string key = printdll_ + "|" + id_;
             lock (cache)
@@ -56,14 +58,25 @@ namespace Hand.Fendevio.Lambda.Print
                         asm = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, printdll_));
                         assemblies[printdll_] = asm;
                     }
+                    XmlElement root = null;
                     using (Stream s = asm.GetManifestResourceStream(id_ + ".xml"))
                     {
-                        if (s == null)
+                        if (s != null)
+                        {
+                            XmlDocument doc = new XmlDocument();
+                            doc.Load(s);
+                            root = doc.DocumentElement;
+                        }
+                    }
+                    if (root == null || root.HasAttribute("Form"))
+                    {
+                        if (fields_ == null)
                         {
                             throw new FileNotFoundException("帳票レイアウト " + id_ + " が " + printdll_ + " にありません。");
                         }
-                        layout = Read(s);
+                        root = LayoutGenerator.Generate(id_, root, fields_, data_);
                     }
+                    layout = Read(root);
                     cache[key] = layout;
                 }
                 return layout;
@@ -73,11 +86,8 @@ namespace Hand.Fendevio.Lambda.Print
         /// <summary>
         /// レイアウトXMLを読む
         /// </summary>
-        internal static PrintLayout Read(Stream xml_)
+        internal static PrintLayout Read(XmlElement root)
         {
-            XmlDocument doc = new XmlDocument();
-            doc.Load(xml_);
-            XmlElement root = doc.DocumentElement;
             PrintLayout layout = new PrintLayout();
             layout.Id = Attr(root, "Id", "");
             layout.Title = Attr(root, "Title", layout.Id);
