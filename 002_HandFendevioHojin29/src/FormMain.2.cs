@@ -620,13 +620,20 @@ namespace Hand.Fendevio.Hojin29
                             str += Environment.NewLine;
                             // One name and clock-speed pair is added for each processor instance
                             // that WMI reports.
-                            System.Management.ManagementClass managementClass =
-                            new System.Management.ManagementClass("Win32_Processor");
-                            System.Management.ManagementObjectCollection moc = managementClass.GetInstances();
-                            foreach (System.Management.ManagementObject mo in moc)
+                            try
                             {
-                                str += "Processor Name," + mo["Name"].ToString() + Environment.NewLine;
-                                str += "Processor ClockSpeed," + mo["MaxClockSpeed"].ToString() + Environment.NewLine;
+                                System.Management.ManagementClass managementClass =
+                                new System.Management.ManagementClass("Win32_Processor");
+                                System.Management.ManagementObjectCollection moc = managementClass.GetInstances();
+                                foreach (System.Management.ManagementObject mo in moc)
+                                {
+                                    str += "Processor Name," + mo["Name"].ToString() + Environment.NewLine;
+                                    str += "Processor ClockSpeed," + mo["MaxClockSpeed"].ToString() + Environment.NewLine;
+                                }
+                            }
+                            catch (NotImplementedException)
+                            {
+                                // Mono には WMI がない：プロセッサの行なしで表示する
                             }
                             str += Environment.NewLine;
                             str += "Resolution," + System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width.ToString() + "×"

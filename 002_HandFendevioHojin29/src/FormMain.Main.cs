@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using Hand.Fendevio.Athena.DenshiMaster2;
 using Hand.Fendevio.FendevioCommon2;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.DataIntegration;
@@ -197,6 +199,15 @@ namespace Hand.Fendevio.Hojin29
             {
                 this._dataManager.FieldList = FormFieldList.Load(stream);
             }
+            // 事業所の都道府県の選択リスト（CJIGYO の C3/C21：1〜47、東京都の特別区 48 と特別区以外 49）
+            Dictionary<string, string> prefectures = new Dictionary<string, string>();
+            for (int i = 1; i <= 47; i++)
+            {
+                prefectures.Add(i.ToString(), new MasterFileLibrary().GetCityName(i.ToString("00")));
+            }
+            prefectures.Add("48", "東京都（特別区）");
+            prefectures.Add("49", "東京都（特別区以外）");
+            this._dataManager.ListItems["CJIGYO_D_1_C21"] = prefectures;
             // 開いたデータ（繰越・修正・予定の元のデータも）を当年度版に合わせて再計算する
             this.OpenConvert = this.OpenConvertProc;
 
@@ -252,9 +263,21 @@ namespace Hand.Fendevio.Hojin29
         /// </summary>
         protected void GenkaDataImport()
         {
-            using (FormGenkaImport form = new FormGenkaImport(this._dataManager, this.messageManagerLambda, this.messageManagerKobetu))
+            // 連動の間は変更イベント（リアルタイム計算）を止め、終わってから全計算を１回する
+            this._dataManager.InvokeEvent = false;
+            try
             {
-                form.ShowDialog(this);
+                using (FormGenkaImport form = new FormGenkaImport(this._dataManager, this.messageManagerLambda, this.messageManagerKobetu))
+                {
+                    form.ShowDialog(this);
+                }
+                // 連動の画面の設定（画面を開いている間だけ替えたデータの保存フォルダは戻してある）を保存する
+                this.configManager.Save();
+                CalculateMain.AllExecute(this._dataManager, EventArgs.Empty);
+            }
+            finally
+            {
+                this._dataManager.InvokeEvent = true;
             }
             this.RedrawMDIChildren();
             this.MenuEnableSet();

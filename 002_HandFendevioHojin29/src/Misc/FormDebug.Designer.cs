@@ -361,9 +361,9 @@ namespace Hand.Fendevio.Hojin29
             Label value = new Label();
             value.AutoSize = true;
             value.BorderStyle = BorderStyle.FixedSingle;
-            value.MinimumSize = new Size(100, 0);
+            value.MinimumSize = new Size(100, 20);
             value.TextAlign = ContentAlignment.MiddleRight;
-            table_.Controls.Add(new Label { Text = caption_, AutoSize = true });
+            table_.Controls.Add(new Label { Text = caption_, AutoSize = true, MinimumSize = new Size(0, 20) });
             table_.Controls.Add(value);
             return value;
         }

@@ -102,7 +102,7 @@ namespace Hand.Fendevio.Hojin29
         }
 
         /// <summary>
-        /// 画面の設定を保存する
+        /// 画面の設定を設定に書く（ファイルへは連動の画面を閉じた後で保存する）
         /// </summary>
         public void SetConfig()
         {
@@ -112,7 +112,6 @@ namespace Hand.Fendevio.Hojin29
                 item.IsNotPrintJyokyaku = this.checkBoxJyokyaku.Checked;
                 item.SumPrint = this.checkBoxSum.Checked ? H16SettingItem.SumPrintType.Print : H16SettingItem.SumPrintType.NotPrint;
             }
-            ConfigManager.GetInstance().Save();
         }
     }
 

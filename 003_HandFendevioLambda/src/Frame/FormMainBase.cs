@@ -612,7 +612,7 @@ namespace Hand.Fendevio.Lambda
         }
 
         /// <summary>
-        /// すべての帳票画面を描き直す
+        /// すべての帳票画面を描き直し、上書き保存の使用可否をデータの変更に合わせる
         /// </summary>
         public void RedrawMDIChildren()
         {
@@ -620,6 +620,7 @@ namespace Hand.Fendevio.Lambda
             {
                 child.ReDraw();
             }
+            this.ChangeSaveState(this._dataManager.Modified);
         }
 
         /// <summary>

@@ -1084,6 +1084,12 @@ namespace Infragistics.Win.UltraWinToolbars
                     foreach (UltraToolbar toolbar in row.OrderBy(t => t.DockedColumn))
                     {
                         Size size = toolbar.Strip.GetPreferredSize(Size.Empty);
+                        if (toolbar.IsMainMenuBar)
+                        {
+                            // メニューバーの高さは項目の高さから（Mono は伸ばした項目の高さを返し、並べ直すたびに高くなる）
+                            size.Height = toolbar.Strip.Padding.Vertical + toolbar.Strip.Items.Cast<ToolStripItem>()
+                                .Select(i => i.GetPreferredSize(Size.Empty).Height + i.Margin.Vertical).DefaultIfEmpty(size.Height).Max();
+                        }
                         int width = toolbar.IsMainMenuBar ? Math.Max(size.Width, this.ClientSize.Width - x) : size.Width;
                         toolbar.Strip.SetBounds(x, y, width, size.Height);
                         x += width;

@@ -1,0 +1,319 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using System.Xml;
+using Hand.Fendevio.FendevioCommon2;
+using Hand.Fendevio.Hojin29;
+using Hand.Fendevio.Lambda;
+using Hand.Fendevio.Lambda.DataIntegration;
+using Hand.Fendevio.SchemaCheck;
+using Xunit;
+
+namespace Hand.Fendevio.Tests
+{
+    /// <summary>
+    /// メイン画面から：財務諸表の読込、デバッグ画面、減価償却データ連動、電子申告チェック。
+    /// ライブラリ：減価償却・贈与税のエラー一覧、UtilityDynamicDll。
+    /// </summary>
+    public class QaCTest : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "QaCTest" + Guid.NewGuid().ToString("N"));
+        private readonly FormMain main;
+
+        public QaCTest()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(this.folder, "config"));
+            ConfigManager.GetInstance().Setting.CurrentDirectory = Path.Combine(this.folder, "data");
+            Directory.CreateDirectory(ConfigManager.GetInstance().Setting.CurrentDirectory);
+            MessageManager.TestAnswer = (text, caption, buttons, icon) => buttons == MessageBoxButtons.YesNo || buttons == MessageBoxButtons.YesNoCancel ? DialogResult.No : DialogResult.OK;
+            this.main = new FormMain();
+            this.main.Show();
+            Application.DoEvents();
+            this.Click("新規作成");
+        }
+
+        public void Dispose()
+        {
+            this.D.Modified = false;
+            foreach (Form child in this.main.MdiChildren)
+            {
+                child.Close();
+            }
+            this.main.Close();
+            MessageManager.TestAnswer = null;
+            Directory.Delete(this.folder, true);
+        }
+
+        #region 操作
+
+        private DataManager D
+        {
+            get { return (DataManager)typeof(FormMainBase).GetField("_dataManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this.main); }
+        }
+
+        /// <summary>
+        /// メニュー・ツールバーの項目を押す
+        /// </summary>
+        private void Click(string text_)
+        {
+            Controls<ToolStrip>(this.main).SelectMany(s => Items(s.Items)).First(i => i.Text == text_).PerformClick();
+            Application.DoEvents();
+        }
+
+        private static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items_)
+        {
+            foreach (ToolStripItem item in items_)
+            {
+                yield return item;
+                ToolStripDropDownItem drop = item as ToolStripDropDownItem;
+                if (drop != null)
+                {
+                    foreach (ToolStripItem child in Items(drop.DropDownItems))
+                    {
+                        yield return child;
+                    }
+                }
+            }
+        }
+
+        private static IEnumerable<T> Controls<T>(Control parent_)
+        {
+            foreach (Control c in parent_.Controls)
+            {
+                if (c is T)
+                {
+                    yield return (T)(object)c;
+                }
+                foreach (T t in Controls<T>(c))
+                {
+                    yield return t;
+                }
+            }
+        }
+
+        /// <summary>
+        /// 次に表示される T のダイアログで act_ を行う
+        /// </summary>
+        private static void WhenShown<T>(Action<T> act_) where T : Form
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form != null)
+                {
+                    timer.Dispose();
+                    act_(form);
+                }
+            };
+            timer.Start();
+        }
+
+        private static Button ButtonOf(Control form_, string text_)
+        {
+            return Controls<Button>(form_).First(b => b.Text == text_ || b.Name == text_);
+        }
+
+        /// <summary>
+        /// 一覧のセルのダブルクリック
+        /// </summary>
+        private static void DoubleClickRow(DataGridView grid_, int row_)
+        {
+            typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(grid_, new object[] { new DataGridViewCellEventArgs(grid_.Columns["Mei"].Index, row_) });
+            Application.DoEvents();
+        }
+
+        #endregion
+
+        [Fact]
+        public void TextFileOutputImportsTheStatementsAndReopensTheStatementsForm()
+        {
+            string path = Path.Combine(this.folder, "fs.xbrl");
+            File.WriteAllText(path, "<xbrli:xbrl xmlns:xbrli='http://www.xbrl.org/2003/instance' xmlns:pfs='http://example.jp/pfs'>" +
+                "<xbrli:context id='C'><xbrli:entity><xbrli:identifier scheme='x'>1</xbrli:identifier></xbrli:entity><xbrli:period><xbrli:instant>2018-03-31</xbrli:instant></xbrli:period></xbrli:context>" +
+                "<pfs:CashAndDeposits contextRef='C' unitRef='JPY' decimals='0'>1000</pfs:CashAndDeposits></xbrli:xbrl>");
+            WhenShown<FormXBRLImport>(f =>
+            {
+                f.FilePath = path;
+                ButtonOf(f, "読込(&O)").PerformClick();
+            });
+            this.Click("テキストファイルの出力");
+
+            Assert.Equal("DZAIMU_DENSHI", this.main.ActiveMdiChild.Name);
+            Assert.Equal("1000", this.D.T.Tables["XBRLBS"].Rows.Cast<DataRow>().Single()["Value"]);
+            // 表示し直しのフラグは戻してある
+            Assert.Equal(string.Empty, this.D["DZAIMU_T_999_999_999"].S);
+        }
+
+        [Fact]
+        public void DebugToolsOpenTheH06170WindowCreateItsTestDataAndShowTheTotals()
+        {
+            this.Click("別表六(十七)(H06170)");
+            FormMDIBase h06170 = (FormMDIBase)this.main.ActiveMdiChild;
+            Assert.Equal("H06170_DEBUG", h06170.Name);
+
+            // ＤＢデータ作成：H06170 の入力項目と明細３行に 1000 を書き、全計算する
+            WhenShown<DebugDataCreateForm>(f =>
+            {
+                CheckedListBox list = Controls<CheckedListBox>(f).Single();
+                list.SetItemChecked(list.Items.Cast<string>().ToList().FindIndex(i => i.StartsWith("H06170 ")), true);
+                ButtonOf(f, "作成(&C)").PerformClick();
+            });
+            this.Click("ＤＢデータ作成");
+            Assert.Equal(3000m, this.D["H06170_T_2_1_1"].C);
+
+            // RowDataMonitor：アクティブな画面の項目と値
+            string[][] monitored = null;
+            WhenShown<RowDebugForm>(f =>
+            {
+                monitored = Controls<DataGridView>(f).Single().Rows.Cast<DataGridViewRow>().Select(r => new[] { r.Cells[0].Value.ToString(), r.Cells[1].Value.ToString() }).ToArray();
+                f.Close();
+            });
+            this.Click("RowDataMonitor");
+            Assert.Contains(new[] { "H06170_T_2_1_1", "3000" }, monitored);
+
+            // デバッグ画面：集計の表は最後の行まで描かれる
+            this.Click("デバッグ画面");
+            using (FormDebug debug = Application.OpenForms.OfType<FormDebug>().Single())
+            {
+                DataGridView grid = Controls<DataGridView>(debug).First();
+                Assert.Equal(new object[] { "(9)", this.D["CSYKEI_T_4_1_9"].C.ToString("#,0") }, new[] { grid.Rows[grid.RowCount - 1].Cells[0].Value, grid.Rows[grid.RowCount - 1].Cells[2].Value });
+            }
+        }
+
+        [Fact]
+        public void DepreciationLinkFillsTheSchedulesOfBothKindsAndKeepsTheDataFolderSetting()
+        {
+            // 作業フォルダに減価償却データ（定額法と定率法の資産）を置く
+            string genkaFolder = Path.Combine(this.folder, "genka");
+            Directory.CreateDirectory(genkaFolder);
+            DataManager genka = new DataManager { DataSet = new GenkaData24.DB(), Version = "1.0", InvokeEvent = false };
+            genka["SKIHON_T_1_1_2"].S = "2017/04/01";
+            genka["SKIHON_T_1_1_3"].S = "2018/03/31";
+            genka.T.Tables["SKOTEI1"].Rows.Add(1, "器具及び備品", "", "", "PC", new DateTime(2016, 4, 1), "定額法", 4, 400000m, 300000m, 100000m, false, "", 0m);
+            genka.T.Tables["SKOTEI1"].Rows.Add(2, "建物", "", "", "本社", new DateTime(2010, 4, 1), "定率法", 10, 1000000m, 500000m, 100000m, false, "", 0m);
+            genka.Save(Path.Combine(genkaFolder, "genka.dat"));
+            ConfigSetting setting = ConfigManager.GetInstance().Setting;
+            setting.HojinSetting.GenkaDataDirectory = genkaFolder;
+            string dataFolder = setting.CurrentDirectory;
+
+            // 連動データ → 帳票 → 実行 → 完了
+            WhenShown<FormGenkaImport>(f =>
+            {
+                ButtonOf(f, "buttonNext").PerformClick();
+                ButtonOf(f, "buttonNext").PerformClick();
+                ButtonOf(f, "buttonNext").PerformClick();
+                ButtonOf(f, "終了(&X)").PerformClick();
+            });
+            this.Click("減価償却データ連動");
+
+            Assert.Equal(new object[] { "器具及び備品", 400000m }, new[] { this.D.T.Tables["H160101"].Select("", "VIEWIDX")[0]["C1"], this.D.T.Tables["H160101"].Select("", "VIEWIDX")[0]["C7"] });
+            Assert.Equal("建物", this.D.T.Tables["H160201"].Select("", "VIEWIDX")[0]["C1"]);
+            Assert.True(this.D.InvokeEvent);
+            // 連動の間だけ替えたデータの保存フォルダは、戻した値で設定ファイルに残る
+            XmlDocument config = new XmlDocument();
+            config.Load(ConfigManager.FilePath);
+            Assert.Equal(dataFolder, config.SelectSingleNode("/ConfigSetting/CurrentDirectory").InnerText);
+        }
+
+        [Fact]
+        public void SchemaCheckListsAnEmptyRequiredFieldAndDoubleClickMovesToIt()
+        {
+            WhenShown<FormSchemaCheck>(f => ButtonOf(f, "チェック実行").PerformClick());
+            this.Click("電子申告チェック");
+
+            // 納税地が空：下の一覧に出る。ダブルクリックで基本情報の納税地へ
+            DataGridView grid = Controls<DataGridView>(Controls<UCSchemaError>(this.main).Single()).Single();
+            int row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Mei"].Value == "納税地").Index;
+            Assert.Equal("基本情報", grid.Rows[row].Cells["IDName"].Value);
+            DoubleClickRow(grid, row);
+            FormMDIBase form = (FormMDIBase)this.main.ActiveMdiChild;
+            Assert.Equal(new[] { "K01000_KIHON", "X_NOZEISHAADR" }, new[] { form.Name, form.GetActiveFldNo() });
+        }
+
+        [Fact]
+        public void DepreciationErrorListShowsItsExtraColumnAndOpensWithTheAssetsRow()
+        {
+            DataTable ledger = new DataTable("SKOTEI1");
+            ledger.Columns.Add("VIEWIDX", typeof(int));
+            ledger.Columns.Add("C2", typeof(int));
+            DataRow asset = ledger.Rows.Add(3, 7);
+            using (UCErrorList_Genka list = new UCErrorList_Genka(new[] { "資産名" }) { SetCellValue = (column, id, row) => id + ":" + row["VIEWIDX"] })
+            {
+                object[] opened = null;
+                list.TyohyoOpen = (id, kubun, text, fieldNo, viewidx, row, c2) => opened = new object[] { id, fieldNo, viewidx, row, c2 };
+                list.SetErrorList(new SchemaErrorClass { ID = "SKOTEI", Kubun = "GENKA", FieldNo = "SKOTEI_D_1_C5", DataRow = asset, IDMei = "固定資産台帳", Mei = "取得日", Message = new List<string> { "日付を入力してください。" } });
+                StringBuilder csv = new StringBuilder();
+                list.CSVExport("台帳", csv);
+                Assert.Equal("\"台帳\",\"固定資産台帳\",\"取得日\",\"日付を入力してください。\",\"SKOTEI:3\"", csv.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.None)[1]);
+
+                list.CreateControl();
+                DoubleClickRow(Controls<DataGridView>(list).Single(), 0);
+                Assert.Equal(new object[] { "SKOTEI", "SKOTEI_D_1_C5", 3, asset, 7 }, opened);
+            }
+        }
+
+        [Fact]
+        public void GiftTaxErrorListHidesTheColumnsOfItsTabAndOpensWithTheRecordsKey()
+        {
+            DataTable recipients = new DataTable("KZYUZO1");
+            recipients.Columns.Add("VIEWIDX", typeof(int));
+            recipients.Columns.Add("C1", typeof(int));
+            recipients.Columns.Add("C2", typeof(int));
+            recipients.Columns.Add("C17", typeof(string));
+            DataRow recipient = recipients.Rows.Add(2, 5, 12, "山田花子");
+            using (UCErrorList_Sozok list = new UCErrorList_Sozok("ZEIRI"))
+            {
+                int[] opened = null;
+                list.TyohyoOpen = (id, kubun, text, fieldNo, viewidx, key1, key2, sort) => opened = new[] { viewidx, key1, key2, sort };
+                list.SetErrorList(new SchemaErrorClass { ID = "KZYUZO", Kubun = "ZOUYO", FieldNo = "KZYUZO_D_1_C17", DataRow = recipient, IDMei = "受贈者情報（贈与税）", Mei = "氏名", Message = new List<string> { "入力されていません。" } });
+                StringBuilder csv = new StringBuilder();
+                list.CSVExport("税理士", csv);
+                Assert.Equal(new[] { "\"種別\",\"帳票名\",\"贈与№\",\"受贈者氏名\",\"項目名\",\"エラー詳細\"", "\"税理士\",\"受贈者情報\",\"5\",\"山田花子\",\"氏名\",\"入力されていません。\"" },
+                    csv.ToString().TrimEnd().Split(new[] { Environment.NewLine }, StringSplitOptions.None));
+
+                list.CreateControl();
+                DoubleClickRow(Controls<DataGridView>(list).Single(), 0);
+                Assert.Equal(new[] { 2, 12, 0, 0 }, opened);
+            }
+        }
+
+        /// <summary>
+        /// 会計データ連動のアドインを呼ぶ道具：型に合わせた設定、呼び出し、呼び出し先の例外
+        /// </summary>
+        private class AddIn
+        {
+            public int ProductVersion { get; set; }
+
+            public string Login(string user_)
+            {
+                if (user_.Length == 0)
+                {
+                    throw new ArgumentException("user");
+                }
+                return user_ + ProductVersion;
+            }
+        }
+
+        [Fact]
+        public void UtilityDynamicDllSetsConvertedPropertiesAndReportsTheCalleesException()
+        {
+            AddIn addIn = new AddIn();
+            UtilityDynamicDll.SetProperty(addIn, "ProductVersion", "29");
+            Assert.Equal(29, UtilityDynamicDll.GetProperty(addIn, "ProductVersion"));
+            Assert.Equal("user29", UtilityDynamicDll.InvokeMethod(addIn, "Login", new object[] { "user" }));
+            Assert.Null(UtilityDynamicDll.InvokeMethod(null, "Login", null));
+
+            TargetInvocationException thrown = Assert.Throws<TargetInvocationException>(() => UtilityDynamicDll.InvokeMethod(addIn, "Login", new object[] { "" }));
+            Exception cause = UtilityDynamicDll.GetCauseException(thrown);
+            Assert.IsType<ArgumentException>(cause);
+            Assert.StartsWith("user\r\n", UtilityDynamicDll.GetExceptionDetailString(cause));
+        }
+    }
+}
