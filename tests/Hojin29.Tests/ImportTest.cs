@@ -12,50 +12,6 @@ namespace Hand.Fendevio.Tests
 {
     public class ImportTest
     {
-        [Fact]
-        public void TheDepreciationImportWritesTheLedgersAssetsIntoH16010()
-        {
-            // 作業フォルダに減価償却データ（台帳に定額法の資産ひとつ）と、連動元でないファイルを置く
-            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-            Directory.CreateDirectory(folder);
-            DataManager genka = new DataManager { DataSet = new GenkaData24.DB(), Version = "1.0", InvokeEvent = false };
-            genka["SKIHON_T_1_1_2"].S = "2017/04/01";
-            genka["SKIHON_T_1_1_3"].S = "2018/03/31";
-            genka.T.Tables["SKOTEI1"].Rows.Add(1, "器具及び備品", "", "", "PC", new DateTime(2016, 4, 1), "定額法", 4, 400000m, 300000m, 100000m, false, "", 0m);
-            genka.Save(Path.Combine(folder, "genka.dat"));
-            File.WriteAllText(Path.Combine(folder, "memo.txt"), "memo");
-
-            DataManager d = new DataManager { DataSet = new DB(), InvokeEvent = false };
-            ConfigManager.GetInstance().Setting.HojinSetting.GenkaDataDirectory = folder;
-            FormGenkaImport form = new FormGenkaImport(d, new MessageManager(), new MessageManager());
-            try
-            {
-                form.Show();
-                // １ページ目：一覧には減価償却データだけが出て、選んだファイルが連動元になる
-                UserControlGenkaImport1 page1 = new UserControlGenkaImport1(form) { Parent = form, Dock = DockStyle.Fill };
-                page1.BringToFront();
-                page1.Init();
-                Application.DoEvents();
-                Assert.True(page1.SetSelectFilePath());
-                Assert.Equal(Path.Combine(folder, "genka.dat"), form.FilePath);
-                Assert.Equal(new Version(1, 0), page1.GetRendoVersion());
-
-                form.BeppyoSelectStateManager = new BeppyoSelectState { Beppyo162Checked = false, Beppyo164Checked = false, Beppyo166Checked = false, Beppyo167Checked = false, Beppyo168Checked = false };
-                Assert.True(form.Execute());
-            }
-            finally
-            {
-                form.Close();
-                Directory.Delete(folder, true);
-            }
-
-            // 定額法：取得価額 400,000、償却限度額 400,000 × 0.25 = 100,000。空行を足して 10 行
-            DataRow[] rows = d.T.Tables["H160101"].Select("", "VIEWIDX");
-            Assert.Equal(new object[] { "器具及び備品", 400000m, 100000m }, new[] { rows[0]["C1"], rows[0]["C7"], rows[0]["C28"] });
-            Assert.Equal(10, rows.Length);
-            Assert.Equal(400000m, d["H16010_T_2_1_7"].C);
-        }
-
         private const string Instance =
             "<xbrli:xbrl xmlns:xbrli='http://www.xbrl.org/2003/instance' xmlns:xbrldi='http://xbrl.org/2006/xbrldi' xmlns:pfs='http://example.jp/pfs'>" +
             "<xbrli:context id='C'><xbrli:entity><xbrli:identifier scheme='x'>1</xbrli:identifier></xbrli:entity><xbrli:period><xbrli:instant>2018-03-31</xbrli:instant></xbrli:period></xbrli:context>" +

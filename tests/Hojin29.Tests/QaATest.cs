@@ -18,103 +18,18 @@ namespace Hand.Fendevio.Tests
     /// メイン画面から：全帳票の入力画面とリアルタイム計算、保存・開く（検索）・最近開いたデータ、
     /// 帳票メニューの設定、設定、目次と F1 ヘルプ
     /// </summary>
-    public class QaATest : IDisposable
+    public class QaATest : MainWindowTest
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "QaATest" + Guid.NewGuid().ToString("N"));
-        private readonly FormMain main;
-
-        /// <summary>表示されたメッセージ（タイトル：本文）</summary>
-        private readonly List<string> messages = new List<string>();
-
         public QaATest()
+            : base(DialogResult.No)
         {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(this.folder, "config"));
-            ConfigManager.GetInstance().Setting.CurrentDirectory = Path.Combine(this.folder, "data");
-            Directory.CreateDirectory(ConfigManager.GetInstance().Setting.CurrentDirectory);
-            // 確認（OK/キャンセル）は OK、保存するか等の問い（はい/いいえ）は いいえ
-            MessageManager.TestAnswer = (text, caption, buttons, icon) =>
-            {
-                this.messages.Add(caption + "：" + text);
-                return buttons == MessageBoxButtons.OK || buttons == MessageBoxButtons.OKCancel ? DialogResult.OK : DialogResult.No;
-            };
-            this.main = new FormMain();
-            this.main.Show();
-            Application.DoEvents();
-        }
-
-        public void Dispose()
-        {
-            foreach (Form child in this.main.MdiChildren)
-            {
-                child.Close();
-            }
-            this.main.Close();
-            MessageManager.TestAnswer = null;
-            Directory.Delete(this.folder, true);
         }
 
         #region 操作
 
-        /// <summary>
-        /// メニュー・ツールバーの項目を押す
-        /// </summary>
-        private void Click(string text_)
-        {
-            Controls<ToolStrip>(this.main).SelectMany(s => Items(s.Items)).First(i => i.Text == text_).PerformClick();
-            Application.DoEvents();
-        }
-
         private bool SaveEnabled()
         {
             return Controls<ToolStrip>(this.main).SelectMany(s => Items(s.Items)).First(i => i.Text == "上書き保存").Enabled;
-        }
-
-        private static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items_)
-        {
-            foreach (ToolStripItem item in items_)
-            {
-                yield return item;
-                if (item is ToolStripDropDownItem)
-                {
-                    foreach (ToolStripItem sub in Items(((ToolStripDropDownItem)item).DropDownItems))
-                    {
-                        yield return sub;
-                    }
-                }
-            }
-        }
-
-        private static IEnumerable<T> Controls<T>(Control parent_)
-        {
-            foreach (Control c in parent_.Controls)
-            {
-                if (c is T)
-                {
-                    yield return (T)(object)c;
-                }
-                foreach (T t in Controls<T>(c))
-                {
-                    yield return t;
-                }
-            }
-        }
-
-        /// <summary>
-        /// 内部で開かれるダイアログが表示されたら act_ を行う
-        /// </summary>
-        private static void WhenShown<T>(Action<T> act_) where T : Form
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form != null)
-                {
-                    timer.Dispose();
-                    act_(form);
-                }
-            };
-            timer.Start();
         }
 
         /// <summary>

@@ -20,106 +20,14 @@ namespace Hand.Fendevio.Tests
     /// メイン画面のメニューから：バックアップ・リストア、削除・ステータス変更、税理士基本情報一括変更、
     /// データ繰越・修正申告・予定申告データ作成、納付書伝送ファイル作成、帳票ごとの処理選択・印字設定
     /// </summary>
-    public class QaBTest : IDisposable
+    public class QaBTest : MainWindowTest
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "QaBTest" + Guid.NewGuid().ToString("N"));
-        private readonly FormMain main;
-        private readonly List<string> messages = new List<string>();
-
         public QaBTest()
+            : base(DialogResult.Yes)
         {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(this.folder, "config"));
-            ConfigManager.GetInstance().Setting.CurrentDirectory = Path.Combine(this.folder, "data");
-            Directory.CreateDirectory(this.DataFolder);
-            MessageManager.TestAnswer = (text, caption, buttons, icon) =>
-            {
-                this.messages.Add(text);
-                return buttons == MessageBoxButtons.OK || buttons == MessageBoxButtons.OKCancel ? DialogResult.OK : DialogResult.Yes;
-            };
-            this.main = new FormMain();
-            this.main.Show();
-            Application.DoEvents();
-        }
-
-        public void Dispose()
-        {
-            this.D.Modified = false;
-            this.main.Close();
-            MessageManager.TestAnswer = null;
-            Directory.Delete(this.folder, true);
         }
 
         #region 操作
-
-        private string DataFolder
-        {
-            get { return ConfigManager.GetInstance().Setting.CurrentDirectory; }
-        }
-
-        /// <summary>
-        /// 開いているデータ（基本情報の画面のデータ管理）
-        /// </summary>
-        private DataManager D
-        {
-            get { return this.main.SearchChildForm("K01000_KIHON") != null ? this.main.SearchChildForm("K01000_KIHON").D : this.main.SearchChildForm("KYOTEI_KIHON").D; }
-        }
-
-        /// <summary>
-        /// メニュー・ツールバーの項目を押す
-        /// </summary>
-        private void Click(string text_)
-        {
-            Controls<ToolStrip>(this.main).SelectMany(s => Items(s.Items)).First(i => i.Text == text_ && i.Enabled).PerformClick();
-            Application.DoEvents();
-        }
-
-        private static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items_)
-        {
-            foreach (ToolStripItem item in items_)
-            {
-                yield return item;
-                if (item is ToolStripDropDownItem)
-                {
-                    foreach (ToolStripItem child in Items(((ToolStripDropDownItem)item).DropDownItems))
-                    {
-                        yield return child;
-                    }
-                }
-            }
-        }
-
-        private static IEnumerable<T> Controls<T>(Control parent_)
-        {
-            foreach (Control c in parent_.Controls)
-            {
-                if (c is T)
-                {
-                    yield return (T)(object)c;
-                }
-                foreach (T t in Controls<T>(c))
-                {
-                    yield return t;
-                }
-            }
-        }
-
-        /// <summary>
-        /// 次に開くモーダルの T で act_ を行う
-        /// </summary>
-        private static void WhenShown<T>(Action<T> act_) where T : Form
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Modal);
-                if (form != null)
-                {
-                    timer.Dispose();
-                    act_(form);
-                }
-            };
-            timer.Start();
-        }
 
         private static void Press(Form form_, string text_)
         {
@@ -185,11 +93,6 @@ namespace Hand.Fendevio.Tests
                 ((Button)dialog.AcceptButton).PerformClick();
             });
             this.Click(tool_);
-        }
-
-        private string[] Tree(string section_)
-        {
-            return Controls<TreeView>(this.main).First().Nodes.Cast<TreeNode>().First(n => n.Text == section_).Nodes.Cast<TreeNode>().Select(n => n.Name).ToArray();
         }
 
         #endregion
@@ -395,13 +298,17 @@ namespace Hand.Fendevio.Tests
                 { "CKYOTU_TIHOU", "処理選択", "CKYOTU_T_3_1_1" }, { "C06002_TIHOU", "処理選択", "C06000_T_1_1_4" }, { "C20000_TIHOU", "処理選択", "C20000_T_1_1_4" },
                 { "C20000_TIHOU", "印字設定", "C20000_T_1_1_1" }, { "C07001_TIHOU", "印字設定", "C06000_T_1_1_1" }, { "C06900_TIHOU", "印字設定", "C06900_T_3_1_1" },
             };
+            // キャンセルはダイアログの種類ごとに一度（DialogOptionBase の派生は同じ書き戻し）
+            HashSet<Type> cancelled = new HashSet<Type>();
             for (int i = 0; i < cases.GetLength(0); i++)
             {
                 this.main.TyouhyouShow(cases[i, 0], cases[i, 0]);
-                foreach (string button in new[] { "キャンセル", "OK" })
+                string button = null;
+                do
                 {
                     WhenShown<FormDialogBaseHojin>(dialog =>
                     {
+                        button = button == null && cancelled.Add(dialog is DialogOptionBase ? typeof(DialogOptionBase) : dialog.GetType()) ? "キャンセル" : "OK";
                         CheckBox check = Controls<CheckBox>(dialog).FirstOrDefault();
                         if (check != null)
                         {
@@ -416,6 +323,7 @@ namespace Hand.Fendevio.Tests
                     this.Click(cases[i, 1]);
                     Assert.True((button == "OK") == (this.D[cases[i, 2]].I != 0), string.Join(" ", cases[i, 0], cases[i, 1], button));
                 }
+                while (button != "OK");
             }
         }
     }

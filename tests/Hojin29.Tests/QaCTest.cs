@@ -20,99 +20,15 @@ namespace Hand.Fendevio.Tests
     /// メイン画面から：財務諸表の読込、デバッグ画面、減価償却データ連動、電子申告チェック。
     /// ライブラリ：減価償却・贈与税のエラー一覧、UtilityDynamicDll。
     /// </summary>
-    public class QaCTest : IDisposable
+    public class QaCTest : MainWindowTest
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "QaCTest" + Guid.NewGuid().ToString("N"));
-        private readonly FormMain main;
-
         public QaCTest()
+            : base(DialogResult.No)
         {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(this.folder, "config"));
-            ConfigManager.GetInstance().Setting.CurrentDirectory = Path.Combine(this.folder, "data");
-            Directory.CreateDirectory(ConfigManager.GetInstance().Setting.CurrentDirectory);
-            MessageManager.TestAnswer = (text, caption, buttons, icon) => buttons == MessageBoxButtons.YesNo || buttons == MessageBoxButtons.YesNoCancel ? DialogResult.No : DialogResult.OK;
-            this.main = new FormMain();
-            this.main.Show();
-            Application.DoEvents();
             this.Click("新規作成");
         }
 
-        public void Dispose()
-        {
-            this.D.Modified = false;
-            foreach (Form child in this.main.MdiChildren)
-            {
-                child.Close();
-            }
-            this.main.Close();
-            MessageManager.TestAnswer = null;
-            Directory.Delete(this.folder, true);
-        }
-
         #region 操作
-
-        private DataManager D
-        {
-            get { return (DataManager)typeof(FormMainBase).GetField("_dataManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this.main); }
-        }
-
-        /// <summary>
-        /// メニュー・ツールバーの項目を押す
-        /// </summary>
-        private void Click(string text_)
-        {
-            Controls<ToolStrip>(this.main).SelectMany(s => Items(s.Items)).First(i => i.Text == text_).PerformClick();
-            Application.DoEvents();
-        }
-
-        private static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items_)
-        {
-            foreach (ToolStripItem item in items_)
-            {
-                yield return item;
-                ToolStripDropDownItem drop = item as ToolStripDropDownItem;
-                if (drop != null)
-                {
-                    foreach (ToolStripItem child in Items(drop.DropDownItems))
-                    {
-                        yield return child;
-                    }
-                }
-            }
-        }
-
-        private static IEnumerable<T> Controls<T>(Control parent_)
-        {
-            foreach (Control c in parent_.Controls)
-            {
-                if (c is T)
-                {
-                    yield return (T)(object)c;
-                }
-                foreach (T t in Controls<T>(c))
-                {
-                    yield return t;
-                }
-            }
-        }
-
-        /// <summary>
-        /// 次に表示される T のダイアログで act_ を行う
-        /// </summary>
-        private static void WhenShown<T>(Action<T> act_) where T : Form
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form != null)
-                {
-                    timer.Dispose();
-                    act_(form);
-                }
-            };
-            timer.Start();
-        }
 
         private static Button ButtonOf(Control form_, string text_)
         {
@@ -199,6 +115,8 @@ namespace Hand.Fendevio.Tests
             genka.T.Tables["SKOTEI1"].Rows.Add(1, "器具及び備品", "", "", "PC", new DateTime(2016, 4, 1), "定額法", 4, 400000m, 300000m, 100000m, false, "", 0m);
             genka.T.Tables["SKOTEI1"].Rows.Add(2, "建物", "", "", "本社", new DateTime(2010, 4, 1), "定率法", 10, 1000000m, 500000m, 100000m, false, "", 0m);
             genka.Save(Path.Combine(genkaFolder, "genka.dat"));
+            // 連動元でないファイルは一覧に出ない
+            File.WriteAllText(Path.Combine(genkaFolder, "memo.txt"), "memo");
             ConfigSetting setting = ConfigManager.GetInstance().Setting;
             setting.HojinSetting.GenkaDataDirectory = genkaFolder;
             string dataFolder = setting.CurrentDirectory;
@@ -213,7 +131,10 @@ namespace Hand.Fendevio.Tests
             });
             this.Click("減価償却データ連動");
 
-            Assert.Equal(new object[] { "器具及び備品", 400000m }, new[] { this.D.T.Tables["H160101"].Select("", "VIEWIDX")[0]["C1"], this.D.T.Tables["H160101"].Select("", "VIEWIDX")[0]["C7"] });
+            // 定額法：取得価額 400,000、償却限度額 400,000 × 0.25 = 100,000
+            DataRow[] rows = this.D.T.Tables["H160101"].Select("", "VIEWIDX");
+            Assert.Equal(new object[] { "器具及び備品", 400000m, 100000m }, new[] { rows[0]["C1"], rows[0]["C7"], rows[0]["C28"] });
+            Assert.Equal(400000m, this.D["H16010_T_2_1_7"].C);
             Assert.Equal("建物", this.D.T.Tables["H160201"].Select("", "VIEWIDX")[0]["C1"]);
             Assert.True(this.D.InvokeEvent);
             // 連動の間だけ替えたデータの保存フォルダは、戻した値で設定ファイルに残る

@@ -185,9 +185,7 @@ namespace Hand.Fendevio.Tests
             Assert.Equal(2M, D["H06031_T_9_1_1"].C);
 
             D.InvokeEvent = true;
-            D.BeforeCalculate += (s, a) => a.Handled = a.Value == "7";
-            Assert.False(D.InputValue("K01000_T_1_1_1", "7"));
-            Assert.True(D.InputValue("K01000_T_1_1_1", "8"));
+            D["K01000_T_1_1_1"].SS = "8";
             Assert.Equal(16M, D["K01000_T_9_1_1"].C);
         }
 

@@ -11,7 +11,7 @@ using Xunit;
 namespace Hand.Fendevio.Tests
 {
     /// <summary>
-    /// メイン画面のフレームを製品のメイン画面と同じように使う：メニュー、保存と開く、バックアップとリストア、税理士情報の一括変更
+    /// メイン画面のフレームを製品のメイン画面と同じように使う：メニュー、税理士情報の一括変更、データ繰越、帳票メニューの設定
     /// </summary>
     public class FrameTest : IDisposable
     {
@@ -38,16 +38,6 @@ namespace Hand.Fendevio.Tests
                 this.ultraToolbarsManager1_ToolClick(this, new ToolClickEventArgs(this.Toolbars.Tools[key_], null));
             }
 
-            public bool Open(FormOpenBase form_)
-            {
-                return this.FormOpenShowProc(form_, "データを開く", "02", new DialogPropertyEdit());
-            }
-
-            public void Backup(FormBackupBase form_)
-            {
-                this.FormBackUpShowProc(form_, form_.Text);
-            }
-
             public void Zeirishi(FormSearch form_)
             {
                 this.ZeirishiIkkatuProc(form_, null);
@@ -56,30 +46,6 @@ namespace Hand.Fendevio.Tests
             public void Kurikoshi(FormKurikoshi form_, DataConvertProc convert_, DialogPropertyEdit dialog_)
             {
                 this.FormKurikoshiShowProc(form_, convert_, "データ繰越", "04-1", dialog_);
-            }
-        }
-
-        private class TestOpen : FormOpenBase
-        {
-            public UserControlDataList List { get { return this.userControlDataList1; } }
-
-            protected override void DataListPreview(System.Data.DataSet _dataSet)
-            {
-                throw new InvalidOperationException();
-            }
-        }
-
-        private class TestBackup : FormBackupBase
-        {
-            public TestBackup(DataManager dataManager_, bool isBackup_) : base(dataManager_, new MessageManager(), isBackup_)
-            {
-            }
-
-            public void Run(string file_)
-            {
-                this.GetDataListControl().CheckFiles(new string[] { file_ });
-                this.BackupExecute();
-                this.Close();
             }
         }
 
@@ -159,51 +125,6 @@ namespace Hand.Fendevio.Tests
             this.main.Click("H02000_HOJIN");
             Assert.Equal("H02000_HOJIN", this.main.ActiveMdiChild.Name);
             Assert.Same(this.main.ActiveMdiChild, this.main.SearchChildForm("H02000_HOJIN"));
-        }
-
-        [Fact]
-        public void SavedReturnIsListedAndOpenedAgainWithItsFields()
-        {
-            string path = this.NewFile("テスト", "テスト株式会社");
-            this.main.Click("データを閉じる");
-            Assert.False(this.main.D.IsDataAlive);
-
-            using (TestOpen form = new TestOpen())
-            {
-                OnShown(form, () =>
-                {
-                    DataGridView grid = form.List.Grid;
-                    grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["NAME"].Value == "テスト株式会社").Cells["DATANAME"];
-                    ((Button)form.AcceptButton).PerformClick();
-                });
-                Assert.True(this.main.Open(form));
-            }
-
-            Assert.Equal("テスト株式会社", this.main.D["X_NOZEISHANM"].S);
-            Assert.Equal(Path.GetFullPath(path), ConfigManager.GetInstance().Setting.RecentFiles[0]);
-        }
-
-        [Fact]
-        public void RestoreBringsBackADeletedFileAndBothAreLogged()
-        {
-            string path = this.NewFile("バックアップ", "株式会社A");
-            string backupFolder = Path.Combine(this.folder, "backup");
-            using (TestBackup form = new TestBackup(this.main.D, true) { BackupDirectory = backupFolder })
-            {
-                OnShown(form, () => form.Run(path));
-                this.main.Backup(form);
-            }
-            File.Delete(path);
-            this.main.Click("データを閉じる");
-
-            using (TestBackup form = new TestBackup(this.main.D, false) { BackupDirectory = backupFolder })
-            {
-                OnShown(form, () => form.Run(Path.Combine(backupFolder, Path.GetFileName(path))));
-                this.main.Backup(form);
-            }
-
-            Assert.Equal("株式会社A", FendevioData.Read(path)["X_NOZEISHANM"]);
-            Assert.Equal(new[] { "バックアップ", "リストア" }, BackupDB.Load().LOGLST.Rows.Cast<System.Data.DataRow>().Select(r => (string)r["KUBUN"]).ToArray());
         }
 
         [Fact]

@@ -61,7 +61,7 @@ namespace Hand.Fendevio.Lambda.Controls
         protected override void OnCheckedChanged(EventArgs e)
         {
             base.OnCheckedChanged(e);
-            if (this.syncing == false && this.OwnerRow != null && this.OwnerRow.MDI != null)
+            if (this.syncing == false && this.OwnerRow?.MDI != null)
             {
                 this.OwnerRow.MDI.CommitValue(this.OwnerRow, this.Cell, -1, this.Checked ? "1" : "0");
             }
@@ -70,15 +70,12 @@ namespace Hand.Fendevio.Lambda.Controls
         protected override void OnEnter(EventArgs e)
         {
             base.OnEnter(e);
-            if (this.OwnerRow != null && this.OwnerRow.MDI != null)
-            {
-                this.OwnerRow.MDI.EnterFixedEditor(this);
-            }
+            this.OwnerRow?.MDI?.EnterFixedEditor(this);
         }
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            if (this.OwnerRow != null && this.OwnerRow.MDI != null && FormMDIBase.IsMoveKey(keyData, true) && this.OwnerRow.MDI.MoveByKey(keyData))
+            if (this.OwnerRow?.MDI != null && FormMDIBase.IsMoveKey(keyData, true) && this.OwnerRow.MDI.MoveByKey(keyData))
             {
                 return true;
             }
@@ -144,7 +141,7 @@ namespace Hand.Fendevio.Lambda.Controls
         /// </summary>
         internal void ButtonChecked(laRadioButton button_)
         {
-            if (this.syncing == false && button_.Checked && this.OwnerRow != null && this.OwnerRow.MDI != null)
+            if (this.syncing == false && button_.Checked && this.OwnerRow?.MDI != null)
             {
                 this.OwnerRow.MDI.CommitValue(this.OwnerRow, this.Cell, -1, this.RadioButton.IndexOf(button_).ToString(CultureInfo.InvariantCulture));
             }
@@ -153,15 +150,12 @@ namespace Hand.Fendevio.Lambda.Controls
         protected override void OnEnter(EventArgs e)
         {
             base.OnEnter(e);
-            if (this.OwnerRow != null && this.OwnerRow.MDI != null)
-            {
-                this.OwnerRow.MDI.EnterFixedEditor(this);
-            }
+            this.OwnerRow?.MDI?.EnterFixedEditor(this);
         }
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            if (this.OwnerRow != null && this.OwnerRow.MDI != null && FormMDIBase.IsMoveKey(keyData, false) && this.OwnerRow.MDI.MoveByKey(keyData))
+            if (this.OwnerRow?.MDI != null && FormMDIBase.IsMoveKey(keyData, false) && this.OwnerRow.MDI.MoveByKey(keyData))
             {
                 return true;
             }
@@ -226,7 +220,7 @@ namespace Hand.Fendevio.Lambda.Controls
 
         private void Commit()
         {
-            if (this.syncing == false && this.OwnerRow != null && this.OwnerRow.MDI != null && this.Text != this.OwnerRow.GetValue(this.Cell, -1))
+            if (this.syncing == false && this.OwnerRow?.MDI != null && this.Text != this.OwnerRow.GetValue(this.Cell, -1))
             {
                 this.OwnerRow.MDI.CommitValue(this.OwnerRow, this.Cell, -1, this.Text);
             }
@@ -248,15 +242,12 @@ namespace Hand.Fendevio.Lambda.Controls
         protected override void OnEnter(EventArgs e)
         {
             base.OnEnter(e);
-            if (this.OwnerRow != null && this.OwnerRow.MDI != null)
-            {
-                this.OwnerRow.MDI.EnterFixedEditor(this);
-            }
+            this.OwnerRow?.MDI?.EnterFixedEditor(this);
         }
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            if (this.OwnerRow != null && this.OwnerRow.MDI != null && FormMDIBase.IsMoveKey(keyData, false))
+            if (this.OwnerRow?.MDI != null && FormMDIBase.IsMoveKey(keyData, false))
             {
                 this.Commit();
                 if (this.OwnerRow.MDI.MoveByKey(keyData))

@@ -113,7 +113,7 @@ namespace Hand.Fendevio.Lambda.Controls
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            if (this.OwnerRow != null && this.OwnerRow.MDI != null && FormMDIBase.IsMoveKey(keyData, true) && this.OwnerRow.MDI.MoveByKey(keyData))
+            if (this.OwnerRow?.MDI != null && FormMDIBase.IsMoveKey(keyData, true) && this.OwnerRow.MDI.MoveByKey(keyData))
             {
                 return true;
             }
@@ -123,7 +123,7 @@ namespace Hand.Fendevio.Lambda.Controls
         protected override void OnKeyDown(KeyEventArgs e)
         {
             base.OnKeyDown(e);
-            if (e.KeyCode == Keys.Insert && this.OwnerRow != null && this.OwnerRow.MDI != null)
+            if (e.KeyCode == Keys.Insert && this.OwnerRow?.MDI != null)
             {
                 this.OwnerRow.MDI.ToggleOverWrite();
             }
@@ -132,7 +132,7 @@ namespace Hand.Fendevio.Lambda.Controls
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
             // 上書きモードでは次の１文字を置き換える
-            if (this.OwnerRow != null && this.OwnerRow.MDI != null && this.OwnerRow.MDI.IsOverWrite
+            if (this.OwnerRow?.MDI != null && this.OwnerRow.MDI.IsOverWrite
                 && this.SelectionLength == 0 && this.SelectionStart < this.TextLength && char.IsControl(e.KeyChar) == false)
             {
                 this.SelectionLength = 1;
@@ -143,10 +143,7 @@ namespace Hand.Fendevio.Lambda.Controls
         protected override void OnLeave(EventArgs e)
         {
             base.OnLeave(e);
-            if (this.OwnerRow != null && this.OwnerRow.MDI != null)
-            {
-                this.OwnerRow.MDI.CommitEditor();
-            }
+            this.OwnerRow?.MDI?.CommitEditor();
         }
 
         #endregion

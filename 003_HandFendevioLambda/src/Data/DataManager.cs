@@ -404,33 +404,9 @@ namespace Hand.Fendevio.Lambda
         /// </summary>
         public bool InvokeEvent { get; set; }
 
-        /// <summary>
-        /// 画面の入力確定前の通知（Handled = true で取消し）
-        /// </summary>
-        public event CalcEventHandler BeforeCalculate;
-
         private bool IsCalcEnabled
         {
             get { return this.InvokeEvent && this.suspendCount == 0 && ConfigManager.GetInstance().Setting.IsRealTimeCalc; }
-        }
-
-        /// <summary>
-        /// 画面からの入力を確定する。BeforeCalculate で取り消されたら false。
-        /// 確定すると入力と同じ扱い（SS）で書き、リアルタイム計算が動く。
-        /// </summary>
-        public bool InputValue(string fieldName_, string value_)
-        {
-            CalcEventArgs e = new CalcEventArgs(fieldName_, value_);
-            if (this.BeforeCalculate != null)
-            {
-                this.BeforeCalculate(this, e);
-            }
-            if (e.Handled)
-            {
-                return false;
-            }
-            this[fieldName_].SS = value_;
-            return true;
         }
 
         /// <summary>

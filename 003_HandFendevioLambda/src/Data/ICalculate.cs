@@ -44,9 +44,4 @@ namespace Hand.Fendevio.Lambda
             this.Value = value_;
         }
     }
-
-    /// <summary>
-    /// BeforeCalculate イベントの型
-    /// </summary>
-    public delegate void CalcEventHandler(object sender, CalcEventArgs e);
 }

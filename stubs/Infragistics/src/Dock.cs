@@ -375,11 +375,6 @@ namespace Infragistics.Win.UltraWinDock
         public Control HostControl { get; set; }
 
         /// <summary>
-        /// 領域
-        /// </summary>
-        public List<DockAreaPane> DockAreas { get; } = new List<DockAreaPane>();
-
-        /// <summary>
         /// コントロールのペイン
         /// </summary>
         public DockableControlPanesCollection ControlPanes { get; } = new DockableControlPanesCollection();
@@ -420,7 +415,6 @@ namespace Infragistics.Win.UltraWinDock
                 area.DockingArea.Controls.Add(pane.DockableWindow);
                 this.ControlPanes.List.Add(pane);
             }
-            this.DockAreas.Add(area);
             this.HostControl.Controls.Add(area.DockingArea);
             return area;
         }

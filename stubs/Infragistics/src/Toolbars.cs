@@ -306,96 +306,6 @@ namespace Infragistics.Win.UltraWinToolbars
         }
     }
 
-    /// <summary>
-    /// 文字だけのツール
-    /// </summary>
-    public class LabelTool : ToolBase
-    {
-        /// <summary>
-        /// ラベル
-        /// </summary>
-        public LabelTool(string key_) : base(key_)
-        {
-        }
-
-        /// <inheritdoc/>
-        internal override ToolStripItem CreateItem(bool inMenu_)
-        {
-            return new ToolStripLabel();
-        }
-    }
-
-    /// <summary>
-    /// コンボボックス。選択の変更で ToolValueChanged を起こす。
-    /// </summary>
-    public class ComboBoxTool : ToolBase
-    {
-        private int selectedIndex = -1;
-
-        /// <summary>
-        /// コンボボックス
-        /// </summary>
-        public ComboBoxTool(string key_) : base(key_)
-        {
-            this.Items = new List<object>();
-        }
-
-        /// <summary>
-        /// 選択肢(複製と共有)
-        /// </summary>
-        public List<object> Items { get; }
-
-        /// <summary>
-        /// 選択位置(-1 は未選択)
-        /// </summary>
-        public int SelectedIndex
-        {
-            get { return ((ComboBoxTool)this.Root).selectedIndex; }
-            set
-            {
-                if (this.SelectedIndex == value)
-                {
-                    return;
-                }
-                ((ComboBoxTool)this.Root).selectedIndex = value;
-                this.PushAll();
-                this.Root.Manager?.OnToolValueChanged(this);
-            }
-        }
-
-        /// <summary>
-        /// 選択した値
-        /// </summary>
-        public object Value
-        {
-            get { return this.SelectedIndex < 0 ? null : this.Items[this.SelectedIndex]; }
-        }
-
-        /// <inheritdoc/>
-        internal override ToolStripItem CreateItem(bool inMenu_)
-        {
-            ToolStripComboBox item = new ToolStripComboBox();
-            item.DropDownStyle = ComboBoxStyle.DropDownList;
-            item.SelectedIndexChanged += (s, e) => this.SelectedIndex = item.SelectedIndex;
-            return item;
-        }
-
-        /// <inheritdoc/>
-        internal override void Push(ToolStripItem item_)
-        {
-            ToolStripComboBox combo = (ToolStripComboBox)item_;
-            combo.Visible = this.SharedProps.Visible;
-            combo.Enabled = this.SharedProps.Enabled;
-            combo.ToolTipText = this.SharedProps.ToolTipText;
-            if (combo.Items.Count != this.Items.Count)
-            {
-                combo.Items.Clear();
-                combo.Items.AddRange(this.Items.ToArray());
-            }
-            combo.SelectedIndex = this.SelectedIndex;
-        }
-    }
-
     #endregion
 
     #region コレクション
@@ -822,11 +732,6 @@ namespace Infragistics.Win.UltraWinToolbars
         public event ToolClickEventHandler ToolClick;
 
         /// <summary>
-        /// コンボボックスの選択変更
-        /// </summary>
-        public event ToolClickEventHandler ToolValueChanged;
-
-        /// <summary>
         /// ツールバー管理
         /// </summary>
         public UltraToolbarsManager()
@@ -953,14 +858,6 @@ namespace Infragistics.Win.UltraWinToolbars
         internal void OnToolClick(ToolBase tool_)
         {
             this.ToolClick?.Invoke(this, new ToolClickEventArgs(tool_, null));
-        }
-
-        /// <summary>
-        /// ToolValueChanged を起こす
-        /// </summary>
-        internal void OnToolValueChanged(ToolBase tool_)
-        {
-            this.ToolValueChanged?.Invoke(this, new ToolClickEventArgs(tool_, null));
         }
 
         /// <summary>
