@@ -3,7 +3,7 @@ using Hand.Fendevio.Lambda;
 namespace Hand.Fendevio.Hojin29
 {
     /// <summary>
-    /// 付帯税の計算書（H16060）の処理選択
+    /// 別表十六（六）（H16060）の処理選択
     /// </summary>
     public class Dialog_H16060 : DialogOptionBase
     {
