@@ -194,13 +194,19 @@ namespace Hand.Fendevio.Hojin29
 		}
 
 		/// <summary>
-		/// This is the main conversion step. Its stages run in order: transfers and month shifts
-		/// first, then attribute changes, detail tables, deletions and the attachment forms.
+		/// This is the main conversion step of the carry-forward. Its stages run in order: transfers
+		/// and month shifts first, then attribute changes, detail tables, deletions and the attachment
+		/// forms. An interim return (申告区分 27) becomes the final return of the same year, half a
+		/// year on; a final return becomes the next year's final return, one year on, with its month
+		/// counts kept.
 		/// </summary>
 		public static void Execute(Lambda.DataManager D)
 		{
 			try
 			{
+				// The source's kind is read before the last line sets the return type to final.
+				bool chukan = D["X_SHINKOKUKBNkubunCD"].I == 27;
+				int shift = chukan ? 6 : 0;
 				D["C06000_T_1_1_4"].SS = "0";
 
 				#region 控除不足
@@ -229,19 +235,19 @@ namespace Hand.Fendevio.Hojin29
 				#region 月数
 				for (int l1 = 1; l1 <= 12; l1++)
 				{
-					ShiftMonth(D, "C06430_T_2_3_" + l1);
+					ShiftMonth(D, "C06430_T_2_3_" + l1, shift);
 				}
 				for (int l1 = 1; l1 <= 11; l1++)
 				{
-					ShiftMonth(D, "C06430_T_2_7_" + l1);
+					ShiftMonth(D, "C06430_T_2_7_" + l1, shift);
 				}
 				for (int l1 = 1; l1 <= 8; l1++)
 				{
-					ShiftMonth(D, "C06430_T_5_2_" + l1);
+					ShiftMonth(D, "C06430_T_5_2_" + l1, shift);
 				}
 				for (int l1 = 1; l1 <= 5; l1++)
 				{
-					ShiftMonth(D, "C06430_T_5_6_" + l1);
+					ShiftMonth(D, "C06430_T_5_6_" + l1, shift);
 				}
 				#endregion
 
@@ -254,10 +260,11 @@ namespace Hand.Fendevio.Hojin29
 				D["H04000_T_8_3_4"].SS = System.Convert.ToString(D["H07010_T_2_2_1"].C + D["H07010_T_2_2_2"].C);
 				D["H05010_T_4_1_1"].SS = "0";
 				// These three copies read source fields that the deletion list below does not
-				// touch. Any copy added here must also run before its source is cleared.
-				D["H05020_T_1_3_1"].SS = D["H01010_T_1_1_16"].S;
-				D["H05020_T_1_3_5"].SS = D["H01010_T_8_1_11"].S;
-				D["H06010_T_1_3_15"].SS = D["H01010_T_1_2_1"].S;
+				// touch. Any copy added here must also run before its source is cleared. Only an
+				// interim return's taxes become the 中間申告分; from a final return they start at 0.
+				D["H05020_T_1_3_1"].SS = chukan ? D["H01010_T_1_1_16"].S : "0";
+				D["H05020_T_1_3_5"].SS = chukan ? D["H01010_T_8_1_11"].S : "0";
+				D["H06010_T_1_3_15"].SS = chukan ? D["H01010_T_1_2_1"].S : "0";
 				D["H07030_T_1_1_1"].SS = "0";
 				D["H16010_T_3_1_1"].SS = "0";
 				D["H16010_T_3_1_2"].SS = "0";
@@ -273,9 +280,10 @@ namespace Hand.Fendevio.Hojin29
 				D["HTEKIY_T_1_1_3"].SS = "0";
 
 				// The same helper is applied to the return's date fields and to the filing date
-				// fields, each passed as year, month and day fields in that order.
-				HojinUtility.HalfYearKurikoshi(D, "NKYOTU_T_1_1_4", "NKYOTU_T_1_1_5", "NKYOTU_T_1_1_6");
-				HojinUtility.HalfYearKurikoshi(D, "X_TEISYUTSUDAYyy", "X_TEISYUTSUDAYmm", "X_TEISYUTSUDAYdd");
+				// fields, each passed as year, month and day fields in that order: half a year on
+				// from an interim return, one year on from a final return.
+				HojinUtility.HalfYearKurikoshi(D, "NKYOTU_T_1_1_4", "NKYOTU_T_1_1_5", "NKYOTU_T_1_1_6", chukan ? 6 : 12);
+				HojinUtility.HalfYearKurikoshi(D, "X_TEISYUTSUDAYyy", "X_TEISYUTSUDAYmm", "X_TEISYUTSUDAYdd", chukan ? 6 : 12);
 
 				#region 属性
 				SetAttributes(D, FieldAttribute.NONE,
@@ -463,10 +471,11 @@ namespace Hand.Fendevio.Hojin29
 							|| (int)cDataRow[monthColumn] != 0
 							|| (int)cDataRow["C" + (73 + l1)] != 0
 							|| (decimal)cDataRow["C" + (81 + l1)] != 0M;
-						// A month count that has any content in its row is moved forward by six,
-						// and one with no content at all becomes 0. Example: 4 becomes 10, and 9
-						// becomes 15, which the next step caps at 12.
-						cDataRow[monthColumn] = hasValue ? (int)cDataRow[monthColumn] + 6 : 0;
+						// A month count that has any content in its row is moved forward by shift
+						// (six from an interim return, none from a final one), and one with no
+						// content at all becomes 0. Example: 4 becomes 10, and 9 becomes 15, which
+						// the next step caps at 12.
+						cDataRow[monthColumn] = hasValue ? (int)cDataRow[monthColumn] + shift : 0;
 						// No stored month count may exceed 12. For example, 7 + 6 = 13 is stored
 						// as 12.
 						if ((int)cDataRow[monthColumn] > 12)
@@ -921,14 +930,14 @@ namespace Hand.Fendevio.Hojin29
 		}
 
 		/// <summary>
-		/// This shifts a single month-count field by six, keeping the result between 0 and 12.
+		/// This shifts a single month-count field by shift months, keeping the result between 0 and 12.
 		/// </summary>
-		private static void ShiftMonth(Lambda.DataManager D, string fieldName)
+		private static void ShiftMonth(Lambda.DataManager D, string fieldName, int shift)
 		{
-			// A non-zero month count gets six added and a zero stays "0", so an empty field is
+			// A non-zero month count gets shift added and a zero stays "0", so an empty field is
 			// never turned into 6. The cap below reads the value just written, so it must stay
 			// after this assignment.
-			D[fieldName].SS = (D[fieldName].C != 0M) ? System.Convert.ToString(D[fieldName].C + 6M) : "0";
+			D[fieldName].SS = (D[fieldName].C != 0M) ? System.Convert.ToString(D[fieldName].C + shift) : "0";
 			// No month count may exceed 12. For example, 8 becomes 14 and is then stored as "12".
 			if (D[fieldName].C > 12M)
 			{

@@ -53,7 +53,7 @@ namespace Hand.Fendevio.Tests
         }
 
         /// <summary>
-        /// 事業年度 H29.4.1～H30.3.31 の確定申告、事業所は千代田区（東京都）と大阪市（大阪府）
+        /// 事業年度 H29.4.1～H30.3.31 の確定申告（提出年月日 30.5.31）、事業所は千代田区（東京都）と大阪市（大阪府）
         /// </summary>
         private static void LastYear(DataManager d_)
         {
@@ -62,6 +62,9 @@ namespace Hand.Fendevio.Tests
             {
                 d_["X_JIGYONENDO" + period[i]].SS = period[i + 1];
             }
+            d_["X_TEISYUTSUDAYyy"].SS = "30";
+            d_["X_TEISYUTSUDAYmm"].SS = "5";
+            d_["X_TEISYUTSUDAYdd"].SS = "31";
             d_["X_NOZEISHANM"].SS = "株式会社A";
             d_["X_SHINKOKUKBNkubunCD"].SS = "1";
             d_.CreateInitDBRows("CJIGYO1", 2);
@@ -207,10 +210,10 @@ namespace Hand.Fendevio.Tests
             // 翌事業年度の確定申告
             Assert.Equal("30.4.1-31.3.31 1", string.Format("{0}.{1}.{2}-{3}.{4}.{5} {6}", d["X_JIGYONENDOFROMyy"].S, d["X_JIGYONENDOFROMmm"].S, d["X_JIGYONENDOFROMdd"].S,
                 d["X_JIGYONENDOTOyy"].S, d["X_JIGYONENDOTOmm"].S, d["X_JIGYONENDOTOdd"].S, d["X_SHINKOKUKBNkubunCD"].S));
-            // 前期の値の移し替え、月数は 6 を足して 12 まで、財務諸表の当期の値は前期の値へ
+            // 前期の値の移し替え、提出年月日は１年後（31.5.31）、月数はそのまま、財務諸表の当期の値は前期の値へ
             Assert.Equal(400m, d["H04000_T_8_3_4"].C);
-            Assert.Equal(11m, d["C06430_T_2_3_1"].C);
-            Assert.Equal(12, d.T.Tables["C200001"].Select("C1 = '千代田区'")[0]["C65"]);
+            Assert.Equal(new[] { 31, 5, 31, 5 }, new[] { d["X_TEISYUTSUDAYyy"].I, d["X_TEISYUTSUDAYmm"].I, d["X_TEISYUTSUDAYdd"].I, d["C06430_T_2_3_1"].I });
+            Assert.Equal(9, d.T.Tables["C200001"].Select("C1 = '千代田区'")[0]["C65"]);
             Assert.Equal("10|", d.T.Tables["XBRLBS"].Rows[0]["PrevValue"] + "|" + d.T.Tables["XBRLBS"].Rows[0]["Value"]);
             Assert.Equal("29", FendevioData.Read(source)["X_JIGYONENDOFROMyy"]);
         }
@@ -222,6 +225,7 @@ namespace Hand.Fendevio.Tests
             {
                 LastYear(d);
                 d.T.Tables["C200001"].Select("C1 = '千代田区'")[0]["C57"] = "本店";
+                d["C06430_T_2_3_1"].SS = "5";
             });
             this.Create("予定申告データ作成", "前期", "予定");
 
@@ -236,6 +240,8 @@ namespace Hand.Fendevio.Tests
             this.Create("データ繰越", "予定", "確定");
             Assert.Equal("K01000_KIHON", this.main.ActiveMdiChild.Name);
             Assert.Equal(new[] { 1, 30 }, new[] { this.D["X_SHINKOKUKBNkubunCD"].I, this.D["X_JIGYONENDOFROMyy"].I });
+            // 予定申告（提出年月日 30.11.30、月数 6）からは同じ事業年度の確定申告へ：日付は半年後、月数は 6 を足す
+            Assert.Equal(new[] { 31, 5, 30, 12 }, new[] { this.D["X_TEISYUTSUDAYyy"].I, this.D["X_TEISYUTSUDAYmm"].I, this.D["X_TEISYUTSUDAYdd"].I, this.D["C06430_T_2_3_1"].I });
             Assert.Equal(new[] { "H01011_HOJIN", "H01012_HOJIN" }, this.Tree("法人税").Take(2));
         }
 

@@ -44,10 +44,10 @@ namespace Hand.Fendevio.Lambda
         }
 
         /// <summary>
-        /// ３項目（和暦の年・月・日）の日付を半年後にする。未入力（月が 0）ならそのまま。
+        /// ３項目（和暦の年・月・日）の日付を半年後（months_ を渡せばその月数後）にする。未入力（月が 0）ならそのまま。
         /// 日は移った月の末日を超えない。
         /// </summary>
-        public static void HalfYearKurikoshi(DataManager D, string yyField_, string mmField_, string ddField_)
+        public static void HalfYearKurikoshi(DataManager D, string yyField_, string mmField_, string ddField_, int months_ = 6)
         {
             int yy = D[yyField_].I;
             int mm = D[mmField_].I;
@@ -56,7 +56,7 @@ namespace Hand.Fendevio.Lambda
             {
                 return;
             }
-            DateTime month = new DateTime(Utility.HeiseiBaseYear + Math.Max(yy, 1), mm, 1).AddMonths(6);
+            DateTime month = new DateTime(Utility.HeiseiBaseYear + Math.Max(yy, 1), mm, 1).AddMonths(months_);
             D[yyField_].SS = (month.Year - Utility.HeiseiBaseYear).ToString();
             D[mmField_].SS = month.Month.ToString();
             if (dd > 0)
