@@ -3,6 +3,7 @@ namespace Hand.Fendevio.SchemaCheck
     using Hand.Fendevio.Lambda;
     using Hand.Fendevio.FendevioCommon2;
     using Infragistics.Win;
+    using Infragistics.Win.Misc;
     using Infragistics.Win.UltraWinDataSource;
     using Infragistics.Win.UltraWinGrid;
     using System;

@@ -1,5 +1,12 @@
 using System.Windows.Forms;
 
+using Infragistics.Win;
+using Infragistics.Win.UltraWinToolbars;
+using Infragistics.Win.UltraWinTabControl;
+using Infragistics.Win.Misc;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinTree;
+using Infragistics.Win.UltraWinDock;
 
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Hojin29.Properties; 

@@ -1,6 +1,8 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinGrid;
 using Hand.Fendevio.Lambda;
 
 namespace Hand.Fendevio.Hojin29

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 
+using Infragistics.Win;
 
 using Hand.Fendevio.Lambda;
 

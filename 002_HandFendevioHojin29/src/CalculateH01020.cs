@@ -3,6 +3,14 @@ using System.Data;
 using System.Windows.Forms;
 using System.Resources;
 
+using Infragistics.Win;
+using Infragistics.Win.Misc;
+using Infragistics.Win.UltraWinDataSource;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinTabbedMdi;
+using Infragistics.Win.UltraWinTabControl;
+using Infragistics.Win.UltraWinToolbars;
+using Infragistics.Win.UltraWinTree;
 
 using Hand.Fendevio;
 using Hand.Fendevio.Lambda;

@@ -1,5 +1,6 @@
 // $Id$
 using System;
+using Infragistics.Win.UltraWinGrid;
 using Hand.Fendevio.Lambda;
 
 namespace Hand.Fendevio.Hojin29

@@ -1,6 +1,8 @@
 using System;
 using System.Windows.Forms;
 
+using Infragistics.Win;
+using Infragistics.Win.UltraWinTree;
 
 using Hand.Fendevio.Lambda;
 

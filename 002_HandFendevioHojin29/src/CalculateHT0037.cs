@@ -1,6 +1,8 @@
 using System;
 using System.Data;
 using Hand.Fendevio.Lambda;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinGrid;
 
 namespace Hand.Fendevio.Hojin29
 {

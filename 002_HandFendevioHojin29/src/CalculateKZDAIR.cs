@@ -1,4 +1,8 @@
 using System;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinToolbars;
+using Infragistics.Win.UltraWinTabControl;
 using Hand.Fendevio;
 using Hand.Fendevio.Lambda;
 using Controls = Hand.Fendevio.Lambda.Controls;

@@ -1,3 +1,4 @@
+using Infragistics.Win;
 using System;
 using System.Data;
 using System.Drawing;

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.FendevioCommon2;

@@ -6,6 +6,9 @@ using System.Collections;
 using Hand.Fendevio.SchemaCheck;
 using Hand.Fendevio.Lambda;
 
+using Infragistics.Win.UltraWinTree;
+using Infragistics.Win.UltraWinTabbedMdi;
+using Infragistics.Win;
 
 namespace Hand.Fendevio.Hojin29
 

@@ -4,6 +4,13 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
+using Infragistics.Win;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinToolbars;
+using Infragistics.Win.UltraWinTabControl;
+using Infragistics.Win.UltraWinTree;
+using Infragistics.Win.UltraWinTabbedMdi;
+using Infragistics.Win.UltraWinDock;
 
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.SchemaCheck;

@@ -1,6 +1,13 @@
 using System.Data;
 using System.Windows.Forms;
 using System.Security.Cryptography.X509Certificates;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinToolbars;
+using Infragistics.Win.UltraWinTabControl;
+using Infragistics.Win.UltraWinTree;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinDataSource;
+using Infragistics.Win.Misc;
 
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.SchemaCheck;

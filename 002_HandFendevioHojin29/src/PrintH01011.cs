@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Print;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinGrid;
 using Microsoft.VisualBasic;
 
 namespace Hand.Fendevio.Hojin29

@@ -1,6 +1,8 @@
 using System;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Print;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinGrid;
 
 
 namespace Hand.Fendevio.Hojin29

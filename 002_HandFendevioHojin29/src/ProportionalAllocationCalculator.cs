@@ -1,6 +1,9 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
+using Infragistics.Win.UltraWinDock;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinTabbedMdi;
 using Hand.Fendevio.Lambda;
 
 namespace Hand.Fendevio.Hojin29

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Controls;
+using Infragistics.Win.UltraWinToolbars;
 
 namespace Hand.Fendevio.Hojin29
 {

@@ -5,6 +5,7 @@ using Hand.Fendevio.Lambda;
 using System.Reflection;
 using System.Data;
 using System.IO;
+using Infragistics.Win.UltraWinGrid;
 
 namespace Hand.Fendevio.Hojin29
 {

@@ -1,3 +1,4 @@
+// Stand-in for the cloud sign-in (its service is not available): it stays signed out (IsLogin = false).
 using System;
 
 namespace Hand.Fendevio.MyNumberAPI

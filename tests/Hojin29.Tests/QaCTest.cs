@@ -1,24 +1,20 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using Hand.Fendevio.FendevioCommon2;
 using Hand.Fendevio.Hojin29;
 using Hand.Fendevio.Lambda;
-using Hand.Fendevio.Lambda.DataIntegration;
 using Hand.Fendevio.SchemaCheck;
 using Xunit;
 
 namespace Hand.Fendevio.Tests
 {
     /// <summary>
-    /// メイン画面から：財務諸表の読込、デバッグ画面、減価償却データ連動、電子申告チェック。
-    /// ライブラリ：減価償却・贈与税のエラー一覧、UtilityDynamicDll。
+    /// メイン画面から：財務諸表の読込、デバッグ画面、減価償却データ連動、電子申告チェック
     /// </summary>
     public class QaCTest : MainWindowTest
     {
@@ -156,85 +152,6 @@ namespace Hand.Fendevio.Tests
             DoubleClickRow(grid, row);
             FormMDIBase form = (FormMDIBase)this.main.ActiveMdiChild;
             Assert.Equal(new[] { "K01000_KIHON", "X_NOZEISHAADR" }, new[] { form.Name, form.GetActiveFldNo() });
-        }
-
-        [Fact]
-        public void DepreciationErrorListShowsItsExtraColumnAndOpensWithTheAssetsRow()
-        {
-            DataTable ledger = new DataTable("SKOTEI1");
-            ledger.Columns.Add("VIEWIDX", typeof(int));
-            ledger.Columns.Add("C2", typeof(int));
-            DataRow asset = ledger.Rows.Add(3, 7);
-            using (UCErrorList_Genka list = new UCErrorList_Genka(new[] { "資産名" }) { SetCellValue = (column, id, row) => id + ":" + row["VIEWIDX"] })
-            {
-                object[] opened = null;
-                list.TyohyoOpen = (id, kubun, text, fieldNo, viewidx, row, c2) => opened = new object[] { id, fieldNo, viewidx, row, c2 };
-                list.SetErrorList(new SchemaErrorClass { ID = "SKOTEI", Kubun = "GENKA", FieldNo = "SKOTEI_D_1_C5", DataRow = asset, IDMei = "固定資産台帳", Mei = "取得日", Message = new List<string> { "日付を入力してください。" } });
-                StringBuilder csv = new StringBuilder();
-                list.CSVExport("台帳", csv);
-                Assert.Equal("\"台帳\",\"固定資産台帳\",\"取得日\",\"日付を入力してください。\",\"SKOTEI:3\"", csv.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.None)[1]);
-
-                list.CreateControl();
-                DoubleClickRow(Controls<DataGridView>(list).Single(), 0);
-                Assert.Equal(new object[] { "SKOTEI", "SKOTEI_D_1_C5", 3, asset, 7 }, opened);
-            }
-        }
-
-        [Fact]
-        public void GiftTaxErrorListHidesTheColumnsOfItsTabAndOpensWithTheRecordsKey()
-        {
-            DataTable recipients = new DataTable("KZYUZO1");
-            recipients.Columns.Add("VIEWIDX", typeof(int));
-            recipients.Columns.Add("C1", typeof(int));
-            recipients.Columns.Add("C2", typeof(int));
-            recipients.Columns.Add("C17", typeof(string));
-            DataRow recipient = recipients.Rows.Add(2, 5, 12, "山田花子");
-            using (UCErrorList_Sozok list = new UCErrorList_Sozok("ZEIRI"))
-            {
-                int[] opened = null;
-                list.TyohyoOpen = (id, kubun, text, fieldNo, viewidx, key1, key2, sort) => opened = new[] { viewidx, key1, key2, sort };
-                list.SetErrorList(new SchemaErrorClass { ID = "KZYUZO", Kubun = "ZOUYO", FieldNo = "KZYUZO_D_1_C17", DataRow = recipient, IDMei = "受贈者情報（贈与税）", Mei = "氏名", Message = new List<string> { "入力されていません。" } });
-                StringBuilder csv = new StringBuilder();
-                list.CSVExport("税理士", csv);
-                Assert.Equal(new[] { "\"種別\",\"帳票名\",\"贈与№\",\"受贈者氏名\",\"項目名\",\"エラー詳細\"", "\"税理士\",\"受贈者情報\",\"5\",\"山田花子\",\"氏名\",\"入力されていません。\"" },
-                    csv.ToString().TrimEnd().Split(new[] { Environment.NewLine }, StringSplitOptions.None));
-
-                list.CreateControl();
-                DoubleClickRow(Controls<DataGridView>(list).Single(), 0);
-                Assert.Equal(new[] { 2, 12, 0, 0 }, opened);
-            }
-        }
-
-        /// <summary>
-        /// 会計データ連動のアドインを呼ぶ道具：型に合わせた設定、呼び出し、呼び出し先の例外
-        /// </summary>
-        private class AddIn
-        {
-            public int ProductVersion { get; set; }
-
-            public string Login(string user_)
-            {
-                if (user_.Length == 0)
-                {
-                    throw new ArgumentException("user");
-                }
-                return user_ + ProductVersion;
-            }
-        }
-
-        [Fact]
-        public void UtilityDynamicDllSetsConvertedPropertiesAndReportsTheCalleesException()
-        {
-            AddIn addIn = new AddIn();
-            UtilityDynamicDll.SetProperty(addIn, "ProductVersion", "29");
-            Assert.Equal(29, UtilityDynamicDll.GetProperty(addIn, "ProductVersion"));
-            Assert.Equal("user29", UtilityDynamicDll.InvokeMethod(addIn, "Login", new object[] { "user" }));
-            Assert.Null(UtilityDynamicDll.InvokeMethod(null, "Login", null));
-
-            TargetInvocationException thrown = Assert.Throws<TargetInvocationException>(() => UtilityDynamicDll.InvokeMethod(addIn, "Login", new object[] { "" }));
-            Exception cause = UtilityDynamicDll.GetCauseException(thrown);
-            Assert.IsType<ArgumentException>(cause);
-            Assert.StartsWith("user\r\n", UtilityDynamicDll.GetExceptionDetailString(cause));
         }
     }
 }

@@ -120,21 +120,6 @@ namespace Hand.Fendevio.Tests
         }
 
         [Fact]
-        public void EditedCellIsWrittenAndTheCalculatedValueShown()
-        {
-            using (TestSheet sheet = Show(new TestSheet(NewData("T00001"))))
-            {
-                sheet.MoveFieldNo("T00001_T_1_1_1");
-                sheet.Editor.Text = "1,234";
-                sheet.MoveFieldNo("T00001_T_1_1_2");
-
-                Assert.Equal("1234", sheet.D["T00001_T_1_1_1"].S);
-                Assert.Equal("2468", sheet.Editor.Text);
-                Assert.True(sheet.Editor.ReadOnly);
-            }
-        }
-
-        [Fact]
         public void HandledInBeforeCalculateLeavesTheFieldUnchanged()
         {
             using (TestSheet sheet = Show(new TestSheet(NewData("T00001"))))

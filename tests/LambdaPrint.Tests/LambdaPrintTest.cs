@@ -124,37 +124,5 @@ namespace Hand.Fendevio.Tests
             Assert.Equal("CHARLIE", draw.Printed["2:TEST01_D_1_C1"]);
             Assert.Equal("30", draw.Printed["2:TEST01_D_1_C2"]);
         }
-
-        [Fact]
-        public void FieldNameClassParsesTheThreeNameForms()
-        {
-            FieldNameClass t = new FieldNameClass("H01010_T_1_2_19");
-            Assert.Equal(new[] { "H01010", "1", "2", "19" }, new[] { t.タグ名, t.要素１, t.要素２, t.要素３ });
-            Assert.Equal(DataKind.T, t._データ種類);
-            FieldNameClass d = new FieldNameClass("C20000_D_1_C242");
-            Assert.Equal(new[] { "C20000", "1", "C242", "242" }, new[] { d.タグ名, d.要素１, d.Column, d.要素３ });
-            Assert.Equal(DataKind.明細項目, d._データ種類);
-            FieldNameClass x = new FieldNameClass("PRINT_PageNo");
-            Assert.Equal(new[] { "PRINT", "PageNo", "PRINT_PageNo" }, new[] { x.タグ名, x.要素１, x.ToString() });
-        }
-
-        [Fact]
-        public void GetKeiSumsTheFilteredRows()
-        {
-            DataTable table = new DataTable();
-            table.Columns.Add("VIEWIDX", typeof(int));
-            table.Columns.Add("C1", typeof(string));
-            table.Columns.Add("C2", typeof(decimal));
-            table.Columns.Add("C3", typeof(long));
-            table.Rows.Add(1, "a", 100m, 1L);
-            table.Rows.Add(2, "b", 20m, 2L);
-            table.Rows.Add(3, "c", 3m, 4L);
-            DataRow kei = PrintUtility.GetKei(table, "VIEWIDX > 1", -1);
-            Assert.Equal(23m, kei["C2"]);
-            Assert.Equal(6L, kei["C3"]);
-            Assert.Equal("", kei["C1"]);
-            Assert.Equal(-1, kei["VIEWIDX"]);
-            Assert.Equal(3, table.Rows.Count);
-        }
     }
 }

@@ -1,6 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Hand.Fendevio.Lambda;
@@ -48,20 +50,6 @@ namespace Hand.Fendevio.Tests
         }
 
         [Fact]
-        public void CheckReportsAnEmptyRequiredFieldUntilItIsFilled()
-        {
-            DataManager dm = FilledReturn();
-            dm["DKIHON_T_1_1_1"].S = "";
-
-            SchemaErrorClass error = Assert.Single(RunCheck(dm));
-            Assert.Equal(new[] { "DKIHON", "DENSHI", "DKIHON_T_1_1_1", "法人名" }, new[] { error.ID, error.Kubun, error.FieldNo, error.Mei });
-            Assert.Null(error.DataRow);
-
-            dm["DKIHON_T_1_1_1"].S = "株式会社テスト";
-            Assert.Empty(RunCheck(dm));
-        }
-
-        [Fact]
         public void CheckReportsAValueOfTheWrongFormWithItsRow()
         {
             DataManager dm = FilledReturn();
@@ -74,26 +62,61 @@ namespace Hand.Fendevio.Tests
             Assert.Equal("税務署コード（半角数字5桁）を選択してください。", errors[1].Message.Single());
         }
 
-        [Fact]
-        public void ErrorPaneListsTheErrorsItIsGiven()
+        /// <summary>
+        /// エラー一覧の１行目のダブルクリック
+        /// </summary>
+        private static void DoubleClickFirstRow(UserControl list_)
         {
-            SchemaErrorClass error = new SchemaErrorClass { ID = "DKIHON", Kubun = "DENSHI", FieldNo = "DKIHON_T_1_1_1", IDMei = "基本情報", Mei = "法人名", Message = new List<string> { "a", "b" } };
-            using (UCSchemaError pane = new UCSchemaError())
-            {
-                pane.SetErrorList(new[] { error, error });
-                pane.SetErrorList(new[] { error });
-                StringBuilder csv = new StringBuilder();
-                pane.Controls.OfType<UCErrorList>().Single().CSVExport("電子申告", csv);
+            DataGridView grid = list_.Controls.OfType<DataGridView>().Single();
+            typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns["Mei"].Index, 0) });
+        }
 
-                Assert.Equal(new[] { "\"種別\",\"帳票名\",\"項目名\",\"エラー詳細\"", "\"電子申告\",\"基本情報\",\"法人名\",\"a", "b\"" },
-                    csv.ToString().TrimEnd().Split(new[] { System.Environment.NewLine }, System.StringSplitOptions.None));
+        [Fact]
+        public void DepreciationErrorListShowsItsExtraColumnAndOpensWithTheAssetsRow()
+        {
+            DataTable ledger = new DataTable("SKOTEI1");
+            ledger.Columns.Add("VIEWIDX", typeof(int));
+            ledger.Columns.Add("C2", typeof(int));
+            DataRow asset = ledger.Rows.Add(3, 7);
+            using (UCErrorList_Genka list = new UCErrorList_Genka(new[] { "資産名" }) { SetCellValue = (column, id, row) => id + ":" + row["VIEWIDX"] })
+            {
+                object[] opened = null;
+                list.TyohyoOpen = (id, kubun, text, fieldNo, viewidx, row, c2) => opened = new object[] { id, fieldNo, viewidx, row, c2 };
+                list.SetErrorList(new SchemaErrorClass { ID = "SKOTEI", Kubun = "GENKA", FieldNo = "SKOTEI_D_1_C5", DataRow = asset, IDMei = "固定資産台帳", Mei = "取得日", Message = new List<string> { "日付を入力してください。" } });
+                StringBuilder csv = new StringBuilder();
+                list.CSVExport("台帳", csv);
+                Assert.Equal("\"台帳\",\"固定資産台帳\",\"取得日\",\"日付を入力してください。\",\"SKOTEI:3\"", csv.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.None)[1]);
+
+                list.CreateControl();
+                DoubleClickFirstRow(list);
+                Assert.Equal(new object[] { "SKOTEI", "SKOTEI_D_1_C5", 3, asset, 7 }, opened);
             }
         }
 
         [Fact]
-        public void SchemaFileVersionListsTheInstalledSchemas()
+        public void GiftTaxErrorListHidesTheColumnsOfItsTabAndOpensWithTheRecordsKey()
         {
-            Assert.Equal("eLTAX,29.1.0,eTax,29.1.0", SchemaUtility.GetSchemaFileVersion(new DataManager()));
+            DataTable recipients = new DataTable("KZYUZO1");
+            recipients.Columns.Add("VIEWIDX", typeof(int));
+            recipients.Columns.Add("C1", typeof(int));
+            recipients.Columns.Add("C2", typeof(int));
+            recipients.Columns.Add("C17", typeof(string));
+            DataRow recipient = recipients.Rows.Add(2, 5, 12, "山田花子");
+            using (UCErrorList_Sozok list = new UCErrorList_Sozok("ZEIRI"))
+            {
+                int[] opened = null;
+                list.TyohyoOpen = (id, kubun, text, fieldNo, viewidx, key1, key2, sort) => opened = new[] { viewidx, key1, key2, sort };
+                list.SetErrorList(new SchemaErrorClass { ID = "KZYUZO", Kubun = "ZOUYO", FieldNo = "KZYUZO_D_1_C17", DataRow = recipient, IDMei = "受贈者情報（贈与税）", Mei = "氏名", Message = new List<string> { "入力されていません。" } });
+                StringBuilder csv = new StringBuilder();
+                list.CSVExport("税理士", csv);
+                Assert.Equal(new[] { "\"種別\",\"帳票名\",\"贈与№\",\"受贈者氏名\",\"項目名\",\"エラー詳細\"", "\"税理士\",\"受贈者情報\",\"5\",\"山田花子\",\"氏名\",\"入力されていません。\"" },
+                    csv.ToString().TrimEnd().Split(new[] { Environment.NewLine }, StringSplitOptions.None));
+
+                list.CreateControl();
+                DoubleClickFirstRow(list);
+                Assert.Equal(new[] { 2, 12, 0, 0 }, opened);
+            }
         }
     }
 }

@@ -151,10 +151,10 @@ namespace Hand.Fendevio.Lambda
         #region 日付（和暦）
 
         /// <summary>
-        /// 元号名・元号コードの元年の前年（1 明治 2 大正 3 昭和 4 平成 5 令和）
+        /// 元号名・元号コードの元年の前年（1 明治 2 大正 3 昭和 4 平成）
         /// </summary>
-        private static readonly string[] eraNames = { "", "明治", "大正", "昭和", "平成", "令和" };
-        private static readonly int[] eraBaseYears = { 0, 1867, 1911, 1925, HeiseiBaseYear, 2018 };
+        private static readonly string[] eraNames = { "", "明治", "大正", "昭和", "平成" };
+        private static readonly int[] eraBaseYears = { 0, 1867, 1911, 1925, HeiseiBaseYear };
 
         /// <summary>
         /// 和暦（元号名）の日付を DateTime にする（不正な日付は例外）
