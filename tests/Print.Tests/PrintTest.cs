@@ -170,6 +170,30 @@ namespace Hand.Fendevio.Tests
         }
 
         [Fact]
+        public void RatesPrintWithTheirDecimalsAndAmountsAsWholeYen()
+        {
+            // 都民税申告書（均等割額）／付加税：税率 C28・C93・C94 と金額 C42
+            this.dm.CreateInitDBRows("C060001", 1);
+            DataRow row = this.dm.T.Tables["C060001"].Rows[0];
+            row["C28"] = 3.2m;
+            row["C93"] = 3.4000m;
+            row["C94"] = 5.1000m;
+            row["C42"] = 20000.9m;
+            string text = PrintAndRead(delegate
+            {
+                PrintClass pc = (PrintClass)PrintHojin.GetMethod("Load", new[] { typeof(string), typeof(DataManager) }).Invoke(null, new object[] { "NFUKE1", this.dm });
+                pc.SetSelectedItems(new[] { true });
+                HandDocument doc = new HandDocument();
+                doc.DrawClassList.AddRange(pc.DrawClasses);
+                doc.Print();
+            }, this.mark);
+            Assert.Contains("3.2", text);
+            Assert.Contains("3.4", text);
+            Assert.Contains("5.1", text);
+            Assert.Contains("C4220,000", text);
+        }
+
+        [Fact]
         public void EveryFormsPrintClassDrawsAllItsPagesFromItsLayout()
         {
             // どの帳票も：固定項目に値、明細表に 12 行

@@ -142,9 +142,10 @@ namespace Hand.Fendevio.Lambda.Print
 
             if (outrec_.Item.Format != null || value is decimal)
             {
-                // 金額：切捨単位で切り捨て、絶対値を書式で。符号は IsMinus
+                // 金額：切捨単位で切り捨て、絶対値を書式で。符号は IsMinus。小数のある書式（率など）は小数を残す
                 decimal x = value == null || value is DBNull || value.ToString().Length == 0 ? 0 : Convert.ToDecimal(value);
-                x = decimal.Truncate(x / outrec_.OutFormat.切捨単位);
+                x = x / outrec_.OutFormat.切捨単位;
+                x = outrec_.OutFormat.FormatString.Contains(".") ? x : decimal.Truncate(x);
                 outrec_.IsZero = x == 0;
                 outrec_.IsMinus = x < 0;
                 outrec_.Text = new string[] { string.Format(outrec_.OutFormat.FormatString, Math.Abs(x)) };

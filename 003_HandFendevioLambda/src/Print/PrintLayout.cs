@@ -152,7 +152,7 @@ namespace Hand.Fendevio.Lambda.Print
     /// <summary>
     /// レイアウトの1項目。属性（既定値）：Field（なし）, Kind（名前から: T / 明細項目、名前なしは 固定字）,
     /// Code（文字列）, X Y W H（mm）, Align / VAlign（Near|Center|Far、既定 Near / Center）, Vert（縦書き false）,
-    /// Font FontSize Style（Layout の値、Regular）, Text（固定文字）, Format（金額の書式 "{0:#,##0}"、あれば金額項目）,
+    /// Font FontSize Style（Layout の値、Regular）, Text（固定文字）, Format（数値の書式 "{0:#,##0}"、あれば数値項目。小数のない書式は金額で切り捨て、率などは "{0:0.0###}"）,
     /// Digits（固定桁数 0）, Unit（切捨単位 1）, Zero（ゼロを印字 false）, Cond（条件あり false）,
     /// Judge（個別判定要素 ""）, NoEntity（実体なし false）, Target（対象ビット: 1 帳票全体, 8 OCR。
     /// 既定は Field ありで 9、なしで 1）, Zeimu（税務署印字項目 false）, Part（Header|Footer）。
