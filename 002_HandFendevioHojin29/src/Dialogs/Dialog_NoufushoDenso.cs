@@ -141,7 +141,8 @@ namespace Hand.Fendevio.Hojin29
                 total += Amount(row);
             }
             lines.Add(string.Join(",", "T", (lines.Count - 1).ToString(), total.ToString("0")));
-            File.WriteAllLines(this.FilePath, lines.ToArray(), Encoding.GetEncoding("Shift_JIS"));
+            // 行末はどの環境でも CRLF
+            File.WriteAllText(this.FilePath, string.Join("\r\n", lines) + "\r\n", Encoding.GetEncoding("Shift_JIS"));
         }
 
         /// <summary>
