@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Diagnostics;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Hand.Fendevio.FendevioCommon2;
 using Hand.Fendevio.Hojin29;
@@ -279,6 +282,47 @@ namespace Hand.Fendevio.Tests
                 "H,\"株式会社A\",29.04.01,30.03.31,\"確定\"", "D,1,1,\"13\",\"東京都\",0,20000,20000", "D,1,2,\"27\",\"大阪府\",0,20000,20000",
                 "D,2,1,\"13\",\"千代田区\",0,0,0", "D,2,2,\"27\",\"大阪市\",0,0,0", "T,4,40000",
             }, lines);
+            // 行末はどれも CRLF
+            Assert.Equal(string.Join("\r\n", lines) + "\r\n", File.ReadAllText(Path.Combine(this.folder, "A_noufu.csv"), Encoding.GetEncoding("Shift_JIS")));
+        }
+
+        [Fact]
+        public void PreviewOfTheBusinessTaxFormFromAFixedFieldPrintsThePrefectureShown()
+        {
+            string mark = new Random().Next(1000000, 9999999).ToString();
+            this.NewFile("A", d => { LastYear(d); d["X_NOZEISHANM"].SS = "株式会社" + mark; });
+            this.main.TyouhyouShow("C07001_TIHOU", "C07001_TIHOU");
+            // 大阪府（2行目）を表示して、固定の項目へ
+            FormMDIBase form = this.main.SearchChildForm("C07001_TIHOU");
+            form.MoveFieldNo("C06000_D_1_C2", 1);
+            form.MoveFieldNo("C06000_T_1_1_1");
+            DateTime start = DateTime.Now.AddSeconds(-2);
+            WhenShown<PrintPreviewDialog>(preview =>
+            {
+                preview.Document.PrintController = new StandardPrintController();
+                preview.Document.Print();
+                preview.Close();
+            });
+            this.Click("印刷プレビュー");
+
+            // 既定のプリンタ（CUPS-PDF）が ~/PDF に書いた PDF
+            string text = null;
+            string dir = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+            for (int i = 0; i < 120 && text == null; i++)
+            {
+                Thread.Sleep(500);
+                text = Directory.GetFiles(dir, "*.pdf").Where(f => File.GetLastWriteTime(f) >= start).Select(PdfText).FirstOrDefault(t => t.Contains(mark));
+            }
+            Assert.Contains("大阪府", text);
+            Assert.DoesNotContain("東京都", text);
+        }
+
+        private static string PdfText(string pdf_)
+        {
+            using (Process p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf_ + "\" -") { UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                return p.StandardOutput.ReadToEnd();
+            }
         }
 
         [Fact]

@@ -144,7 +144,8 @@ namespace Hand.Fendevio.Lambda
 
         /// <summary>
         /// 表示する明細行の VIEWIDX。設定すると汎用画面の明細はその行だけを表示する（ReDraw で反映）。
-        /// 未設定（0 以下）のときはカーソルのある明細行の VIEWIDX、明細にいなければ -1。
+        /// 未設定（0 以下）のときはカーソルのある明細行の VIEWIDX、明細にいなければ汎用画面の明細が表示している最初の行、
+        /// それもなければ -1。
         /// </summary>
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public int ViewIdx
@@ -155,7 +156,8 @@ namespace Hand.Fendevio.Lambda
                 {
                     return this.viewIdx;
                 }
-                DataRow row = this.GetActiveRow();
+                Rows shown = this.genericGrids.Count > 0 ? this.genericGrids[0].Key.meisai : null;
+                DataRow row = this.GetActiveRow() ?? (shown != null ? shown.GetDataRow(shown.First) : null);
                 return row != null && row.Table.Columns.Contains("VIEWIDX") ? Convert.ToInt32(row["VIEWIDX"]) : -1;
             }
             set { this.viewIdx = value; }
