@@ -218,18 +218,23 @@ namespace Hand.Fendevio.Tests
         }
 
         [Fact]
-        public void TheOptionsAreSavedAndTheCalculatedColourReachesTheOpenScreens()
+        public void TheOptionsRefuseAnEmptyDataFolderAndAreSavedAndTheCalculatedColourReachesTheOpenScreens()
         {
             this.Click("新規作成");
             string data = Path.Combine(this.folder, "data2");
+            Directory.CreateDirectory(data);
             WhenShown<FormOptionSetting>(form =>
             {
+                // 空のデータフォルダは断って画面に残る
+                Controls<TextBox>(form).First().Text = string.Empty;
+                ((Button)form.AcceptButton).PerformClick();
                 Controls<ComboBox>(form).Single().SelectedItem = LaColorIndex.Gray.ToString();
                 Controls<TextBox>(form).First().Text = data;
                 ((Button)form.AcceptButton).PerformClick();
             });
             this.Click("設定");
 
+            Assert.Contains(this.messages, m => m.Contains("指定されたフォルダは使用できません"));
             Assert.Equal(LaColorIndex.Gray, this.main.SearchChildForm("K01000_KIHON").CalcColor);
             string saved = File.ReadAllText(ConfigManager.FilePath);
             Assert.Contains(data, saved);

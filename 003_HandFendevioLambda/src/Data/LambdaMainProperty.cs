@@ -1,9 +1,11 @@
 using System;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Hand.Fendevio.FendevioCommon2;
 
 namespace Hand.Fendevio.Lambda
 {
@@ -76,7 +78,15 @@ namespace Hand.Fendevio.Lambda
             };
             string[] dirs = (Environment.GetEnvironmentVariable("PATH") ?? string.Empty).Split(Path.PathSeparator);
             string[] viewer = viewers.FirstOrDefault(v => dirs.Any(d => File.Exists(Path.Combine(d, v[0])))) ?? viewers[2];
-            Process.Start(new ProcessStartInfo(viewer[0], viewer[1]) { UseShellExecute = false });
+            try
+            {
+                Process.Start(new ProcessStartInfo(viewer[0], viewer[1]) { UseShellExecute = false });
+            }
+            catch (Win32Exception ex)
+            {
+                // ビューアを起動できない（xdg-open もない）ときは知らせて続ける
+                new MessageManager().MessageShow("M306", path + Environment.NewLine + ex.Message);
+            }
         }
     }
 }

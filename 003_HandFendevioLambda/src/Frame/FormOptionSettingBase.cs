@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using Hand.Fendevio.FendevioCommon2;
 using Hand.Fendevio.Lambda.Controls;
 using Infragistics.Win.UltraWinTree;
 
@@ -91,6 +92,12 @@ namespace Hand.Fendevio.Lambda
 
         private void buttonOK_Click(object sender, EventArgs e)
         {
+            // データフォルダは存在するフォルダで、パスが180文字以内（使えなければ保存しない）
+            if (FSManager.FolderCheck(this.textDataFolder.Text) != FileSystemError.None || this.textDataFolder.Text.Length > 180)
+            {
+                new MessageManager().MessageShow("M118");
+                return;
+            }
             ConfigSetting setting = ConfigManager.GetInstance().Setting;
             setting.IsRealTimeCalc = this.checkRealTime.Checked;
             setting.CurrentDirectory = this.textDataFolder.Text;
