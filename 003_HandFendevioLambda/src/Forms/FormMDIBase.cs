@@ -303,12 +303,17 @@ namespace Hand.Fendevio.Lambda
         }
 
         /// <summary>
-        /// セルと固定の編集コントロールを D の値で描き直す
+        /// セルと固定の編集コントロールを D の値で描き直す（計算・連動が表から除いた明細行は外す）
         /// </summary>
         private void RefreshRows()
         {
             foreach (Controls.Row row in this.AllRows())
             {
+                Rows rows = row as Rows;
+                if (rows != null)
+                {
+                    rows.DataRows = rows.DataRows.Where(r => r.RowState != DataRowState.Detached).ToArray();
+                }
                 foreach (Cell cell in row.Cells)
                 {
                     if (cell.IsFixedEditor)
@@ -348,6 +353,18 @@ namespace Hand.Fendevio.Lambda
         }
 
         /// <summary>
+        /// 画面がまた使えるようになった（モーダルの画面が閉じた）：その間に連動・取込が除いた明細行を、描く前に外す
+        /// </summary>
+        protected override void OnEnabledChanged(EventArgs e)
+        {
+            if (this.isLoaded && this.D != null && this.Enabled)
+            {
+                this.RefreshRows();
+            }
+            base.OnEnabledChanged(e);
+        }
+
+        /// <summary>
         /// 画面が非アクティブになった：入力を確定し、編集コントロールを外す
         /// </summary>
         public void FormMDIBase_Deactivate(object sender, EventArgs e)
@@ -384,6 +401,119 @@ namespace Hand.Fendevio.Lambda
                 {
                     control.ContextMenuStrip = menu_;
                 }
+            }
+        }
+
+        #endregion
+
+        #region 明細行の削除・コピー・貼付・移動
+
+        /// <summary>
+        /// 行のコピーで覚えた明細表の名前と行の値（行の貼付で同じ表の今の行へ写す）
+        /// </summary>
+        private string copiedTable;
+        private object[] copiedValues;
+
+        /// <summary>
+        /// 今の明細行を削除し、後の行の VIEWIDX を詰める
+        /// </summary>
+        public void RowDelete()
+        {
+            this.RowEdit(0, (rows, index) =>
+            {
+                for (int i = index + 1; i < rows.Length; i++)
+                {
+                    rows[i]["VIEWIDX"] = Convert.ToInt32(rows[i]["VIEWIDX"]) - 1;
+                }
+                rows[index].Delete();
+            });
+        }
+
+        /// <summary>
+        /// 今の明細行の値を覚える
+        /// </summary>
+        public void RowCopy()
+        {
+            DataRow row = this.GetActiveRow();
+            if (row != null)
+            {
+                this.CommitEditor();
+                this.copiedTable = row.Table.TableName;
+                this.copiedValues = row.ItemArray;
+            }
+        }
+
+        /// <summary>
+        /// 覚えた行の値（VIEWIDX を除く）を、同じ表の今の明細行へ写す
+        /// </summary>
+        public void RowPaste()
+        {
+            DataRow row = this.GetActiveRow();
+            if (row == null || row.Table.TableName != this.copiedTable)
+            {
+                return;
+            }
+            this.RowEdit(0, (rows, index) =>
+            {
+                object viewIdx = rows[index]["VIEWIDX"];
+                rows[index].ItemArray = this.copiedValues;
+                rows[index]["VIEWIDX"] = viewIdx;
+            });
+        }
+
+        /// <summary>
+        /// 今の明細行を上（up_ = true）または下の行と入れ替える（VIEWIDX を入れ替え、カーソルも行と動く）
+        /// </summary>
+        public void RowMove(bool up_)
+        {
+            int step = up_ ? -1 : 1;
+            this.RowEdit(step, (rows, index) =>
+            {
+                object viewIdx = rows[index]["VIEWIDX"];
+                rows[index]["VIEWIDX"] = rows[index + step]["VIEWIDX"];
+                rows[index + step]["VIEWIDX"] = viewIdx;
+            });
+        }
+
+        /// <summary>
+        /// 入力を確定し、今の明細行の表（VIEWIDX 順）と行の位置で edit_ を行う。入力と同じく計算し
+        /// （リアルタイム計算のとき）、明細を選び直して描き直し、カーソルを move_ 行ずらす。
+        /// </summary>
+        private void RowEdit(int move_, Action<DataRow[], int> edit_)
+        {
+            if (this.D == null || this.D.IsReadOnly)
+            {
+                return;
+            }
+            this.CommitEditor();
+            DataRow row = this.GetActiveRow();
+            if (row == null)
+            {
+                return;
+            }
+            DataRow[] rows = row.Table.Select(string.Empty, "VIEWIDX");
+            string fieldNo = this.GetActiveFldNo();
+            int record = this.curRecord + move_;
+            bool invokeEvent = this.D.InvokeEvent;
+            this.D.InvokeEvent = false;
+            try
+            {
+                edit_(rows, Array.IndexOf(rows, row));
+            }
+            finally
+            {
+                this.D.InvokeEvent = invokeEvent;
+            }
+            this.D.Modified = true;
+            if (invokeEvent && ConfigManager.GetInstance().Setting.IsRealTimeCalc)
+            {
+                this.D.RunCalculators(EventArgs.Empty, null);
+            }
+            this.ReDraw();
+            this.MoveFieldNo(fieldNo, Math.Min(record, this.curRow.LastIndex));
+            if (this.ChangeSaveState != null)
+            {
+                this.ChangeSaveState(this.D.Modified);
             }
         }
 

@@ -81,6 +81,11 @@ namespace Hand.Fendevio.Lambda
                     this.TextEdit(key);
                     break;
                 case "行の挿入":
+                case "行の削除":
+                case "行のコピー":
+                case "行の貼付":
+                case "行を上へ移動":
+                case "行を下へ移動":
                 case "上書きモード":
                 case "戻る":
                 case "次へ":

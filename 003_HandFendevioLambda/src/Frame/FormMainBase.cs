@@ -47,7 +47,7 @@ namespace Hand.Fendevio.Lambda
                 "バックアップ", "リストア", "削除", "ステータス変更", "税理士基本情報一括変更", "-",
                 "データ繰越B|データ繰越", "修正申告データ作成", "予定申告データ作成B|予定申告データ作成", "-",
                 "テキストファイルの出力", "納付書伝送ファイル作成", "減価償却データインポート", "減価償却データ連動", "-", "終了" },
-            new string[] { "編集|編集(&E)", "切り取り", "コピー", "貼り付け", "-", "行の挿入", "上書きモード", "-", "戻る", "次へ" },
+            new string[] { "編集|編集(&E)", "切り取り", "コピー", "貼り付け", "-", "行の挿入", "行の削除", "行のコピー", "行の貼付", "行を上へ移動", "行を下へ移動", "上書きモード", "-", "戻る", "次へ" },
             new string[] { "帳票|帳票(&S)", "基本情報", "法人税", "地方税", "納付書", "一覧", "電子申告", "-", "帳票メニューの設定", "処理選択", "印字設定" },
             new string[] { "印刷|印刷(&P)", "印刷プレビュー", "白紙印刷", "OCR印刷", "あて名印刷" },
             new string[] { "ツール|ツール(&T)", "設定", "レイアウトのリセット", "デバッグ" },
@@ -386,7 +386,8 @@ namespace Hand.Fendevio.Lambda
         private void ChildToolEnableSet()
         {
             bool child = this.ActiveMdiChild != null;
-            foreach (string key in new string[] { "ウィンドウを閉じる", "重ねて表示", "並べて表示", "切り取り", "コピー", "貼り付け", "行の挿入", "上書きモード", "戻る", "次へ" })
+            foreach (string key in new string[] { "ウィンドウを閉じる", "重ねて表示", "並べて表示", "切り取り", "コピー", "貼り付け", "行の挿入", "行の削除", "行のコピー", "行の貼付", "行を上へ移動", "行を下へ移動",
+                "上書きモード", "戻る", "次へ" })
             {
                 this.MenuEnableSetSub(key, child);
             }
@@ -657,11 +658,16 @@ namespace Hand.Fendevio.Lambda
         }
 
         /// <summary>
-        /// 明細行の操作の状態（行の挿入の使用可否）
+        /// 明細行の操作の状態（行の挿入・削除・コピー・貼付・移動の使用可否）
         /// </summary>
         protected void ChangeRowEditState(RowEditState state_)
         {
             this.MenuEnableSetSub("行の挿入", state_.IsInsert);
+            this.MenuEnableSetSub("行の削除", state_.IsDelete);
+            this.MenuEnableSetSub("行のコピー", state_.IsCopy);
+            this.MenuEnableSetSub("行の貼付", state_.IsPaste);
+            this.MenuEnableSetSub("行を上へ移動", state_.IsTop);
+            this.MenuEnableSetSub("行を下へ移動", state_.IsBottom);
         }
 
         /// <summary>
@@ -690,7 +696,7 @@ namespace Hand.Fendevio.Lambda
         }
 
         /// <summary>
-        /// アクティブな帳票画面で、行の挿入・上書きモードの切替え・ページ送りをする
+        /// アクティブな帳票画面で、明細行の操作・上書きモードの切替え・ページ送りをする
         /// </summary>
         private void ChildEdit(string key_)
         {
@@ -707,6 +713,19 @@ namespace Hand.Fendevio.Lambda
                     {
                         child.RowAdd(child.GetAllActiveRowIndex(), row.Table.TableName, child.GetActiveFldNo());
                     }
+                    break;
+                case "行の削除":
+                    child.RowDelete();
+                    break;
+                case "行のコピー":
+                    child.RowCopy();
+                    break;
+                case "行の貼付":
+                    child.RowPaste();
+                    break;
+                case "行を上へ移動":
+                case "行を下へ移動":
+                    child.RowMove(key_ == "行を上へ移動");
                     break;
                 case "上書きモード":
                     child.ToggleOverWrite();
