@@ -166,22 +166,23 @@ namespace Hand.Fendevio.Tests
             Calc h = new Calc { Name = "H06031" };
             D.Calculators = new List<ICalculate> { k, h };
 
+            // 値が変わらなくなるまで繰り返す（２回目は何も変わらない）
             D["K01000_T_1_1_1"].C = 21;
-            Assert.Single(k.Calls);
+            Assert.Equal(2, k.Calls.Count);
             Assert.Equal("K01000_T_1_1_1", ((CalcEventArgs)h.Calls[0]).FNo);
             Assert.Equal(42M, D["H06031_T_9_1_1"].C);
 
             D.CreateInitDBRows("H060311", 1);
             D.T.Tables["H060311"].Rows[0]["C4"] = 5M;
-            DataColumnChangeEventArgs e = Assert.IsType<DataColumnChangeEventArgs>(k.Calls[1]);
+            DataColumnChangeEventArgs e = Assert.IsType<DataColumnChangeEventArgs>(k.Calls[2]);
             Assert.Equal("C4", e.Column.ColumnName);
 
             D.InvokeEvent = false;
             D["K01000_T_1_1_1"].C = 1;
-            Assert.Equal(2, k.Calls.Count);
+            Assert.Equal(3, k.Calls.Count);
             D.ForcedInvokeCalculate("H06031");
-            Assert.Equal(2, k.Calls.Count);
-            Assert.Equal(3, h.Calls.Count);
+            Assert.Equal(3, k.Calls.Count);
+            Assert.Equal(5, h.Calls.Count);
             Assert.Equal(2M, D["H06031_T_9_1_1"].C);
 
             D.InvokeEvent = true;

@@ -1,3 +1,4 @@
+using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Hand.Fendevio.Lambda;
@@ -28,6 +29,28 @@ namespace Hand.Fendevio.Hojin29
                 ShowHelp.ShowPDFHelp(this.helpId);
             }
             base.OnKeyDown(e);
+        }
+
+        /// <summary>
+        /// 処理選択で「編集する」を選ぶ明細の金額（項目番号 fieldNo_）。選んでいれば入力でき、入力した値は
+        /// 計算で変わらない。選んでいなければ入力できず、入力の属性を消して計算した値に戻す。
+        /// </summary>
+        protected void SetEditableByOption(string fieldNo_, bool isEditable_)
+        {
+            foreach (Lambda.Controls.RowList grid in this.Controls.OfType<Lambda.Controls.RowList>())
+            {
+                foreach (Lambda.Controls.Cell cell in grid.MeisaiCells.Where(c => c.FieldNo == fieldNo_))
+                {
+                    cell.IsInput = isEditable_;
+                    if (isEditable_ == false)
+                    {
+                        foreach (DataRow row in this.D.T.Tables[cell.TableName].Select("A_" + cell.ColumnName + " = " + (int)FieldAttribute.INPUT))
+                        {
+                            row["A_" + cell.ColumnName] = FieldAttribute.NONE;
+                        }
+                    }
+                }
+            }
         }
 
         /// <summary>

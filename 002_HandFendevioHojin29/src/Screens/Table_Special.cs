@@ -83,6 +83,15 @@ namespace Hand.Fendevio.Hojin29
             : base(dataManager_, HojinHelp.HP_TABLE_C06002)
         {
         }
+
+        /// <summary>
+        /// 処理選択「法人税額を編集する」（C06000_T_1_1_4 が 1）なら法人税額（C26）を入力できる
+        /// </summary>
+        public override void DBReDraw()
+        {
+            base.DBReDraw();
+            this.SetEditableByOption("C06000_D_1_C26", this.D["C06000_T_1_1_4"].I == 1);
+        }
     }
 
     /// <summary>

@@ -95,6 +95,15 @@ namespace Hand.Fendevio.Hojin29
             : base(dataManager_, HojinHelp.HP_TABLE_C06003)
         {
         }
+
+        /// <summary>
+        /// 処理選択「法人税額を編集する」（C06000_T_1_1_4 が 1）なら法人税額（C26）を入力できる
+        /// </summary>
+        public override void DBReDraw()
+        {
+            base.DBReDraw();
+            this.SetEditableByOption("C06000_D_1_C26", this.D["C06000_T_1_1_4"].I == 1);
+        }
     }
 
     /// <summary>
@@ -304,6 +313,16 @@ namespace Hand.Fendevio.Hojin29
             : base(dataManager_, HojinHelp.HP_TABLE_C20000)
         {
         }
+
+        /// <summary>
+        /// 処理選択（C20000_T_1_1_4）の「法人税額を編集する」（1）なら法人税額（C26）、「調整後基準税額を編集する」（2）なら調整後基準税額（C27）を入力できる
+        /// </summary>
+        public override void DBReDraw()
+        {
+            base.DBReDraw();
+            this.SetEditableByOption("C20000_D_1_C26", this.D["C20000_T_1_1_4"].I == 1);
+            this.SetEditableByOption("C20000_D_1_C27", this.D["C20000_T_1_1_4"].I == 2);
+        }
     }
 
     /// <summary>
@@ -314,6 +333,16 @@ namespace Hand.Fendevio.Hojin29
         public Table_C20001(DataManager dataManager_)
             : base(dataManager_, HojinHelp.HP_TABLE_C20001)
         {
+        }
+
+        /// <summary>
+        /// 処理選択（C20000_T_1_1_4）の「法人税額を編集する」（1）なら法人税額（C26）、「調整後基準税額を編集する」（2）なら調整後基準税額（C27）を入力できる
+        /// </summary>
+        public override void DBReDraw()
+        {
+            base.DBReDraw();
+            this.SetEditableByOption("C20000_D_1_C26", this.D["C20000_T_1_1_4"].I == 1);
+            this.SetEditableByOption("C20000_D_1_C27", this.D["C20000_T_1_1_4"].I == 2);
         }
     }
 

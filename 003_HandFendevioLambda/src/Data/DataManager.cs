@@ -28,6 +28,11 @@ namespace Hand.Fendevio.Lambda
         /// </summary>
         public const string FileInfoTableName = "LambdaFileInfo";
 
+        /// <summary>
+        /// 計算クラスの一覧を繰り返す上限（値が変わらなくなればそこで終わる）
+        /// </summary>
+        private const int MaxCalculatePasses = 10;
+
         #endregion
 
         #region フィールド
@@ -91,7 +96,8 @@ namespace Hand.Fendevio.Lambda
                 }
                 row = this.fieldTable.Rows.Add(fieldName_, string.Empty, (int)FieldAttribute.NONE);
             }
-            if ((string)row["VALUE"] == value_)
+            // 計算中（suspendCount > 0 で書くのは計算クラスだけ）は、入力・転記された値の項目を書き換えない
+            if ((string)row["VALUE"] == value_ || (this.suspendCount > 0 && Utility.DataFieldInputCheck(this, fieldName_) == false))
             {
                 return;
             }
@@ -419,24 +425,44 @@ namespace Hand.Fendevio.Lambda
 
         /// <summary>
         /// 計算クラスを順に実行する（formId_ が null なら全部）。実行中は変更イベントを止める。
+        /// 後の計算クラスの結果を前の計算クラスが読むので、値が変わらなくなるまで（上限まで）繰り返す。
         /// </summary>
         public void RunCalculators(EventArgs e_, string formId_)
         {
             this.suspendCount++;
             try
             {
-                foreach (ICalculate calc in this.Calculators.ToArray())
+                string values = this.AllValues();
+                for (int pass = 0; pass < MaxCalculatePasses; pass++)
                 {
-                    if (formId_ == null || calc.FormName == formId_)
+                    foreach (ICalculate calc in this.Calculators.ToArray())
                     {
-                        calc.Calculate(this, e_);
+                        if (formId_ == null || calc.FormName == formId_)
+                        {
+                            calc.Calculate(this, e_);
+                        }
                     }
+                    string next = this.AllValues();
+                    if (next == values)
+                    {
+                        break;
+                    }
+                    values = next;
                 }
             }
             finally
             {
                 this.suspendCount--;
             }
+        }
+
+        /// <summary>
+        /// 全表の全行の値（計算で値が変わったかを比べる）
+        /// </summary>
+        private string AllValues()
+        {
+            return string.Join("\n", this.t.Tables.Cast<DataTable>().SelectMany(table => table.Rows.Cast<DataRow>())
+                .Where(row => row.RowState != DataRowState.Deleted).Select(row => string.Join("\t", row.ItemArray)));
         }
 
         #endregion

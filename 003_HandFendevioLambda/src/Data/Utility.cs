@@ -21,11 +21,12 @@ namespace Hand.Fendevio.Lambda
         public const int HeiseiBaseYear = 1988;
 
         /// <summary>
-        /// 入力された値とみなす属性（DataFieldInputCheck が false を返す）
+        /// 入力された値・変換で転記された値とみなす属性（DataFieldInputCheck が false を返し、計算クラスは書き換えない）
         /// </summary>
         private static readonly FieldAttribute[] enteredAttributes =
         {
             FieldAttribute.INPUT, FieldAttribute.入力, FieldAttribute.Nyuryoku, FieldAttribute.DirectInput, FieldAttribute.Import,
+            FieldAttribute.表面再計算, FieldAttribute.転記, FieldAttribute.WriteOnly,
         };
 
         #region 端数処理
@@ -141,7 +142,7 @@ namespace Hand.Fendevio.Lambda
             return IsCalculated(D[fieldName_].A);
         }
 
-        private static bool IsCalculated(FieldAttribute attribute_)
+        internal static bool IsCalculated(FieldAttribute attribute_)
         {
             return enteredAttributes.Contains(attribute_) == false;
         }

@@ -664,8 +664,10 @@ namespace Hand.Fendevio.Lambda
             {
                 return false;
             }
+            decimal number;
             if (row_.IsEditable(cell_, record_) == false
-                || (text.StartsWith("-", StringComparison.Ordinal) && row_.MinusCancelFNoList != null && row_.MinusCancelFNoList.Contains(cell_.FieldNo)))
+                || (text.StartsWith("-", StringComparison.Ordinal) && row_.MinusCancelFNoList != null && row_.MinusCancelFNoList.Contains(cell_.FieldNo))
+                || (cell_.IsNumeric && text.Length > 0 && decimal.TryParse(text, NumberStyles.Number, CultureInfo.InvariantCulture, out number) == false))
             {
                 this.RefreshRows();
                 return false;
@@ -677,13 +679,26 @@ namespace Hand.Fendevio.Lambda
                 this.ReDraw();
                 return false;
             }
+            // 計算クラスが計算する項目（計算項目、属性列のある明細の列）に入力した値は、入力の属性を付けて
+            // 計算で書き換えられないようにする（属性は値より先に。値の書込みで計算が動く）
             DataRow dataRow = row_.GetDataRow(record_);
             if (dataRow == null)
             {
+                if (cell_.IsInput == false)
+                {
+                    this.D[cell_.FieldNo].A = FieldAttribute.INPUT;
+                }
                 this.D[cell_.FieldNo].SS = text;
             }
             else
             {
+                if (dataRow.Table.Columns.Contains("A_" + cell_.ColumnName))
+                {
+                    bool invokeEvent = this.D.InvokeEvent;
+                    this.D.InvokeEvent = false;
+                    dataRow["A_" + cell_.ColumnName] = (int)FieldAttribute.INPUT;
+                    this.D.InvokeEvent = invokeEvent;
+                }
                 dataRow[cell_.ColumnName] = ToColumnValue(dataRow.Table.Columns[cell_.ColumnName].DataType, text);
             }
             this.FormMDIBase_CalculatedCell(cell_.FieldNo);

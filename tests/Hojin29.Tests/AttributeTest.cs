@@ -1,0 +1,141 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Hand.Fendevio.Hojin29;
+using Hand.Fendevio.Lambda;
+using Hand.Fendevio.Lambda.Controls;
+using Xunit;
+
+namespace Hand.Fendevio.Tests
+{
+    /// <summary>
+    /// 項目属性：入力した値・転記した値は計算で変わらず、計算項目は属性で入力欄になる。計算は値が落ち着くまで繰り返す。
+    /// </summary>
+    public class AttributeTest : MainWindowTest
+    {
+        public AttributeTest()
+            : base(DialogResult.No)
+        {
+            this.Click("新規作成");
+        }
+
+        #region 操作
+
+        /// <summary>
+        /// 項目（明細なら index_ 行目）に入力し、次の項目 next_ へ移って確定する
+        /// </summary>
+        private static void Type(FormMDIBase form_, string field_, int index_, string text_, string next_)
+        {
+            form_.MoveFieldNo(field_, index_);
+            Editor(form_).Text = text_;
+            form_.MoveFieldNo(next_, index_);
+        }
+
+        private static laTextBox Editor(FormMDIBase form_)
+        {
+            return Controls<laTextBox>(form_).First(t => t.Name == "laTextBox1");
+        }
+
+        private FormMDIBase Open(string key_)
+        {
+            this.main.TyouhyouShow(key_, key_);
+            Application.DoEvents();
+            return this.main.SearchChildForm(key_);
+        }
+
+        /// <summary>
+        /// 事業所（東京都）：都道府県の明細行ができる
+        /// </summary>
+        private void Tokyo()
+        {
+            this.D.CreateInitDBRows("CJIGYO1", 1);
+            this.D.T.Tables["CJIGYO1"].Rows[0]["C3"] = "13";
+        }
+
+        private DataRow Prefecture()
+        {
+            return this.D.T.Tables["C060001"].Select("C1 <> ''", "VIEWIDX")[0];
+        }
+
+        #endregion
+
+        [Fact]
+        public void AmountsTypedOnThePaymentSlipStayAfterRecalculation()
+        {
+            this.Tokyo();
+            FormMDIBase slip = this.Open("NFUKE1_NOFU");
+            Type(slip, "C06000_D_1_C37", 0, "45600", "C06000_D_1_C41");
+            Type(slip, "C06000_D_1_C41", 0, "5000", "C06000_D_1_C39");
+            Type(slip, "C06000_D_1_C39", 0, "70000", "C06000_D_1_C37");
+            CalculateMain.AllExecute(this.D, EventArgs.Empty);
+            Assert.Equal(new object[] { 45600m, 5000m, 70000m }, new[] { this.Prefecture()["C37"], this.Prefecture()["C41"], this.Prefecture()["C39"] });
+        }
+
+        [Fact]
+        public void H16060TotalsOpenForInputOnlyWhileTheyAreNotComputedFromTheRows()
+        {
+            // 処理選択「合計欄を入力しない」を選んで外す（計算が合計欄の属性を決める）
+            FormMDIBase form = this.Open("H16060_HOJIN");
+            this.D["H16060_T_3_1_1"].SS = "1";
+            form.MoveFieldNo("H16060_T_1_1_1");
+            Assert.True(Editor(form).ReadOnly);
+
+            this.D["H16060_T_3_1_1"].SS = "0";
+            form.MoveFieldNo("H16060_T_1_1_1");
+            Assert.False(Editor(form).ReadOnly);
+        }
+
+        [Fact]
+        public void AmendedReturnKeepsTheTransferredAmounts()
+        {
+            this.D["H01010_T_1_1_6"].SS = "5000";
+            this.D["H01010_T_1_1_10"].SS = "700";
+            Assert.Equal(700m, this.D["H01010_T_1_1_16"].C);
+
+            ConvertMain.Syusei(this.D);
+            Assert.Equal(new[] { 5000m, 700m, 0m }, new[] { this.D["H01010_T_1_2_8"].C, this.D["H01010_T_1_2_10"].C, this.D["H01010_T_1_2_14"].C });
+        }
+
+        [Fact]
+        public void OneEditUpdatesAFormThatReadsAFormCalculatedLater()
+        {
+            // 事業年度 12 か月、所得金額 12,345,678、交際費等の支出あり
+            foreach (string[] field in new[] { new[] { "FROMyy", "29" }, new[] { "FROMmm", "4" }, new[] { "FROMdd", "1" }, new[] { "TOyy", "30" }, new[] { "TOmm", "3" }, new[] { "TOdd", "31" } })
+            {
+                this.D["X_JIGYONENDO" + field[0]].SS = field[1];
+            }
+            this.D["H06490_T_2_2_1"].SS = "1";
+            this.D["H04000_T_13_1_1"].SS = "12345678";
+            this.D["H05010_T_3_5_1"].SS = "200000000";
+            this.D["H05010_T_3_5_1"].SS = "0";
+            Assert.Equal(new[] { 2216730m, 2216730m, 443346m }, new[] { this.D["H01010_T_1_1_2"].C, this.D["H06490_T_1_1_3"].C, this.D["H06490_T_1_1_4"].C });
+        }
+
+        [Fact]
+        public void CorporateTaxOfThePrefectureIsTypedWithTheOptionAndComputedWithout()
+        {
+            this.Tokyo();
+            this.D["C06000_T_1_1_4"].SS = "1";
+            FormMDIBase form = this.Open("C06002_TIHOU");
+            Type(form, "C06000_D_1_C26", 0, "1234000", "C06000_D_1_C28");
+            CalculateMain.AllExecute(this.D, EventArgs.Empty);
+            Assert.Equal(1234000m, this.Prefecture()["C26"]);
+
+            this.D["C06000_T_1_1_4"].SS = "0";
+            form.ReDraw();
+            form.MoveFieldNo("C06000_D_1_C26", 0);
+            Assert.Equal(new object[] { true, this.D["CKYOTU_T_1_1_7"].C }, new[] { Editor(form).ReadOnly, this.Prefecture()["C26"] });
+        }
+
+        [Fact]
+        public void AnAmountCellRefusesLetters()
+        {
+            FormMDIBase kihon = this.main.SearchChildForm("K01000_KIHON");
+            Type(kihon, "K01000_T_1_1_50", 0, "abc", "K01000_T_1_1_51");
+            Assert.Equal(string.Empty, this.D["K01000_T_1_1_50"].S);
+            Type(kihon, "K01000_T_1_1_50", 0, "1,500", "K01000_T_1_1_51");
+            Assert.Equal(1500m, this.D["K01000_T_1_1_50"].C);
+        }
+    }
+}
