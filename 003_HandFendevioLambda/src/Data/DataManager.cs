@@ -429,6 +429,10 @@ namespace Hand.Fendevio.Lambda
         /// </summary>
         public void RunCalculators(EventArgs e_, string formId_)
         {
+            if (this.Calculators.Count == 0)
+            {
+                return;
+            }
             this.suspendCount++;
             try
             {

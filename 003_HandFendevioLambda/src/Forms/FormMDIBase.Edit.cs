@@ -665,9 +665,12 @@ namespace Hand.Fendevio.Lambda
                 return false;
             }
             decimal number;
+            // 数値・日付の書式のセルと数値の明細の列は、数値でない文字を受け付けない
+            DataRow current = row_.GetDataRow(record_);
+            TypeCode type = current != null && current.Table.Columns.Contains(cell_.ColumnName) ? Type.GetTypeCode(current.Table.Columns[cell_.ColumnName].DataType) : TypeCode.String;
             if (row_.IsEditable(cell_, record_) == false
                 || (text.StartsWith("-", StringComparison.Ordinal) && row_.MinusCancelFNoList != null && row_.MinusCancelFNoList.Contains(cell_.FieldNo))
-                || (cell_.IsNumeric && text.Length > 0 && decimal.TryParse(text, NumberStyles.Number, CultureInfo.InvariantCulture, out number) == false))
+                || ((cell_.IsNumeric || (type >= TypeCode.SByte && type <= TypeCode.Decimal)) && text.Length > 0 && decimal.TryParse(text, NumberStyles.Number, CultureInfo.InvariantCulture, out number) == false))
             {
                 this.RefreshRows();
                 return false;
