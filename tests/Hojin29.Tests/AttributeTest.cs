@@ -84,17 +84,64 @@ namespace Hand.Fendevio.Tests
             this.D["H16060_T_3_1_1"].SS = "0";
             form.MoveFieldNo("H16060_T_1_1_1");
             Assert.False(Editor(form).ReadOnly);
+
+            // 開いている合計欄に入力した値は残り、選択を戻せば明細の合計になる
+            this.D.CreateInitDBRows("H160601", 1);
+            this.D.T.Tables["H160601"].Rows[0]["C5"] = 1000m;
+            Type(form, "H16060_T_1_1_1", 0, "123456", "H16060_T_1_1_2");
+            CalculateMain.AllExecute(this.D, EventArgs.Empty);
+            Assert.Equal(123456m, this.D["H16060_T_1_1_1"].C);
+            this.D["H16060_T_3_1_1"].SS = "1";
+            Assert.Equal(1000m, this.D["H16060_T_1_1_1"].C);
         }
 
         [Fact]
         public void AmendedReturnKeepsTheTransferredAmounts()
         {
+            this.D["X_SHINKOKUKBNkubunCD"].SS = "1";
             this.D["H01010_T_1_1_6"].SS = "5000";
             this.D["H01010_T_1_1_10"].SS = "700";
             Assert.Equal(700m, this.D["H01010_T_1_1_16"].C);
+            this.Tokyo();
+            this.D.T.Tables["CJIGYO1"].Rows[0]["C5"] = "千代田区";
+            FormMDIBase slip = this.Open("NFUKE1_NOFU");
+            Type(slip, "C06000_D_1_C37", 0, "45600", "C06000_D_1_C41");
+            Type(slip, "C06000_D_1_C41", 0, "5000", "C06000_D_1_C37");
+            DataRow city = this.D.T.Tables["C200001"].Rows[0];
+            city["A_C37"] = FieldAttribute.INPUT;
+            city["C37"] = 12300m;
+            decimal tokyo = (decimal)this.Prefecture()["C42"];
+            decimal chiyoda = (decimal)city["C42"];
 
             ConvertMain.Syusei(this.D);
             Assert.Equal(new[] { 5000m, 700m, 0m }, new[] { this.D["H01010_T_1_2_8"].C, this.D["H01010_T_1_2_10"].C, this.D["H01010_T_1_2_14"].C });
+            // 地方税の修正前の欄（都道府県 C128・C130・C131、市町村 C105・C108）と、入力した中間申告分（C41）
+            Assert.Equal(new object[] { 45600m, 5000m, tokyo, 5000m }, new[] { this.Prefecture()["C128"], this.Prefecture()["C130"], this.Prefecture()["C131"], this.Prefecture()["C41"] });
+            Assert.Equal(new object[] { 12300m, chiyoda }, new[] { city["C105"], city["C108"] });
+        }
+
+        [Fact]
+        public void ACalculatorFillsAFieldItOpensAndKeepsWhatIsTypedThere()
+        {
+            // 中小法人でない：別表三(一)の D 欄は計算クラスが入力欄にして、還付の額を転記する
+            this.D["H04000_T_12_1_2"].SS = "1000000";
+            this.D["HKANPU_T_2_1_3"].SS = "300000";
+            Assert.Equal(new[] { 300000m, 700000m }, new[] { this.D["H07010_T_2_2_1"].C, this.D["H07010_T_2_3_2"].C });
+
+            Type(this.Open("H07010_HOJIN"), "H07010_T_2_2_1", 0, "100000", "H07010_T_2_1_3");
+            CalculateMain.AllExecute(this.D, EventArgs.Empty);
+            Assert.Equal(new[] { 100000m, 900000m }, new[] { this.D["H07010_T_2_2_1"].C, this.D["H07010_T_2_3_2"].C });
+        }
+
+        [Fact]
+        public void AFieldTheCalculatorMadeAnInputIsClosedByItAfterTyping()
+        {
+            // 土地譲渡益の計算表：区分 1 は計算クラスが「入力」にし、区分 0 で計算値に戻す
+            this.D["H11012_T_4_1_1"].SS = "1";
+            Type(this.Open("H11012_HOJIN"), "H11012_T_1_2_1", 0, "5", "H11012_T_1_2_2");
+            Assert.Equal(5m, this.D["H11012_T_1_2_1"].C);
+            this.D["H11012_T_4_1_1"].SS = "0";
+            Assert.Equal(3m, this.D["H11012_T_1_2_1"].C);
         }
 
         [Fact]
@@ -122,10 +169,13 @@ namespace Hand.Fendevio.Tests
             CalculateMain.AllExecute(this.D, EventArgs.Empty);
             Assert.Equal(1234000m, this.Prefecture()["C26"]);
 
-            this.D["C06000_T_1_1_4"].SS = "0";
+            // データ繰越が選択を外す：画面を描き直さなくても計算した値に戻る
+            ConvertMain.Kurikoshi(this.D);
+            Assert.Equal(new object[] { 0, this.D["CKYOTU_T_1_1_7"].C }, new[] { this.D["C06000_T_1_1_4"].I, this.Prefecture()["C26"] });
+            this.D.Modified = false;
             form.ReDraw();
             form.MoveFieldNo("C06000_D_1_C26", 0);
-            Assert.Equal(new object[] { true, this.D["CKYOTU_T_1_1_7"].C }, new[] { Editor(form).ReadOnly, this.Prefecture()["C26"] });
+            Assert.Equal(new object[] { true, false }, new object[] { Editor(form).ReadOnly, this.D.Modified });
         }
 
         [Fact]

@@ -19,6 +19,7 @@ namespace Hand.Fendevio.Hojin29
         {
             return new List<ICalculate>
             {
+                new CalculateC06000Syori(),
                 new CalculateK01000(),
                 new CalculateKZDAIR(),
                 new CalculateKZKIHO(),

@@ -1,4 +1,3 @@
-using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Hand.Fendevio.Lambda;
@@ -33,7 +32,7 @@ namespace Hand.Fendevio.Hojin29
 
         /// <summary>
         /// 処理選択で「編集する」を選ぶ明細の金額（項目番号 fieldNo_）。選んでいれば入力でき、入力した値は
-        /// 計算で変わらない。選んでいなければ入力できず、入力の属性を消して計算した値に戻す。
+        /// 計算で変わらない。選んでいなければ入力できない（入力の印は計算の CalculateC06000Syori が消す）。
         /// </summary>
         protected void SetEditableByOption(string fieldNo_, bool isEditable_)
         {
@@ -42,13 +41,6 @@ namespace Hand.Fendevio.Hojin29
                 foreach (Lambda.Controls.Cell cell in grid.MeisaiCells.Where(c => c.FieldNo == fieldNo_))
                 {
                     cell.IsInput = isEditable_;
-                    if (isEditable_ == false)
-                    {
-                        foreach (DataRow row in this.D.T.Tables[cell.TableName].Select("A_" + cell.ColumnName + " = " + (int)FieldAttribute.INPUT))
-                        {
-                            row["A_" + cell.ColumnName] = FieldAttribute.NONE;
-                        }
-                    }
                 }
             }
         }

@@ -122,7 +122,9 @@ namespace Hand.Fendevio.Lambda
             {
                 row = this.fieldTable.Rows.Add(fieldName_, string.Empty, (int)FieldAttribute.NONE);
             }
-            if ((int)row["ATTR"] != (int)value_)
+            // 計算中に計算クラスが入力欄のままにする属性を付けても、入力した値の印（INPUT）は残す（入力欄でなくす属性なら印は消え、計算した値に戻る）
+            if ((int)row["ATTR"] != (int)value_
+                && (this.suspendCount == 0 || (int)row["ATTR"] != (int)FieldAttribute.INPUT || Utility.IsOpened(value_) == false))
             {
                 row["ATTR"] = (int)value_;
                 this.Modified = true;

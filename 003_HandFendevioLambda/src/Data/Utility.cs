@@ -21,12 +21,14 @@ namespace Hand.Fendevio.Lambda
         public const int HeiseiBaseYear = 1988;
 
         /// <summary>
-        /// 入力された値・変換で転記された値とみなす属性（DataFieldInputCheck が false を返し、計算クラスは書き換えない）
+        /// 入力された値・変換で転記された値とみなす属性（DataFieldInputCheck が false を返し、計算クラスは書き換えない）。
+        /// 水・茶・COPY_FIELD・INVALID_FIELD は修正申告（申告区分 3）で計算クラスが転記した修正前の列に付け直す属性。
         /// </summary>
         private static readonly FieldAttribute[] enteredAttributes =
         {
-            FieldAttribute.INPUT, FieldAttribute.入力, FieldAttribute.Nyuryoku, FieldAttribute.DirectInput, FieldAttribute.Import,
+            FieldAttribute.INPUT, FieldAttribute.入力, FieldAttribute.Nyuryoku, FieldAttribute.Import,
             FieldAttribute.表面再計算, FieldAttribute.転記, FieldAttribute.WriteOnly,
+            FieldAttribute.水, FieldAttribute.茶, FieldAttribute.COPY_FIELD, FieldAttribute.INVALID_FIELD,
         };
 
         #region 端数処理
@@ -145,6 +147,24 @@ namespace Hand.Fendevio.Lambda
         internal static bool IsCalculated(FieldAttribute attribute_)
         {
             return enteredAttributes.Contains(attribute_) == false;
+        }
+
+        /// <summary>
+        /// 計算項目を入力欄にする項目属性か（入力・転記された値と、計算クラスが入力欄にする属性）
+        /// </summary>
+        internal static bool IsOpened(FieldAttribute attr_)
+        {
+            switch (attr_)
+            {
+                case FieldAttribute.BLUE:
+                case FieldAttribute.UNDER_WHITE:
+                case FieldAttribute.RealNumberInput:
+                case FieldAttribute.NyuryokuKanou:
+                case FieldAttribute.DirectInput:
+                    return true;
+                default:
+                    return IsCalculated(attr_) == false;
+            }
         }
 
         #endregion

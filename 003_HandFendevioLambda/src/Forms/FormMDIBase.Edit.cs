@@ -683,11 +683,12 @@ namespace Hand.Fendevio.Lambda
                 return false;
             }
             // 計算クラスが計算する項目（計算項目、属性列のある明細の列）に入力した値は、入力の属性を付けて
-            // 計算で書き換えられないようにする（属性は値より先に。値の書込みで計算が動く）
+            // 計算で書き換えられないようにする（属性は値より先に。値の書込みで計算が動く）。入力・転記の属性が
+            // すでにあればそのまま（計算クラスはその属性を見て入力欄を閉じる）
             DataRow dataRow = row_.GetDataRow(record_);
             if (dataRow == null)
             {
-                if (cell_.IsInput == false)
+                if (cell_.IsInput == false && Utility.DataFieldInputCheck(this.D, cell_.FieldNo))
                 {
                     this.D[cell_.FieldNo].A = FieldAttribute.INPUT;
                 }
@@ -695,7 +696,7 @@ namespace Hand.Fendevio.Lambda
             }
             else
             {
-                if (dataRow.Table.Columns.Contains("A_" + cell_.ColumnName))
+                if (dataRow.Table.Columns.Contains("A_" + cell_.ColumnName) && Utility.DataFieldInputCheck(dataRow, cell_.ColumnName))
                 {
                     bool invokeEvent = this.D.InvokeEvent;
                     this.D.InvokeEvent = false;
