@@ -60,5 +60,14 @@ namespace Hand.Fendevio.Tests
             Assert.Equal("01101", this.D.T.Tables["C060001"].Rows.Cast<DataRow>().Single()["C401"]);
             Assert.Equal("C06000_D_1_C2", form.GetActiveFldNo());
         }
+
+        [Fact]
+        public void ScreensGetInputRowsForTheTablesTheyOwnUnderOtherNames()
+        {
+            this.Click("新規作成");
+            this.Type("H06013_HOJIN", "H06010_D_1_C4", 0, "1000");
+            this.Type("H06390_HOJIN", "H06090_D_1_C13", 0, "2000").MoveFieldNo("H06090_D_1_C14", 0);
+            Assert.Equal(new object[] { 1000m, 2000m }, new[] { this.D.T.Tables["H060101"].Rows[0]["C4"], this.D.T.Tables["H060901"].Rows[0]["C13"] });
+        }
     }
 }

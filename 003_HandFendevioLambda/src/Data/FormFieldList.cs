@@ -15,6 +15,7 @@ namespace Hand.Fendevio.Lambda
         private readonly Dictionary<string, string> captions = new Dictionary<string, string>();
         private readonly Dictionary<string, List<FormFieldInfo>> fields = new Dictionary<string, List<FormFieldInfo>>();
         private readonly Dictionary<string, List<string>> tables = new Dictionary<string, List<string>>();
+        private readonly Dictionary<string, string> refs = new Dictionary<string, string>();
 
         /// <summary>
         /// XML から読む
@@ -37,6 +38,7 @@ namespace Hand.Fendevio.Lambda
                 string id = (string)form.Attribute("Id");
                 list.fields[id] = list.GetFields((string)form.Attribute("Ref")).ToList();
                 list.tables[id] = list.GetTables((string)form.Attribute("Ref")).ToList();
+                list.refs[id] = (string)form.Attribute("Ref");
             }
             return list;
         }
@@ -74,6 +76,15 @@ namespace Hand.Fendevio.Lambda
         {
             List<string> list;
             return this.tables.TryGetValue(formId_, out list) ? list : new List<string>();
+        }
+
+        /// <summary>
+        /// 帳票の項目と明細表を持つ帳票の ID（Ref="ID" の帳票は参照先、ほかは自身）
+        /// </summary>
+        public string GetRef(string formId_)
+        {
+            string id;
+            return this.refs.TryGetValue(formId_, out id) ? id : formId_;
         }
     }
 

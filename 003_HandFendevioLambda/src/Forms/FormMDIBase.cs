@@ -295,9 +295,9 @@ namespace Hand.Fendevio.Lambda
                     grid.Key.meisai.DataRows = table.Select();
                     continue;
                 }
-                if (grid.Value.StartsWith(this.FormId))
+                if (grid.Value.StartsWith(this.D.FieldList.GetRef(this.FormId)))
                 {
-                    // 自分の帳票の明細表（"<帳票ID><番号>"）だけ入力できる行を用意する
+                    // 自分の帳票（Ref の帳票は参照先）の明細表（"<帳票ID><番号>"）だけ入力できる行を用意する
                     this.D.CreateInitDBRows(grid.Value, grid.Key.DesignRowCount);
                 }
                 grid.Key.meisai.DataRows = table.Select(this.viewIdx > 0 ? "VIEWIDX = " + this.viewIdx : string.Empty, "VIEWIDX");
