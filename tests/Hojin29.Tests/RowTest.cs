@@ -69,5 +69,16 @@ namespace Hand.Fendevio.Tests
             this.Type("H06390_HOJIN", "H06090_D_1_C13", 0, "2000").MoveFieldNo("H06090_D_1_C14", 0);
             Assert.Equal(new object[] { 1000m, 2000m }, new[] { this.D.T.Tables["H060101"].Rows[0]["C4"], this.D.T.Tables["H060901"].Rows[0]["C13"] });
         }
+
+        [Fact]
+        public void AScreenInTheBackgroundDropsTheRowsACalculationRemoved()
+        {
+            this.Click("新規作成");
+            this.Type("CJIGYO_TIHOU", "CJIGYO_D_1_C3", 0, "13").MoveFieldNo("CJIGYO_D_1_C7", 0);
+            FormMDIBase dorgnz = this.Type("DORGNZ_DENSHI", "C06000_D_1_C401", 0, string.Empty);
+            // 東京都の行を計算（CalculateC06000_1）が除く
+            this.Type("CJIGYO_TIHOU", "CJIGYO_D_1_C3", 0, "27").MoveFieldNo("CJIGYO_D_1_C7", 0);
+            Assert.DoesNotContain(Controls<Rows>(dorgnz).SelectMany(r => r.DataRows), r => r.RowState == DataRowState.Detached);
+        }
     }
 }

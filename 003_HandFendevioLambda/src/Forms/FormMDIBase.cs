@@ -305,17 +305,17 @@ namespace Hand.Fendevio.Lambda
         }
 
         /// <summary>
-        /// セルと固定の編集コントロールを D の値で描き直す（計算・連動が表から除いた明細行は外す）
+        /// セルと固定の編集コントロールを D の値で描き直す（計算・連動が表から除いた明細行は、開いているどの画面の明細からも外す）
         /// </summary>
         private void RefreshRows()
         {
+            IEnumerable<FormMDIBase> screens = this.MdiParentForm != null ? this.MdiParentForm.MdiChildren.OfType<FormMDIBase>() : new FormMDIBase[0];
+            foreach (Rows rows in screens.Concat(new[] { this }).SelectMany(f => f.AllRows()).OfType<Rows>())
+            {
+                rows.DataRows = rows.DataRows.Where(r => r.RowState != DataRowState.Detached).ToArray();
+            }
             foreach (Controls.Row row in this.AllRows())
             {
-                Rows rows = row as Rows;
-                if (rows != null)
-                {
-                    rows.DataRows = rows.DataRows.Where(r => r.RowState != DataRowState.Detached).ToArray();
-                }
                 foreach (Cell cell in row.Cells)
                 {
                     if (cell.IsFixedEditor)
