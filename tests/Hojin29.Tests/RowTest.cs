@@ -80,5 +80,15 @@ namespace Hand.Fendevio.Tests
             this.Type("CJIGYO_TIHOU", "CJIGYO_D_1_C3", 0, "27").MoveFieldNo("CJIGYO_D_1_C7", 0);
             Assert.DoesNotContain(Controls<Rows>(dorgnz).SelectMany(r => r.DataRows), r => r.RowState == DataRowState.Detached);
         }
+
+        [Fact]
+        public void ClearingThePrefectureLeavesTheOfficeWithoutOne()
+        {
+            this.Click("新規作成");
+            this.Type("CJIGYO_TIHOU", "CJIGYO_D_1_C3", 0, "13").MoveFieldNo("CJIGYO_D_1_C7", 0);
+            this.Type("CJIGYO_TIHOU", "CJIGYO_D_1_C3", 0, string.Empty).MoveFieldNo("CJIGYO_D_1_C7", 0);
+            DataRow office = this.D.T.Tables["CJIGYO1"].Rows[0];
+            Assert.Equal(new[] { string.Empty, string.Empty, string.Empty }, new[] { office["C3"], office["C21"], office["C4"] });
+        }
     }
 }
