@@ -137,5 +137,15 @@ namespace Hand.Fendevio.Tests
             Type(kihon, "K01000_T_1_1_50", 0, "1,500", "K01000_T_1_1_51");
             Assert.Equal(1500m, this.D["K01000_T_1_1_50"].C);
         }
+
+        [Fact]
+        public void ANumberTooLargeForItsColumnIsRefused()
+        {
+            FormMDIBase jigyo = this.Open("CJIGYO_TIHOU");
+            Type(jigyo, "CJIGYO_D_1_C7", 0, "99999999999", "CJIGYO_D_1_C8");
+            Assert.Equal(0, this.D.T.Tables["CJIGYO1"].Rows[0]["C7"]);
+            Type(jigyo, "CJIGYO_D_1_C7", 0, "12", "CJIGYO_D_1_C8");
+            Assert.Equal(12, this.D.T.Tables["CJIGYO1"].Rows[0]["C7"]);
+        }
     }
 }

@@ -665,12 +665,13 @@ namespace Hand.Fendevio.Lambda
                 return false;
             }
             decimal number;
-            // 数値・日付の書式のセルと数値の明細の列は、数値でない文字を受け付けない
+            // 数値・日付の書式のセルと数値の明細の列は、数値でない文字と列の型に収まらない数を受け付けない
             DataRow current = row_.GetDataRow(record_);
             TypeCode type = current != null && current.Table.Columns.Contains(cell_.ColumnName) ? Type.GetTypeCode(current.Table.Columns[cell_.ColumnName].DataType) : TypeCode.String;
             if (row_.IsEditable(cell_, record_) == false
                 || (text.StartsWith("-", StringComparison.Ordinal) && row_.MinusCancelFNoList != null && row_.MinusCancelFNoList.Contains(cell_.FieldNo))
-                || ((cell_.IsNumeric || (type >= TypeCode.SByte && type <= TypeCode.Decimal)) && text.Length > 0 && decimal.TryParse(text, NumberStyles.Number, CultureInfo.InvariantCulture, out number) == false))
+                || ((cell_.IsNumeric || (type >= TypeCode.SByte && type <= TypeCode.Decimal)) && text.Length > 0 && decimal.TryParse(text, NumberStyles.Number, CultureInfo.InvariantCulture, out number) == false)
+                || (type != TypeCode.String && ToColumnValue(current.Table.Columns[cell_.ColumnName].DataType, text) == null))
             {
                 this.RefreshRows();
                 return false;
@@ -717,7 +718,7 @@ namespace Hand.Fendevio.Lambda
         }
 
         /// <summary>
-        /// 入力文字を明細の列の型にする（数値は 0、真偽は "1"/"true" で true）
+        /// 入力文字を明細の列の型にする（数値は 0、真偽は "1"/"true" で true、型に収まらない数は null）
         /// </summary>
         private static object ToColumnValue(Type type_, string text_)
         {
@@ -731,7 +732,14 @@ namespace Hand.Fendevio.Lambda
             }
             decimal value;
             decimal.TryParse(text_, NumberStyles.Number, CultureInfo.InvariantCulture, out value);
-            return Convert.ChangeType(value, type_, CultureInfo.InvariantCulture);
+            try
+            {
+                return Convert.ChangeType(value, type_, CultureInfo.InvariantCulture);
+            }
+            catch (OverflowException)
+            {
+                return null;
+            }
         }
 
         #endregion
