@@ -60,5 +60,35 @@ namespace Hand.Fendevio.Tests
             Assert.Equal("01101", this.D.T.Tables["C060001"].Rows.Cast<DataRow>().Single()["C401"]);
             Assert.Equal("C06000_D_1_C2", form.GetActiveFldNo());
         }
+
+        [Fact]
+        public void ScreensGetInputRowsForTheTablesTheyOwnUnderOtherNames()
+        {
+            this.Click("新規作成");
+            this.Type("H06013_HOJIN", "H06010_D_1_C4", 0, "1000");
+            this.Type("H06390_HOJIN", "H06090_D_1_C13", 0, "2000").MoveFieldNo("H06090_D_1_C14", 0);
+            Assert.Equal(new object[] { 1000m, 2000m }, new[] { this.D.T.Tables["H060101"].Rows[0]["C4"], this.D.T.Tables["H060901"].Rows[0]["C13"] });
+        }
+
+        [Fact]
+        public void AScreenInTheBackgroundDropsTheRowsACalculationRemoved()
+        {
+            this.Click("新規作成");
+            this.Type("CJIGYO_TIHOU", "CJIGYO_D_1_C3", 0, "13").MoveFieldNo("CJIGYO_D_1_C7", 0);
+            FormMDIBase dorgnz = this.Type("DORGNZ_DENSHI", "C06000_D_1_C401", 0, string.Empty);
+            // 東京都の行を計算（CalculateC06000_1）が除く
+            this.Type("CJIGYO_TIHOU", "CJIGYO_D_1_C3", 0, "27").MoveFieldNo("CJIGYO_D_1_C7", 0);
+            Assert.DoesNotContain(Controls<Rows>(dorgnz).SelectMany(r => r.DataRows), r => r.RowState == DataRowState.Detached);
+        }
+
+        [Fact]
+        public void ClearingThePrefectureLeavesTheOfficeWithoutOne()
+        {
+            this.Click("新規作成");
+            this.Type("CJIGYO_TIHOU", "CJIGYO_D_1_C3", 0, "13").MoveFieldNo("CJIGYO_D_1_C7", 0);
+            this.Type("CJIGYO_TIHOU", "CJIGYO_D_1_C3", 0, string.Empty).MoveFieldNo("CJIGYO_D_1_C7", 0);
+            DataRow office = this.D.T.Tables["CJIGYO1"].Rows[0];
+            Assert.Equal(new[] { string.Empty, string.Empty, string.Empty }, new[] { office["C3"], office["C21"], office["C4"] });
+        }
     }
 }

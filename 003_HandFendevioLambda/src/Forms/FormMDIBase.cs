@@ -295,9 +295,9 @@ namespace Hand.Fendevio.Lambda
                     grid.Key.meisai.DataRows = table.Select();
                     continue;
                 }
-                if (grid.Value.StartsWith(this.FormId))
+                if (grid.Value.StartsWith(this.D.FieldList.GetRef(this.FormId)))
                 {
-                    // 自分の帳票の明細表（"<帳票ID><番号>"）だけ入力できる行を用意する
+                    // 自分の帳票（Ref の帳票は参照先）の明細表（"<帳票ID><番号>"）だけ入力できる行を用意する
                     this.D.CreateInitDBRows(grid.Value, grid.Key.DesignRowCount);
                 }
                 grid.Key.meisai.DataRows = table.Select(this.viewIdx > 0 ? "VIEWIDX = " + this.viewIdx : string.Empty, "VIEWIDX");
@@ -305,17 +305,17 @@ namespace Hand.Fendevio.Lambda
         }
 
         /// <summary>
-        /// セルと固定の編集コントロールを D の値で描き直す（計算・連動が表から除いた明細行は外す）
+        /// セルと固定の編集コントロールを D の値で描き直す（計算・連動が表から除いた明細行は、開いているどの画面の明細からも外す）
         /// </summary>
         private void RefreshRows()
         {
+            IEnumerable<FormMDIBase> screens = this.MdiParentForm != null ? this.MdiParentForm.MdiChildren.OfType<FormMDIBase>() : new FormMDIBase[0];
+            foreach (Rows rows in screens.Concat(new[] { this }).SelectMany(f => f.AllRows()).OfType<Rows>())
+            {
+                rows.DataRows = rows.DataRows.Where(r => r.RowState != DataRowState.Detached).ToArray();
+            }
             foreach (Controls.Row row in this.AllRows())
             {
-                Rows rows = row as Rows;
-                if (rows != null)
-                {
-                    rows.DataRows = rows.DataRows.Where(r => r.RowState != DataRowState.Detached).ToArray();
-                }
                 foreach (Cell cell in row.Cells)
                 {
                     if (cell.IsFixedEditor)
