@@ -194,6 +194,31 @@ namespace Hand.Fendevio.Tests
         }
 
         [Fact]
+        public void PrefectureStatementPrintsRatesC95ToC98WithTheirDecimals()
+        {
+            // 都道府県計算書（C06006_1）の大阪府の行：税率 C95～C98
+            this.dm.CreateInitDBRows("C060001", 1);
+            DataRow row = this.dm.T.Tables["C060001"].Rows[0];
+            row["C1"] = "27";
+            row["C95"] = 0.88m;
+            row["C96"] = 0.88m;
+            row["C97"] = 1.26m;
+            row["C98"] = 0.525m;
+            string text = PrintAndRead(delegate
+            {
+                PrintClass pc = (PrintClass)PrintHojin.GetMethod("Load", new[] { typeof(string), typeof(DataManager) }).Invoke(null, new object[] { "C06002", this.dm });
+                pc.SetSelectedItems(1);
+                HandDocument doc = new HandDocument();
+                doc.DrawClassList.AddRange(pc.DrawClasses);
+                doc.Print();
+            }, this.mark);
+            // 小数を切ると 空白・空白・"1"・空白
+            Assert.Equal(2, text.Split(new[] { "0.88" }, StringSplitOptions.None).Length - 1);
+            Assert.Contains("1.26", text);
+            Assert.Contains("0.525", text);
+        }
+
+        [Fact]
         public void EveryFormsPrintClassDrawsAllItsPagesFromItsLayout()
         {
             // どの帳票も：固定項目に値、明細表に 12 行
