@@ -200,7 +200,7 @@ namespace Hand.Fendevio.Hojin29
     }
 
     /// <summary>
-    /// 消費税及地方消費税の確定申告書（一般用）第二表
+    /// 別表十六（一）　定額法
     /// </summary>
     public class Table_H16010 : SplitTableScreen
     {
@@ -211,7 +211,7 @@ namespace Hand.Fendevio.Hojin29
     }
 
     /// <summary>
-    /// 事業別収入金額等の内訳書（消費税）
+    /// 別表十六（二）　定率法
     /// </summary>
     public class Table_H16020 : SplitTableScreen
     {
@@ -222,7 +222,7 @@ namespace Hand.Fendevio.Hojin29
     }
 
     /// <summary>
-    /// 消費税及地方消費税の確定申告書（一般用）次葉
+    /// 別表十六（四）　リース期間定額法
     /// </summary>
     public class Table_H16040 : SplitTableScreen
     {
