@@ -219,6 +219,24 @@ namespace Hand.Fendevio.Tests
         }
 
         [Fact]
+        public void MunicipalEqualShareStatementPrintsARowWithoutTaxes()
+        {
+            // 市町村民税計算書（均等割）：税額のない市町村の行（C242～C249 が 0）
+            this.dm.CreateInitDBRows("CJIGYO1", 1);
+            this.dm.CreateInitDBRows("C200001", 1);
+            this.dm.T.Tables["C200001"].Rows[0]["C1"] = "千代田区";
+            string text = PrintAndRead(delegate
+            {
+                PrintClass pc = (PrintClass)PrintHojin.GetMethod("Load", new[] { typeof(string), typeof(DataManager) }).Invoke(null, new object[] { "C20300", this.dm });
+                pc.SetSelectedItems(1);
+                HandDocument doc = new HandDocument();
+                doc.DrawClassList.AddRange(pc.DrawClasses);
+                doc.Print();
+            }, this.mark);
+            Assert.Contains("千代田区", text);
+        }
+
+        [Fact]
         public void EveryFormsPrintClassDrawsAllItsPagesFromItsLayout()
         {
             // どの帳票も：固定項目に値、明細表に 12 行
