@@ -520,7 +520,7 @@ namespace Hand.Fendevio.Hojin29
     }
 
     /// <summary>
-    /// 付帯税の計算書
+    /// 別表十六（六）
     /// </summary>
     public class Table_H16060 : TableScreen
     {
@@ -531,7 +531,7 @@ namespace Hand.Fendevio.Hojin29
     }
 
     /// <summary>
-    /// 消費税額の計算書
+    /// 別表十六（七）
     /// </summary>
     public class Table_H16070 : TableScreen
     {
@@ -542,7 +542,7 @@ namespace Hand.Fendevio.Hojin29
     }
 
     /// <summary>
-    /// 免税事業者からの課税仕入れに関する経過措置の適用を受ける課税売上割合
+    /// 別表十六（八）
     /// </summary>
     public class Table_H16080 : TableScreen
     {
