@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Hand.Fendevio.Hojin29;
 using Hand.Fendevio.Lambda;
-using Hand.Fendevio.Lambda.Controls;
 using Xunit;
 
 namespace Hand.Fendevio.Tests
@@ -30,18 +29,6 @@ namespace Hand.Fendevio.Tests
             form_.MoveFieldNo(field_, index_);
             Editor(form_).Text = text_;
             form_.MoveFieldNo(next_, index_);
-        }
-
-        private static laTextBox Editor(FormMDIBase form_)
-        {
-            return Controls<laTextBox>(form_).First(t => t.Name == "laTextBox1");
-        }
-
-        private FormMDIBase Open(string key_)
-        {
-            this.main.TyouhyouShow(key_, key_);
-            Application.DoEvents();
-            return this.main.SearchChildForm(key_);
         }
 
         /// <summary>

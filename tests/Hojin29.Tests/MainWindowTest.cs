@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Hand.Fendevio.FendevioCommon2;
 using Hand.Fendevio.Hojin29;
 using Hand.Fendevio.Lambda;
+using Hand.Fendevio.Lambda.Controls;
 
 namespace Hand.Fendevio.Tests
 {
@@ -102,6 +103,24 @@ namespace Hand.Fendevio.Tests
                     yield return t;
                 }
             }
+        }
+
+        /// <summary>
+        /// 帳票画面をメニューのキー key_ で開く
+        /// </summary>
+        protected FormMDIBase Open(string key_)
+        {
+            this.main.TyouhyouShow(key_, key_);
+            Application.DoEvents();
+            return this.main.SearchChildForm(key_);
+        }
+
+        /// <summary>
+        /// 画面の編集コントロール
+        /// </summary>
+        protected static laTextBox Editor(FormMDIBase form_)
+        {
+            return Controls<laTextBox>(form_).First(t => t.Name == "laTextBox1");
         }
 
         /// <summary>

@@ -50,18 +50,6 @@ namespace Hand.Fendevio.Tests
             return Editor(form_).Text;
         }
 
-        private static laTextBox Editor(FormMDIBase form_)
-        {
-            return Controls<laTextBox>(form_).First(t => t.Name == "laTextBox1");
-        }
-
-        private FormMDIBase Open(string key_)
-        {
-            this.main.TyouhyouShow(key_, key_);
-            Application.DoEvents();
-            return this.main.SearchChildForm(key_);
-        }
-
         #endregion
 
         [Fact]

@@ -23,11 +23,9 @@ namespace Hand.Fendevio.Tests
         /// </summary>
         private FormMDIBase Type(string key_, string field_, int index_, string text_)
         {
-            this.main.TyouhyouShow(key_, key_);
-            Application.DoEvents();
-            FormMDIBase form = this.main.SearchChildForm(key_);
+            FormMDIBase form = this.Open(key_);
             form.MoveFieldNo(field_, index_);
-            Controls<laTextBox>(form).First(t => t.Name == "laTextBox1").Text = text_;
+            Editor(form).Text = text_;
             return form;
         }
 

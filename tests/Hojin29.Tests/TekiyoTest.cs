@@ -21,9 +21,7 @@ namespace Hand.Fendevio.Tests
         public void TheTransferOfRow9WritesTheValuesTheCalculationGivesThatMeasure()
         {
             this.Click("新規作成");
-            this.main.TyouhyouShow("HTEKIY_HOJIN", "HTEKIY_HOJIN");
-            Application.DoEvents();
-            FormMDIBase form = this.main.SearchChildForm("HTEKIY_HOJIN");
+            FormMDIBase form = this.Open("HTEKIY_HOJIN");
             DataRow row = this.D.T.Tables["HTEKIY1"].Select("VIEWIDX = 9")[0];
             string[] columns = { "C1", "C2", "C3", "C4", "C5", "C6", "C8", "C9" };
             // 計算が入れた値を消してから転記する（転記の値は、ダイアログを閉じた後の再計算の前に読む）

@@ -179,14 +179,7 @@ namespace Hand.Fendevio.Tests
             row["C93"] = 3.4000m;
             row["C94"] = 5.1000m;
             row["C42"] = 20000.9m;
-            string text = PrintAndRead(delegate
-            {
-                PrintClass pc = (PrintClass)PrintHojin.GetMethod("Load", new[] { typeof(string), typeof(DataManager) }).Invoke(null, new object[] { "NFUKE1", this.dm });
-                pc.SetSelectedItems(new[] { true });
-                HandDocument doc = new HandDocument();
-                doc.DrawClassList.AddRange(pc.DrawClasses);
-                doc.Print();
-            }, this.mark);
+            string text = this.PrintForm("NFUKE1", pc => pc.SetSelectedItems(new[] { true }));
             Assert.Contains("3.2", text);
             Assert.Contains("3.4", text);
             Assert.Contains("5.1", text);
@@ -204,14 +197,7 @@ namespace Hand.Fendevio.Tests
             row["C96"] = 0.88m;
             row["C97"] = 1.26m;
             row["C98"] = 0.525m;
-            string text = PrintAndRead(delegate
-            {
-                PrintClass pc = (PrintClass)PrintHojin.GetMethod("Load", new[] { typeof(string), typeof(DataManager) }).Invoke(null, new object[] { "C06002", this.dm });
-                pc.SetSelectedItems(1);
-                HandDocument doc = new HandDocument();
-                doc.DrawClassList.AddRange(pc.DrawClasses);
-                doc.Print();
-            }, this.mark);
+            string text = this.PrintForm("C06002", pc => pc.SetSelectedItems(1));
             // 小数を切ると 空白・空白・"1"・空白
             Assert.Equal(2, text.Split(new[] { "0.88" }, StringSplitOptions.None).Length - 1);
             Assert.Contains("1.26", text);
@@ -225,14 +211,7 @@ namespace Hand.Fendevio.Tests
             this.dm.CreateInitDBRows("CJIGYO1", 1);
             this.dm.CreateInitDBRows("C200001", 1);
             this.dm.T.Tables["C200001"].Rows[0]["C1"] = "千代田区";
-            string text = PrintAndRead(delegate
-            {
-                PrintClass pc = (PrintClass)PrintHojin.GetMethod("Load", new[] { typeof(string), typeof(DataManager) }).Invoke(null, new object[] { "C20300", this.dm });
-                pc.SetSelectedItems(1);
-                HandDocument doc = new HandDocument();
-                doc.DrawClassList.AddRange(pc.DrawClasses);
-                doc.Print();
-            }, this.mark);
+            string text = this.PrintForm("C20300", pc => pc.SetSelectedItems(1));
             Assert.Contains("千代田区", text);
         }
 
@@ -323,6 +302,21 @@ namespace Hand.Fendevio.Tests
         private static Button Button(string name_, Form dialog_)
         {
             return (Button)typeof(HandPrintDialogBase).GetField(name_, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog_);
+        }
+
+        /// <summary>
+        /// 帳票 id_ の印刷クラスで select_ の選んだ頁を印刷し、PDF の文字を読む
+        /// </summary>
+        private string PrintForm(string id_, Action<PrintClass> select_)
+        {
+            return PrintAndRead(delegate
+            {
+                PrintClass pc = (PrintClass)PrintHojin.GetMethod("Load", new[] { typeof(string), typeof(DataManager) }).Invoke(null, new object[] { id_, this.dm });
+                select_(pc);
+                HandDocument doc = new HandDocument();
+                doc.DrawClassList.AddRange(pc.DrawClasses);
+                doc.Print();
+            }, this.mark);
         }
 
         /// <summary>
