@@ -205,6 +205,27 @@ namespace Hand.Fendevio.Tests
         }
 
         [Fact]
+        public void FixedRatesAndRatiosPrintWithTheirDecimals()
+        {
+            // 延納／分割額の内訳書の率 16.3、有価証券の譲渡益の課税の特例に関する明細書の割合 0.4・0.375（切ると 16・空白・空白）
+            this.dm["H03010_T_1_1_23"].C = 16.3m;
+            this.dm["H11020_T_1_1_3"].C = 0.4m;
+            this.dm["H11020_T_1_1_7"].C = 0.375m;
+            string text = PrintAndRead(delegate
+            {
+                HandDocument doc = new HandDocument();
+                foreach (string id in new[] { "H03010", "H11020" })
+                {
+                    doc.DrawClassList.AddRange(((PrintClass)PrintHojin.GetMethod("Load", new[] { typeof(string), typeof(DataManager) }).Invoke(null, new object[] { id, this.dm })).DrawClasses);
+                }
+                doc.Print();
+            }, this.mark);
+            Assert.Contains("16.3", Page(text, 1));
+            Assert.Contains("0.4", Page(text, 2));
+            Assert.Contains("0.375", Page(text, 2));
+        }
+
+        [Fact]
         public void MunicipalEqualShareStatementPrintsARowWithoutTaxes()
         {
             // 市町村民税計算書（均等割）：税額のない市町村の行（C242～C249 が 0）
