@@ -216,7 +216,7 @@ namespace Hand.Fendevio.Tests
                 HandDocument doc = new HandDocument();
                 foreach (string id in new[] { "H03010", "H11020" })
                 {
-                    doc.DrawClassList.AddRange(((PrintClass)PrintHojin.GetMethod("Load", new[] { typeof(string), typeof(DataManager) }).Invoke(null, new object[] { id, this.dm })).DrawClasses);
+                    doc.DrawClassList.AddRange(this.Load(id).DrawClasses);
                 }
                 doc.Print();
             }, this.mark);
@@ -259,13 +259,12 @@ namespace Hand.Fendevio.Tests
                     }
                 }
             }
-            MethodInfo load = PrintHojin.GetMethod("Load", new[] { typeof(string), typeof(DataManager) });
             List<string> failed = new List<string>();
             foreach (string id in this.dm.FieldList.FormIds)
             {
                 try
                 {
-                    PrintClass pc = (PrintClass)load.Invoke(null, new object[] { id, this.dm });
+                    PrintClass pc = this.Load(id);
                     if (id == "NFUKE1" || id == "NSICHO")
                     {
                         pc.SetSelectedItems(new[] { true, true });
@@ -326,13 +325,21 @@ namespace Hand.Fendevio.Tests
         }
 
         /// <summary>
+        /// 帳票 id_ の印刷クラス（PrintHojin.Load）
+        /// </summary>
+        private PrintClass Load(string id_)
+        {
+            return (PrintClass)PrintHojin.GetMethod("Load", new[] { typeof(string), typeof(DataManager) }).Invoke(null, new object[] { id_, this.dm });
+        }
+
+        /// <summary>
         /// 帳票 id_ の印刷クラスで select_ の選んだ頁を印刷し、PDF の文字を読む
         /// </summary>
         private string PrintForm(string id_, Action<PrintClass> select_)
         {
             return PrintAndRead(delegate
             {
-                PrintClass pc = (PrintClass)PrintHojin.GetMethod("Load", new[] { typeof(string), typeof(DataManager) }).Invoke(null, new object[] { id_, this.dm });
+                PrintClass pc = this.Load(id_);
                 select_(pc);
                 HandDocument doc = new HandDocument();
                 doc.DrawClassList.AddRange(pc.DrawClasses);
