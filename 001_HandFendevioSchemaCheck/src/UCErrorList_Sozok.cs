@@ -417,8 +417,9 @@ namespace Hand.Fendevio.SchemaCheck
 
         public void SetErrorList(SchemaErrorClass _error)
         {
-            // The row is added before the try, so if any assignment below throws, the row stays in
-            // the list with only the fields set so far. The empty catch swallows the exception.
+            // The row is added before the try, so if any assignment below throws, the row stays
+            // in the list with its message, and the catch sets the keys not yet filled to zero,
+            // as for an error with no source record, so double-click still passes integers.
             UltraDataRow row = this.ultraDataSource1.Rows.Add();
             try
             {
@@ -463,7 +464,7 @@ namespace Hand.Fendevio.SchemaCheck
                             row["SortNum"] = _error.DataRow["C4"];
                             row["No"] = _error.DataRow["C1"];
                             // C3 is cast straight to int, and onGetName must be assigned. If
-                            // either fails, the catch below leaves a partly filled row.
+                            // either fails, the catch below zeroes the keys not yet set.
                             row["Name"] = this.onGetName((int) _error.DataRow["C3"]);
                             row["TName"] = _error.DataRow["C11"];
                             row["TyoName"] = string.Empty;
@@ -589,6 +590,13 @@ namespace Hand.Fendevio.SchemaCheck
             }
             catch
             {
+                foreach (string key in new string[] { "VIEWIDX", "Key1", "Key2", "SortNum" })
+                {
+                    if (row[key] == DBNull.Value)
+                    {
+                        row[key] = 0;
+                    }
+                }
             }
         }
 
