@@ -21,13 +21,14 @@ namespace Hand.Fendevio.Hojin29 {
 			try {
 
 				// Cleared first so a run with no Tokyo rows leaves the schedule blank rather than
-				// stale; T_1_2_6 is not cleared.
+				// stale.
 				D["C06430_T_1_1_1"].SS = "";
 				D["C06430_T_1_2_1"].C = 0;
 				D["C06430_T_1_2_2"].C = 0;
 				D["C06430_T_1_2_3"].SS = "";
 				D["C06430_T_1_2_4"].C = 0;
 				D["C06430_T_1_2_5"].SS = "";
+				D["C06430_T_1_2_6"].C = 0;
 
 				int tblFlg = 0;
 				int amariCnt = 0;
