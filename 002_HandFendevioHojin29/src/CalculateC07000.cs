@@ -158,9 +158,9 @@ namespace Hand.Fendevio.Hojin29
                                     // An end that comes before the start counts as 0 months.
                                     iMonth = 0;
                                 }
-                                // The computed months are used while they do not exceed C7 + 1.
+                                // The computed months are used while they do not exceed C7.
                                 // Above that, C7 itself is stored.
-                                if (Utility.ToDecimal(drModoshi["C7"]) + 1 >= Utility.ToDecimal(iMonth))
+                                if (Utility.ToDecimal(drModoshi["C7"]) >= Utility.ToDecimal(iMonth))
                                 {
                                     drModoshi["C205"] = Utility.ToDecimal(iMonth);
                                 }

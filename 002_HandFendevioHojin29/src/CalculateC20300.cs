@@ -199,9 +199,9 @@ namespace Hand.Fendevio.Hojin29
 								{
 									cnt = 0;
 								}
-								// The count is capped at C10 once it exceeds C10 + 1; C9 equal to
+								// The count is capped at C10 once it exceeds C10; C9 equal to
 								// 1 skips all of this and uses 6.
-								Drow["C205"] = (decimal)Drow["C10"] + 1 >= cnt ? cnt : (decimal)Drow["C10"];
+								Drow["C205"] = (decimal)Drow["C10"] >= cnt ? cnt : (decimal)Drow["C10"];
 							}
 						}
 					}

@@ -421,9 +421,9 @@ namespace Hand.Fendevio.Hojin29
                             if (i差異月数 == 0) i差異月数 = 1;
                             if (i差異月数 < 0) i差異月数 = 0;  // 日付誤り等によるマイナスはゼロ
 
-                            // The span is used while it is at most C7 + 1. Beyond that, C7 caps
+                            // The span is used while it is at most C7. Beyond that, C7 caps
                             // it. Both branches produce a decimal.
-                            ar["C38"] = ((decimal)ar["C7"] + 1 >= i差異月数) ? (decimal)i差異月数 : (decimal)ar["C7"];
+                            ar["C38"] = ((decimal)ar["C7"] >= i差異月数) ? (decimal)i差異月数 : (decimal)ar["C7"];
                         }
                     }
 

@@ -184,10 +184,10 @@ namespace Hand.Fendevio.Hojin29
                                     KID6 = 1;
                                 if ( KID6 < 0 )
                                     KID6 = 0;
-                                // The month count is used when it is no more than C10 + 1;
+                                // The month count is used when it is no more than C10;
                                 // otherwise C10 is used. For example, C10 = 12 and KID6 = 13 gives
-                                // 13, but KID6 = 14 gives 12.
-                                CurDataRow["C38"] = ( (decimal)CurDataRow["C10"] + 1 >= KID6 ) ? (decimal)KID6 : (decimal)CurDataRow["C10"];
+                                // 12.
+                                CurDataRow["C38"] = ( (decimal)CurDataRow["C10"] >= KID6 ) ? (decimal)KID6 : (decimal)CurDataRow["C10"];
                             }
                         }
                         CurDataRow["C39"] = Utility.RoundDown( (decimal)CurDataRow["C39"], 2 );
