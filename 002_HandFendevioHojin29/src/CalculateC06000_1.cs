@@ -204,7 +204,7 @@ namespace Hand.Fendevio.Hojin29 {
 											wR["C15"] = wRows[j]["C15"];
 											wR["C16"] = wRows[j]["C16"];
 											wR["C17"] = wRows[j]["C17"];
-										} else if ((int)HojinUtility.CompareDate((int)wR["C15"], (int)wR["C16"], (int)wR["C17"], (int)wRows[j]["C15"], (int)wRows[j]["C16"], (int)wRows[j]["C17"]) == 0) {
+										} else if (HojinUtility.CompareDate((int)wRows[j]["C15"], (int)wRows[j]["C16"], (int)wRows[j]["C17"], (int)wR["C15"], (int)wR["C16"], (int)wR["C17"]) == HojinUtility.DateCompare.後者が大きい) {
 											wR["C15"] = wRows[j]["C15"];
 											wR["C16"] = wRows[j]["C16"];
 											wR["C17"] = wRows[j]["C17"];

@@ -245,7 +245,7 @@ namespace Hand.Fendevio.Hojin29
 								Row["C12"] = Rows[i]["C16"];
 								Row["C13"] = Rows[i]["C17"];
 							}
-							else if (HojinUtility.CompareDate((int)Row["C11"], (int)Row["C12"], (int)Row["C13"], (int)Rows[i]["C15"], (int)Rows[i]["C16"], (int)Rows[i]["C17"]) == HojinUtility.DateCompare.同じ)
+							else if (HojinUtility.CompareDate((int)Rows[i]["C15"], (int)Rows[i]["C16"], (int)Rows[i]["C17"], (int)Row["C11"], (int)Row["C12"], (int)Row["C13"]) == HojinUtility.DateCompare.後者が大きい)
 							{
 								Row["C11"] = Rows[i]["C15"];
 								Row["C12"] = Rows[i]["C16"];
