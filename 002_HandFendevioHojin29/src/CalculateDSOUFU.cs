@@ -29,7 +29,7 @@ namespace Hand.Fendevio.Hojin29
             try
             {
                 //使用欄1チェックON
-                D["DSOUFU_T_1_1_1"].C = (D["DSOUFU_T_1_1_2"].C != 0) ? 4 : 0;
+                D["DSOUFU_T_1_1_1"].C = (D["X_TEISYUTSUDAYyy"].C != 0) ? 4 : 0;
                 D["DSOUFU_T_1_1_2"].C = D["X_TEISYUTSUDAYyy"].C;
                 D["DSOUFU_T_1_1_3"].C = D["X_TEISYUTSUDAYmm"].C;
                 D["DSOUFU_T_1_1_4"].C = D["X_TEISYUTSUDAYdd"].C;
