@@ -258,8 +258,8 @@ namespace Hand.Fendevio.Hojin29
 					D["H06340_T_2_7_" + Convert.ToString(1 + cnt21)].C = D["H06340_T_3_1_1"].C;
 					D["H06340_T_2_8_" + Convert.ToString(2 + 2 * cnt21)].C = D["K01000_T_3_1_1"].C;
 				}
-				// The guard here reads 2_4_7, while the append above is guarded by 3_1_1.
-				D["H06340_T_2_5_7"].C = (D["H06340_T_2_4_7"].C != 0 ? ++cnt21 : 0);
+				// The guard here reads 3_1_1, the same value that guards the append above.
+				D["H06340_T_2_5_7"].C = (D["H06340_T_3_1_1"].C != 0 ? ++cnt21 : 0);
 			}
 			catch( Exception exc)
 			{
