@@ -64,13 +64,15 @@ namespace Hand.Fendevio.Hojin29
                     //判断
                     switch (D[string.Format("H06510_T_2_1_{0}", loopIndex)].S)
                     {
-                        // The full-width-space labels are normalised in place to "1" or "2", and
-                        // anything else is cleared. Only "1" rows add their amount to T_2_3_7.
+                        // The full-width-space labels are normalised in place to "1" or "2", which are
+                        // kept, and anything else is cleared. Only "1" rows add their amount to T_2_3_7.
                         case "第\u30001\u3000号":
+                        case "1":
                             D["H06510_T_2_3_7"].C += D[string.Format("H06510_T_2_3_{0}", loopIndex)].C;
                             D[string.Format("H06510_T_2_1_{0}", loopIndex)].S = "1";
                             break;
                         case "第\u30002\u3000号":
+                        case "2":
                             D[string.Format("H06510_T_2_1_{0}", loopIndex)].S = "2";
                             break;
                         default:
