@@ -70,10 +70,10 @@ namespace Hand.Fendevio.Hojin29
                 // 7% gives 70, not 70.35.
                 D["H06520_T_1_1_3"].C = Utility.RoundDown((D["H06520_T_1_1_1"].C - D["H06520_T_1_1_2"].C) * 0.07M, 0) + Utility.RoundDown(D["H06520_T_1_1_2"].C * .1M, 0);
 
-                // T_2_2_3 is tested here but is recomputed only further down, so on this pass it
-                // holds the value from the previous calculation.
+                // T_2_2_3 is stored only further down, so its inputs T_2_2_1 and T_2_2_2 are
+                // tested here directly.
                 if (D["H06520_T_1_1_1"].C != 0
-                    || D["H06520_T_2_2_3"].C != 0)
+                    || D["H06520_T_2_2_1"].C + D["H06520_T_2_2_2"].C != 0)
                 {
                     if ((D["K01000_T_1_1_19"].I == 0)
                         || (D["K01000_T_1_1_42"].I == 1)
