@@ -276,10 +276,10 @@ namespace Hand.Fendevio.Hojin29
             D["H01020_T_3_2_1"].C = D["H04000_T_1_3_1"].C;
             D["H01020_T_3_2_2"].C = (D["H01020_T_3_2_3"].C != 0) ? 4 : 0;
             D["H01020_T_3_2_19"].C = (D["H01020_T_3_2_20"].C != 0) ? 4 : 0;
-            // Bank fields 7 to 16 except 15 have their strings cleared, so the code switches below
-            // see an empty string unless the field attribute supplies a value.
+            // The protected bank fields among 7 to 16 except 15 have their strings cleared, so the
+            // code switches below give 0 for the unused group and keep the entered one.
             for (int i = 7; i <= 16; i++) {
-                if (i != 15) {
+                if (i != 15 && D["H01020_T_3_2_" + Convert.ToString(i)].A == FieldAttribute.PROTECT) {
                     D["H01020_T_3_2_" + Convert.ToString(i)].S = "";
                 }
             }

@@ -141,8 +141,10 @@ namespace Hand.Fendevio.Hojin29 {
                 D["HKANPU_T_3_1_8"].I = D["X_TEISYUTSUDAYdd"].I;
                 // This depends on the year copied just above, so it must follow those assignments.
                 D["HKANPU_T_3_1_5"].C = D["HKANPU_T_3_1_6"].C != 0 ? 4 : 0;
-                D["HKANPU_T_3_1_10"].S = "";
-                D["HKANPU_T_3_1_11"].S = "";
+                if ( D["HKANPU_T_3_1_9"].C == 0 ) {
+                    D["HKANPU_T_3_1_10"].S = "";
+                    D["HKANPU_T_3_1_11"].S = "";
+                }
                 switch ( D["HKANPU_T_3_1_11"].S ) {
                     case "": D["HKANPU_T_3_1_12"].C = 0; break;
                     case "銀行": D["HKANPU_T_3_1_12"].C = 1; break;
@@ -151,8 +153,10 @@ namespace Hand.Fendevio.Hojin29 {
                     case "農協": D["HKANPU_T_3_1_12"].C = 4; break;
                     case "漁協": D["HKANPU_T_3_1_12"].C = 5; break;
                 }
-                D["HKANPU_T_3_1_13"].S = "";
-                D["HKANPU_T_3_1_14"].S = "";
+                if ( D["HKANPU_T_3_1_9"].C == 0 ) {
+                    D["HKANPU_T_3_1_13"].S = "";
+                    D["HKANPU_T_3_1_14"].S = "";
+                }
                 switch ( D["HKANPU_T_3_1_14"].S ) {
                     case "": D["HKANPU_T_3_1_15"].C = 0; break;
                     case "本店": D["HKANPU_T_3_1_15"].C = 1; break;
@@ -162,7 +166,9 @@ namespace Hand.Fendevio.Hojin29 {
                     case "出張所": D["HKANPU_T_3_1_15"].C = 5; break;
                     case "上記以外": D["HKANPU_T_3_1_15"].C = 9; break;
                 }
-                D["HKANPU_T_3_1_16"].S = "";
+                if ( D["HKANPU_T_3_1_9"].C == 0 ) {
+                    D["HKANPU_T_3_1_16"].S = "";
+                }
                 switch ( D["HKANPU_T_3_1_16"].S ) {
                     case "": D["HKANPU_T_3_1_17"].C = 0; break;
                     case "普通": D["HKANPU_T_3_1_17"].C = 1; break;
@@ -173,10 +179,14 @@ namespace Hand.Fendevio.Hojin29 {
                     case "貯蓄": D["HKANPU_T_3_1_17"].C = 6; break;
                     case "その他": D["HKANPU_T_3_1_17"].C = 9; break;
                 }
-                D["HKANPU_T_3_1_18"].S = "";
-                D["HKANPU_T_3_1_19"].S = "";
-                D["HKANPU_T_3_1_20"].S = "";
-                D["HKANPU_T_3_1_21"].S = "";
+                if ( D["HKANPU_T_3_1_9"].C == 0 ) {
+                    D["HKANPU_T_3_1_18"].S = "";
+                }
+                else {
+                    D["HKANPU_T_3_1_19"].S = "";
+                    D["HKANPU_T_3_1_20"].S = "";
+                    D["HKANPU_T_3_1_21"].S = "";
+                }
             }
             catch ( Exception e ) {
                 throw e;
