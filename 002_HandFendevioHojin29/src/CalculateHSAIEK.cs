@@ -46,7 +46,7 @@ namespace Hand.Fendevio.Hojin29
                 D["HSAIEK_T_1_1_17"].C = G;
 
                 //法人税額控除不足額
-                if (D["HSAIEK_T_1_1_17"].C != 0)
+                if (D["HSAIEK_T_1_1_17"].C == 0)
                 {
                     D["HSAIEK_T_1_1_19"].C = 0;
                 }
