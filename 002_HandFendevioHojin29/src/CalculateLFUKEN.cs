@@ -307,7 +307,7 @@ namespace Hand.Fendevio.Hojin29
                         dt1_02["C514"] = (decimal)dt1_02["C223"];
                         dt1_02["C567"] = (decimal)dt1_02["C258"];
                         dt1_02["C515"] = (decimal)dt1_02["C512"] + (decimal)dt1_02["C513"] + (decimal)dt1_02["C514"] + (decimal)dt1_02["C567"];
-                        dt1_02["C516"] = (decimal)dt1_02["C202"];
+                        dt1_02["C516"] = (decimal)dt1_02["C204"];
                         dt1_02["C517"] = (decimal)dt1_02["C207"];
                         dt1_02["C519"] = (decimal)dt1_02["C516"] + (decimal)dt1_02["C517"];
                         dt1_02["C520"] = (decimal)dt1_02["C515"] + (decimal)dt1_02["C519"];
@@ -341,8 +341,8 @@ namespace Hand.Fendevio.Hojin29
                         dt1_02["C523"] = (decimal)dt1_02["C514"] - (decimal)dt1_02["C532"];
                         dt1_02["C568"] = (decimal)dt1_02["C567"] - (decimal)dt1_02["C569"];
                         dt1_02["C524"] = (decimal)dt1_02["C521"] + (decimal)dt1_02["C522"] + (decimal)dt1_02["C523"] + (decimal)dt1_02["C568"];
-                        // C525 can be negative when C202 is smaller than C534, since C516 comes
-                        // from C202 while C534 comes from C204.
+                        // C525 can be negative only when C204 is negative, since C516 comes
+                        // from C204 while C534 is C204 floored at 0.
                         dt1_02["C525"] = (decimal)dt1_02["C516"] - (decimal)dt1_02["C534"];
                         dt1_02["C526"] = (decimal)dt1_02["C517"] - (decimal)dt1_02["C535"];
                         dt1_02["C528"] = (decimal)dt1_02["C525"] + (decimal)dt1_02["C526"];
