@@ -598,8 +598,6 @@ namespace Hand.Fendevio.Hojin29
                     }
                     dr["C219"] = 0;
                     dr["C225"] = 0;
-                    dr["C265"] = dr["C164"];
-                    dr["C266"] = dr["C166"];
                     dr["C308"] = 0;
                     dr["C313"] = 0;
                     dr["C314"] = 0;
