@@ -38,18 +38,22 @@ namespace Hand.Fendevio.Hojin29
                 yoteiMenuDs.ReadXml(myStreamReader_2);
                 // The current regular menu is copied out before its table is removed, so it can be
                 // stored back as MainMenuBK once the interim-tax menu is in place.
+                bool hasBackup = D_.T.Tables.Contains("MainMenuBK") && D_.T.Tables["MainMenuBK"].Rows.Count > 0;
                 DataSet ds = new DataSet();
                 ds.Tables.Add(D_.T.Tables["MainMenu"].Copy());
                 ds.Tables["MainMenu"].TableName = "MainMenuBK";
                 D_.T.Tables.Remove("MainMenu");
                 D_.T.Tables.Add(yoteiMenuDs.Tables["MainMenu"].Copy());
-                // Any earlier MainMenuBK is dropped first because Add would fail on a duplicate
-                // table name.
-                if (D_.T.Tables.Contains("MainMenuBK") && D_.T.Tables.CanRemove(D_.T.Tables["MainMenuBK"]))
+                // A non-empty MainMenuBK already holds the regular menu and is kept; otherwise any
+                // earlier MainMenuBK is dropped first because Add would fail on a duplicate table name.
+                if (!hasBackup)
                 {
-                    D_.T.Tables.Remove("MainMenuBK");
+                    if (D_.T.Tables.Contains("MainMenuBK") && D_.T.Tables.CanRemove(D_.T.Tables["MainMenuBK"]))
+                    {
+                        D_.T.Tables.Remove("MainMenuBK");
+                    }
+                    D_.T.Tables.Add(ds.Tables["MainMenuBK"].Copy());
                 }
-                D_.T.Tables.Add(ds.Tables["MainMenuBK"].Copy());
             }
             else //OFF時
             {
