@@ -60,11 +60,13 @@ namespace Hand.Fendevio.Hojin29
                     // columns as the real table without touching its data.
                     dt = dm_.T.Tables["C100001"].Clone();
                     DataRow dr = dt.NewRow();
-                    dr["C1"] = string.Empty;
-                    // The "see attached" text goes in C2, the manufacturer label column. Its
+                    // The "see attached" text goes in the label column of the industry type, as in
+                    // the total rows of CalculateC10000: C1 for 非製造業 (code 0), C2 otherwise. Its
                     // closing 》 lets the centring check in JyokenPrintKyotsu match it if the check
                     // also sees 計 just before it.
-                    dr["C2"] = "《 別　紙　明　細 》";
+                    bool b非製造業 = dm_["CKYOTU_T_3_1_2"].I == 0;
+                    dr["C1"] = b非製造業 ? "《 別　紙　明　細 》" : string.Empty;
+                    dr["C2"] = b非製造業 ? string.Empty : "《 別　紙　明　細 》";
                     for (int i = 3; i <= 26; i++)
                     {
                         // C5 is set to an empty string and every other column from C3 to C26 to
