@@ -55,8 +55,10 @@ namespace Hand.Fendevio.Hojin29
 							 outrec_.FieldName.Column), string.Empty);
 
 						// Compute returns the column's own type, so the cast must match it; a
-						// column with no rows gives DBNull and the cast fails.
-						if (dm_.T.Tables["CJIGYO1"].Columns[outrec_.FieldName.Column].DataType.Equals(Type.GetType("System.Decimal")))
+						// column with no rows gives DBNull, which prints as blank.
+						if (obj == DBNull.Value)
+							outrec_.Text[0] = string.Empty;
+						else if (dm_.T.Tables["CJIGYO1"].Columns[outrec_.FieldName.Column].DataType.Equals(Type.GetType("System.Decimal")))
 							outrec_.Text[0] = ((decimal)obj).ToString("#,###");
 						else
 							outrec_.Text[0] = ((long)obj).ToString("#,###");
