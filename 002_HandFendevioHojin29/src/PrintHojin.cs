@@ -210,6 +210,8 @@ namespace Hand.Fendevio.Hojin29
 					dialog_.DataManager = dataManager;
 					dialog_.MessageMan = MessageMan;
 
+					dialog_.Option1 = this.processSelectButtonEnabled;
+					dialog_.Option1_Click += this.Option1_Click;
 					dialog_.Option2 = this.printSettingButtonEnabled;
 					// The event is forwarded as is; if no handler is attached, a null delegate is
 					// added, which has no effect.

@@ -9,12 +9,15 @@ using Hand.Fendevio.Lambda.Print;
 namespace Hand.Fendevio
 {
     /// <summary>
-    /// 印刷プレビュー：頁送り、拡大率、印刷（プリンタを選んで同じ文書を印刷）、印字設定ボタン（Option2）
+    /// 印刷プレビュー：頁送り、拡大率、印刷（プリンタを選んで同じ文書を印刷）、処理選択ボタン（Option1）、印字設定ボタン（Option2）
     /// </summary>
     public class PrintPreviewDialog : Form
     {
         /// <summary> オプションボタンの処理。true を返すと頁を描き直す </summary>
         public delegate bool EventHandlerButtonClick(object sender, string id_);
+
+        /// <summary> 処理選択ボタンが押された </summary>
+        public event EventHandlerButtonClick Option1_Click;
 
         /// <summary> 印字設定ボタンが押された </summary>
         public event EventHandlerButtonClick Option2_Click;
@@ -23,6 +26,7 @@ namespace Hand.Fendevio
         private readonly PrintPreviewControl preview;
         private readonly ToolStripLabel labelPage;
         private readonly ToolStripComboBox comboZoom;
+        private readonly ToolStripButton buttonOption1;
         private readonly ToolStripButton buttonOption2;
         #endregion
 
@@ -42,6 +46,8 @@ namespace Hand.Fendevio
             this.comboZoom.Items.AddRange(new object[] { "全体", "50%", "75%", "100%", "150%", "200%" });
             this.comboZoom.SelectedIndex = 0;
             this.comboZoom.SelectedIndexChanged += this.comboZoom_SelectedIndexChanged;
+            this.buttonOption1 = new ToolStripButton("処理選択") { Visible = false };
+            this.buttonOption1.Click += this.buttonOption1_Click;
             this.buttonOption2 = new ToolStripButton("印字設定") { Visible = false };
             this.buttonOption2.Click += this.buttonOption2_Click;
             bar.Items.AddRange(new ToolStripItem[]
@@ -55,6 +61,7 @@ namespace Hand.Fendevio
                 new ToolStripButton(">|", null, delegate { this.MovePage(int.MaxValue); }),
                 new ToolStripSeparator(),
                 this.comboZoom,
+                this.buttonOption1,
                 this.buttonOption2,
                 new ToolStripButton("閉じる", null, delegate { this.Close(); }),
             });
@@ -78,6 +85,13 @@ namespace Hand.Fendevio
         public DataManager DataManager { get; set; }
 
         public MessageManager MessageMan { get; set; }
+
+        /// <summary> 処理選択ボタンを表示する </summary>
+        public bool Option1
+        {
+            get { return this.buttonOption1.Visible; }
+            set { this.buttonOption1.Visible = value; }
+        }
 
         /// <summary> 印字設定ボタンを表示する </summary>
         public bool Option2
@@ -142,6 +156,14 @@ namespace Hand.Fendevio
             else
             {
                 this.preview.Zoom = int.Parse(this.comboZoom.Text.TrimEnd('%')) / 100.0;
+            }
+        }
+
+        private void buttonOption1_Click(object sender, EventArgs e)
+        {
+            if (this.Option1_Click != null && this.Option1_Click(this, this.ID))
+            {
+                this.preview.InvalidatePreview();
             }
         }
 
