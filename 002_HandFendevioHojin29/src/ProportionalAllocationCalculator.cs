@@ -119,13 +119,15 @@ namespace Hand.Fendevio.Hojin29
                 D["C06523_T_1_1_7"].C = (D["C06523_T_1_1_5"].C != 0M) ? D["C06523_T_2_2_6"].C : 0;
                 D["C06523_T_1_1_8"].C = D["C06523_T_1_1_2"].C + D["C06523_T_1_1_4"].C + D["C06523_T_1_1_6"].C + D["C06523_T_1_1_7"].C;
                 D["C06523_T_3_1_1"].C = (D["C06523_T_3_2_1"].C + D["C06523_T_3_2_2"].C != 0M) ? D["C06520_T_1_2_3"].C : 0;
-                // When the divisor is zero, C06523_T_3_1_2 is not reassigned and keeps its earlier
-                // value. The same holds for C06523_T_3_1_4 below.
+                // When the divisor is zero, C06523_T_3_1_2 is set to zero. The same holds for
+                // C06523_T_3_1_4 below.
+                D["C06523_T_3_1_2"].C = 0;
                 if (D["C06523_T_3_2_2"].C != 0M)
                 {
                     D["C06523_T_3_1_2"].C = Utility.RoundDown(D["C06523_T_3_1_1"].C * D["C06523_T_3_2_1"].C / D["C06523_T_3_2_2"].C, 0);
                 }
                 D["C06523_T_3_1_3"].C = D["C06523_T_3_1_1"].C - D["C06523_T_3_1_2"].C;
+                D["C06523_T_3_1_4"].C = 0;
                 if (D["C06523_T_3_2_4"].C != 0M)
                 {
                     D["C06523_T_3_1_4"].C = Utility.RoundDown(D["C06523_T_3_1_3"].C * D["C06523_T_3_2_3"].C / D["C06523_T_3_2_4"].C, 0);
