@@ -71,7 +71,7 @@ namespace Hand.Fendevio.Hojin29
                 }
                 //アクティブになったときに今[都道府県一覧]で選択されている都道府県を表示する。
                 string curKen = this.GetKenMeiC06002();
-                if (curKen != "")
+                if (curKen == "")
                 {
                     curKen = this.GetKenMeiC06570();
                     if (curKen == "") curKen = kenMei;
