@@ -127,8 +127,8 @@ namespace Hand.Fendevio.Hojin29
                         D["C06560_T_4_2_6"].SS = D["H06200_T_4_2_4"].S;
 			
 						ReDraw();
-						// Name is "Table_C06560", so this passes "Table_"; renaming the form
-						// changes the key.
+						// SettingMdi names the form "C06560_TIHOU", so this passes "C06560", the form
+						// id of its calculator.
 						D.ForcedInvokeCalculate(Name.Substring(0, 6));
 					}
 					catch (System.Exception) {}
