@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using Hand.Fendevio.Lambda;
+using Hand.Fendevio.FendevioCommon2;
 using Hand.Fendevio.Lambda.Controls;
 
 namespace Hand.Fendevio.Hojin29
@@ -79,14 +80,15 @@ namespace Hand.Fendevio.Hojin29
                         
                         (this.rowList1.meisai.Editor as laTextBox).RefreshCell();
 
-                        // The key is the first six characters of the form name; for "Table_H06031"
-                        // that gives "Table_".
+                        // SettingMdi names the form "H06031_HOJIN", so the first six characters are
+                        // the form id "H06031" of its calculator.
                         this.D.ForcedInvokeCalculate(this.Name.Substring(0, 6));
                     }
                 
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    MessageManager.SimpleMessageShow(this.Text, "データ受入を完了できませんでした", ex.Message, null, MessageIconType.Error);
                 }
                 finally
                 {
