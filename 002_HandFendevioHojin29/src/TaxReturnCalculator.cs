@@ -354,9 +354,10 @@ namespace Hand.Fendevio.Hojin29
                             TOTAL = 0;
                             for ( int N006 = 0; N006 <= 7; N006++ )
                             {
-                                // These half-year figures (scale × 6/12) are written without the
+                                // These half-year figures (scale × 6/12) are written with the
                                 // input check that the zeroing branch applies to the same fields.
-                                CurDataRow["C" + Convert.ToString( ( 258 + N006 ) )] = Utility.RoundDown( (decimal)CurDataRow["C" + Convert.ToString( ( 81 + N006 ) )] * 6 / 12, 2 );
+                                if ( Utility.DataFieldInputCheck( CurDataRow, "C" + Convert.ToString( ( 258 + N006 ) ) ) )
+                                    CurDataRow["C" + Convert.ToString( ( 258 + N006 ) )] = Utility.RoundDown( (decimal)CurDataRow["C" + Convert.ToString( ( 81 + N006 ) )] * 6 / 12, 2 );
                                 TOTAL = TOTAL + (decimal)CurDataRow["C" + Convert.ToString( ( 258 + N006 ) )];
                             }
                             if ( Utility.DataFieldInputCheck( CurDataRow, "C201" ) )
