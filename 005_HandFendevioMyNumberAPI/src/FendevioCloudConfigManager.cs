@@ -27,6 +27,8 @@ namespace Hand.Fendevio.MyNumberAPI
 
         bool isReset;
 
+        bool isSaveRetry;
+
         public FendevioCloudConfigSetting Setting
         {
             get
@@ -180,7 +182,7 @@ namespace Hand.Fendevio.MyNumberAPI
                         if (CloudUserItemsNodeList.Count > 0)
                         {
                             XmlElement CloudUserItemsNode = (XmlElement)CloudUserItemsNodeList[0];
-                            XmlNodeList CloudUserItemNodeList = CloudUserItemsNode.GetElementsByTagName("CloudUserItem");
+                            XmlNodeList CloudUserItemNodeList = CloudUserItemsNode.SelectNodes(string.Format(@"User[@name='{0}']/CloudUserItem", Environment.UserName));
                             foreach (XmlNode xnode in CloudUserItemNodeList)
                             {
                                 XmlElement CloudUserItemNode = (XmlElement)xnode;
@@ -296,8 +298,20 @@ namespace Hand.Fendevio.MyNumberAPI
             catch (XmlException)
             {
                 // ファイルを作り直して、再度試す
+                if (isSaveRetry)
+                {
+                    throw;
+                }
                 Create();
-                Save();
+                isSaveRetry = true;
+                try
+                {
+                    Save();
+                }
+                finally
+                {
+                    isSaveRetry = false;
+                }
             }
             catch (Exception)
             {
@@ -368,13 +382,28 @@ namespace Hand.Fendevio.MyNumberAPI
                     rootElement.AppendChild(TableElements);
                 }
 
-                // Wipes all existing entries, including those of every Windows user, before the
-                // list is written back.
-                TableElements.RemoveAll();
+                // A reset wipes all existing entries, including those of every Windows user.
+                // Otherwise only the current Windows user's entries are replaced by the list.
+                if (isReset)
+                {
+                    TableElements.RemoveAll();
+                }
 
                 // isReset is set only by SettingReset(bool), which leaves the element empty.
                 if (!isReset)
                 {
+                    XmlElement user_elem = (XmlElement)TableElements.SelectSingleNode(string.Format(@"User[@name='{0}']", Environment.UserName));
+                    if (user_elem == null)
+                    {
+                        user_elem = _doc.CreateElement("User");
+                        user_elem.SetAttribute("name", Environment.UserName);
+                        TableElements.AppendChild(user_elem);
+                    }
+                    while (user_elem.HasChildNodes)
+                    {
+                        user_elem.RemoveChild(user_elem.FirstChild);
+                    }
+
                     foreach (var item in setting.CloudUserSetting.Settings)
                     {
                         XmlElement CloudUserItemElem = _doc.CreateElement("CloudUserItem");
@@ -401,7 +430,7 @@ namespace Hand.Fendevio.MyNumberAPI
                         Reserve3Elem.InnerText = item.Reserve3;
                         CloudUserItemElem.AppendChild(Reserve3Elem);
 
-                        TableElements.AppendChild(CloudUserItemElem);
+                        user_elem.AppendChild(CloudUserItemElem);
                     }
                 }
 
