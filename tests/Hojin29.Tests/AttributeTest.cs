@@ -60,6 +60,20 @@ namespace Hand.Fendevio.Tests
         }
 
         [Fact]
+        public void RefundBankDetailsTypedOnTheScreenStayAfterRecalculation()
+        {
+            // 還付金の振込先：HKANPU は銀行等（区分 1）、別表一（二）は銀行等の欄（郵便局でない）
+            FormMDIBase kanpu = this.Open("HKANPU_HOJIN");
+            Type(kanpu, "HKANPU_T_3_1_9", 0, "1", "HKANPU_T_3_1_11");
+            Type(kanpu, "HKANPU_T_3_1_11", 0, "銀行", "HKANPU_T_3_1_16");
+            Type(kanpu, "HKANPU_T_3_1_16", 0, "普通", "HKANPU_T_3_1_11");
+            Type(this.Open("H01021_HOJIN"), "H01020_T_3_2_14", 0, "銀行", "H01020_T_3_2_16");
+            CalculateMain.AllExecute(this.D, EventArgs.Empty);
+            Assert.Equal(new[] { "銀行", "普通", "銀行" }, new[] { this.D["HKANPU_T_3_1_11"].S, this.D["HKANPU_T_3_1_16"].S, this.D["H01020_T_3_2_14"].S });
+            Assert.Equal(new[] { 1m, 1m, 1m }, new[] { this.D["HKANPU_T_3_1_12"].C, this.D["HKANPU_T_3_1_17"].C, this.D["H01020_T_3_2_15"].C });
+        }
+
+        [Fact]
         public void H16060TotalsOpenForInputOnlyWhileTheyAreNotComputedFromTheRows()
         {
             // 処理選択「合計欄を入力しない」を選んで外す（計算が合計欄の属性を決める）
