@@ -60,6 +60,26 @@ namespace Hand.Fendevio.Tests
         }
 
         [Fact]
+        public void AHalfYearFigureTypedOnTheCityRowStaysAndFeedsTheInterimTotal()
+        {
+            // 12 か月の事業年度で法人税額があり中間申告が要る。千代田区の行で C81 の半分 60,000 を 45,000 と入力する
+            this.Tokyo();
+            this.D.T.Tables["CJIGYO1"].Rows[0]["C5"] = "千代田区";
+            foreach (string[] field in new[] { new[] { "FROMyy", "29" }, new[] { "FROMmm", "4" }, new[] { "FROMdd", "1" }, new[] { "TOyy", "30" }, new[] { "TOmm", "3" }, new[] { "TOdd", "31" } })
+            {
+                this.D["X_JIGYONENDO" + field[0]].SS = field[1];
+            }
+            this.D["H04000_T_13_1_1"].SS = "12345678";
+            DataRow city = this.D.T.Tables["C200001"].Rows[0];
+            city["C17"] = 1;
+            city["C81"] = 120000m;
+            city["A_C258"] = FieldAttribute.INPUT;
+            city["C258"] = 45000m;
+            CalculateMain.AllExecute(this.D, EventArgs.Empty);
+            Assert.Equal(new object[] { 45000m, 45000m }, new[] { city["C258"], city["C207"] });
+        }
+
+        [Fact]
         public void RefundBankDetailsTypedOnTheScreenStayAfterRecalculation()
         {
             // 還付金の振込先：HKANPU は銀行等（区分 1）、別表一（二）は銀行等の欄（郵便局でない）
