@@ -39,5 +39,28 @@ namespace Hand.Fendevio.Tests
             Assert.Equal("user01", read.UserID);
             Assert.Equal("パスワード123", read.PaID);
         }
+
+        [Fact]
+        public void SavingTheSettingsListKeepsTheLoginsOfTheWindowsUser()
+        {
+            FendevioCloudConfigManager manager = FendevioCloudConfigManager.GetInstance();
+            MyNumberLinkUtility.CreateKeys();
+            manager.LinkD = new LinkDataManager { UserID = "user01", PaID = "pass01" };
+            manager.Save();
+
+            // 設定画面：一覧を読み、利用者を足して保存する
+            manager.Load("");
+            manager.Setting.CloudUserSetting.UserItemAdd("user02", MyNumberLinkUtility.Encrypt("pass02"));
+            manager.Save(true);
+
+            // 最後に足した利用者が先頭、前からの利用者もパスワードが読める
+            LinkDataManager read = new LinkDataManager();
+            manager.LinkD = read;
+            manager.Load(true);
+            Assert.Equal(new[] { "user02", "pass02" }, new[] { read.UserID, read.PaID });
+            read.UserID = "user01";
+            manager.Load(false);
+            Assert.Equal("pass01", read.PaID);
+        }
     }
 }
