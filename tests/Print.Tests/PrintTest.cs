@@ -237,6 +237,24 @@ namespace Hand.Fendevio.Tests
         }
 
         [Fact]
+        public void BusinessBreakdownWithoutOfficeRowsPrintsItsPageWithBlankTotals()
+        {
+            // 基本情報（目印）に続けて、事業所の行がない事業別売上金額等の内訳書（CJIGYO）
+            string text = PrintAndRead(delegate
+            {
+                HandDocument doc = new HandDocument();
+                foreach (string id in new[] { "K01000", "CJIGYO" })
+                {
+                    doc.DrawClassList.AddRange(this.Load(id).DrawClasses);
+                }
+                doc.Print();
+            }, this.mark);
+            // 2 頁目は題名・頁番号と欄の見出しだけ（合計の見出しの間に値がない）
+            Assert.Equal(2, text.Split('\f').Length - 1);
+            Assert.StartsWith("事業別売上金額等の内訳書CJIGYO_D_1_C111/1CJIGYO_D_1_C15CJIGYO_D_1_C26RecordNo", Page(text, 2));
+        }
+
+        [Fact]
         public void EveryFormsPrintClassDrawsAllItsPagesFromItsLayout()
         {
             // どの帳票も：固定項目に値、明細表に 12 行
