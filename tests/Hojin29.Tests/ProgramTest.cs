@@ -72,5 +72,18 @@ namespace Hand.Fendevio.Tests
             Assert.Equal(250m, d["H06022_T_1_1_3"].C);
             Assert.Equal(1550m, d["H06022_T_1_1_12"].C);
         }
+
+        [Fact]
+        public void AllExecuteGivesHSAIEKNoShortfallAndNoRefundWithoutCreditRows()
+        {
+            // 控除額の明細行がなく、法人税額だけがある
+            DataManager d = new DataManager { DataSet = new DB(), InvokeEvent = false };
+            CalculateMain.SetCalculators(d);
+            d["HSAIEK_T_1_2_2"].SS = "1000";
+
+            CalculateMain.AllExecute(d, EventArgs.Empty);
+
+            Assert.Equal(new[] { 0m, 0m, 0m }, new[] { d["HSAIEK_T_1_1_19"].C, d["HSAIEK_T_1_1_20"].C, d["HSAIEK_T_1_1_21"].C });
+        }
     }
 }
