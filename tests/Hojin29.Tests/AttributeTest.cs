@@ -142,6 +142,20 @@ namespace Hand.Fendevio.Tests
         }
 
         [Fact]
+        public void InterimReturnCarriesNoLastYearAmountsThatAreNotRequired()
+        {
+            // 東京都の行に C164・C166 がある。事業税の中間申告は要らない（CKYOTU_T_6_1_2 が「要」でない）
+            this.Tokyo();
+            CalculateMain.AllExecute(this.D, EventArgs.Empty);
+            this.Prefecture()["C164"] = 1000m;
+            this.Prefecture()["C166"] = 500m;
+            Assert.NotEqual("要", this.D["CKYOTU_T_6_1_2"].S);
+
+            ConvertMain.Yotei(this.D);
+            Assert.Equal(new object[] { 0m, 0m }, new[] { this.Prefecture()["C265"], this.Prefecture()["C266"] });
+        }
+
+        [Fact]
         public void ACalculatorFillsAFieldItOpensAndKeepsWhatIsTypedThere()
         {
             // 中小法人でない：別表三(一)の D 欄は計算クラスが入力欄にして、還付の額を転記する
