@@ -246,6 +246,11 @@ namespace Hand.Fendevio.Tests
             // 予定申告（提出年月日 30.11.30、月数 6）からは同じ事業年度の確定申告へ：日付は半年後、月数は 6 を足す
             Assert.Equal(new[] { 31, 5, 30, 12 }, new[] { this.D["X_TEISYUTSUDAYyy"].I, this.D["X_TEISYUTSUDAYmm"].I, this.D["X_TEISYUTSUDAYdd"].I, this.D["C06430_T_2_3_1"].I });
             Assert.Equal(new[] { "H01011_HOJIN", "H01012_HOJIN" }, this.Tree("法人税").Take(2));
+
+            // 予定申告から作った予定申告も、繰り越せば通常のメニューに戻る
+            this.Create("予定申告データ作成", "予定", "予定2");
+            this.Create("データ繰越", "予定2", "確定2");
+            Assert.Equal(new[] { "H01011_HOJIN", "H01012_HOJIN" }, this.Tree("法人税").Take(2));
         }
 
         [Fact]
