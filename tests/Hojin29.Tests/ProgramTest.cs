@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Hand.Fendevio.Hojin29;
@@ -84,6 +85,38 @@ namespace Hand.Fendevio.Tests
             CalculateMain.AllExecute(d, EventArgs.Empty);
 
             Assert.Equal(new[] { 0m, 0m, 0m }, new[] { d["HSAIEK_T_1_1_19"].C, d["HSAIEK_T_1_1_20"].C, d["HSAIEK_T_1_1_21"].C });
+        }
+
+        [Fact]
+        public void AllExecuteCapsTheEqualShareMonthsAtTheOfficeMonths()
+        {
+            // 事業年度 H29.4.1～H30.3.31。千代田区の事業所が H29.5.1～7.31 と H29.9.1～11.30（3 か月ずつ、間に 1 か月）
+            DataManager d = new DataManager { DataSet = new DB(), InvokeEvent = false };
+            CalculateMain.SetCalculators(d);
+            foreach (string[] field in new[] { new[] { "FROMyy", "29" }, new[] { "FROMmm", "4" }, new[] { "FROMdd", "1" }, new[] { "TOyy", "30" }, new[] { "TOmm", "3" }, new[] { "TOdd", "31" } })
+            {
+                d["X_JIGYONENDO" + field[0]].SS = field[1];
+            }
+            d.CreateInitDBRows("CJIGYO1", 2);
+            int[][] periods = { new[] { 29, 5, 1, 29, 7, 31 }, new[] { 29, 9, 1, 29, 11, 30 } };
+            for (int i = 0; i < 2; i++)
+            {
+                DataRow office = d.T.Tables["CJIGYO1"].Rows[i];
+                office["C3"] = "13";
+                office["C5"] = "千代田区";
+                office["C12"] = 1;
+                office["C13"] = 1;
+                office["C14"] = 1;
+                for (int j = 0; j < 6; j++)
+                {
+                    office["C" + (15 + j)] = periods[i][j];
+                }
+            }
+
+            CalculateMain.AllExecute(d, EventArgs.Empty);
+
+            // 都道府県・市町村の均等割の月数：最初から最後まで 7 か月だが、事業所の月数 6 を超えない
+            Assert.Equal(new object[] { 6m, 6m }, new[] { d.T.Tables["C060001"].Rows[0]["C38"], d.T.Tables["C200001"].Rows[0]["C38"] });
         }
     }
 }
