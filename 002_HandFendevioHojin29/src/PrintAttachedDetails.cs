@@ -55,10 +55,9 @@ namespace Hand.Fendevio.Hojin29
                 {
                     // 2007.11.30 No-130  別紙明細が7行を超えている場合は 合計欄を印刷し、
                     // 別紙明細欄には,「別紙明細」と印刷する。
-                    DataTable dt = new DataTable();
                     // Clone copies only the schema, so the placeholder row gets the same typed
                     // columns as the real table without touching its data.
-                    dt = dm_.T.Tables["C100001"].Clone();
+                    DataTable dt = dm_.T.Tables["C100001"].Clone();
                     DataRow dr = dt.NewRow();
                     // The "see attached" text goes in the label column of the industry type, as in
                     // the total rows of CalculateC10000: C1 for 非製造業 (code 0), C2 otherwise. Its
@@ -102,7 +101,7 @@ namespace Hand.Fendevio.Hojin29
                 {
                     string koumokuItem;
                     // Industry type 0 reads the label from C1. Any other value reads it from C2.
-                    if (dm_[(object)"CKYOTU_T_3_1_2"].I.Equals(0))
+                    if (dm_["CKYOTU_T_3_1_2"].I.Equals(0))
                     {
                         koumokuItem = "C1";   // 非製造業
                     }
@@ -159,7 +158,7 @@ namespace Hand.Fendevio.Hojin29
                 if (fieldname_._データ種類 == DataKind.データ && recno_ < _RowsCount)
                 {
                     string koumokuItem;
-                    if (dm_[(object)"CKYOTU_T_3_1_2"].I.Equals(0))
+                    if (dm_["CKYOTU_T_3_1_2"].I.Equals(0))
                     {
                         koumokuItem = "C1";   // 非製造業
                     }
@@ -235,7 +234,7 @@ namespace Hand.Fendevio.Hojin29
             case "C22":
             case "C23":
             case "C24":
-                if (dm_[(object)"CKYOTU_T_6_1_1"].S.Equals(JigyozeiKubun.外形標準課税法人.ToString()))
+                if (dm_["CKYOTU_T_6_1_1"].S.Equals(JigyozeiKubun.外形標準課税法人.ToString()))
                 {
                     return isGokei_;
                 }

@@ -56,8 +56,7 @@ namespace Hand.Fendevio.Hojin29
                     {
                         // 2007.11.30 No-130  別紙明細が7行を超えている場合は 合計欄を印刷し、
                         // 別紙明細欄には,「別紙明細」と印刷する。
-                        DataTable dt = new DataTable();
-                        dt = dm_.T.Tables[DataTableId].Clone();
+                        DataTable dt = dm_.T.Tables[DataTableId].Clone();
                         DataRow dr = dt.NewRow();
                         dr["C2"] = string.Empty;
                         // -1 marks the placeholder row, so Zero never blanks its columns.
