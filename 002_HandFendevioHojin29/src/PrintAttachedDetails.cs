@@ -53,7 +53,7 @@ namespace Hand.Fendevio.Hojin29
                 }
                 else
                 {
-                    // 2007.11.30 No-130  別紙明細が7行を超えている場合は 合計欄を印刷し、
+                    // 別紙明細が7行を超えている場合は 合計欄を印刷し、
                     // 別紙明細欄には,「別紙明細」と印刷する。
                     // Clone copies only the schema, so the placeholder row gets the same typed
                     // columns as the real table without touching its data.
