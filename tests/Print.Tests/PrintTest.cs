@@ -211,15 +211,7 @@ namespace Hand.Fendevio.Tests
             this.dm["H03010_T_1_1_23"].C = 16.3m;
             this.dm["H11020_T_1_1_3"].C = 0.4m;
             this.dm["H11020_T_1_1_7"].C = 0.375m;
-            string text = PrintAndRead(delegate
-            {
-                HandDocument doc = new HandDocument();
-                foreach (string id in new[] { "H03010", "H11020" })
-                {
-                    doc.DrawClassList.AddRange(this.Load(id).DrawClasses);
-                }
-                doc.Print();
-            }, this.mark);
+            string text = this.PrintTogether("H03010", "H11020");
             Assert.Contains("16.3", Page(text, 1));
             Assert.Contains("0.4", Page(text, 2));
             Assert.Contains("0.375", Page(text, 2));
@@ -240,15 +232,7 @@ namespace Hand.Fendevio.Tests
         public void BusinessBreakdownWithoutOfficeRowsPrintsItsPageWithBlankTotals()
         {
             // 基本情報（目印）に続けて、事業所の行がない事業別売上金額等の内訳書（CJIGYO）
-            string text = PrintAndRead(delegate
-            {
-                HandDocument doc = new HandDocument();
-                foreach (string id in new[] { "K01000", "CJIGYO" })
-                {
-                    doc.DrawClassList.AddRange(this.Load(id).DrawClasses);
-                }
-                doc.Print();
-            }, this.mark);
+            string text = this.PrintTogether("K01000", "CJIGYO");
             // 2 頁目は題名・頁番号と欄の見出しだけ（合計の見出しの間に値がない）
             Assert.Equal(2, text.Split('\f').Length - 1);
             Assert.StartsWith("事業別売上金額等の内訳書CJIGYO_D_1_C111/1CJIGYO_D_1_C15CJIGYO_D_1_C26RecordNo", Page(text, 2));
@@ -361,6 +345,22 @@ namespace Hand.Fendevio.Tests
                 select_(pc);
                 HandDocument doc = new HandDocument();
                 doc.DrawClassList.AddRange(pc.DrawClasses);
+                doc.Print();
+            }, this.mark);
+        }
+
+        /// <summary>
+        /// 帳票 ids_ を順に一つの文書で印刷し、PrintAndRead で読む（目印は最初の帳票の頁にあればよい）
+        /// </summary>
+        private string PrintTogether(params string[] ids_)
+        {
+            return PrintAndRead(delegate
+            {
+                HandDocument doc = new HandDocument();
+                foreach (string id in ids_)
+                {
+                    doc.DrawClassList.AddRange(this.Load(id).DrawClasses);
+                }
                 doc.Print();
             }, this.mark);
         }
