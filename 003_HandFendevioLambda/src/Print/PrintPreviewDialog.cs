@@ -47,9 +47,9 @@ namespace Hand.Fendevio
             this.comboZoom.SelectedIndex = 0;
             this.comboZoom.SelectedIndexChanged += this.comboZoom_SelectedIndexChanged;
             this.buttonOption1 = new ToolStripButton("処理選択") { Visible = false };
-            this.buttonOption1.Click += this.buttonOption1_Click;
+            this.buttonOption1.Click += delegate { this.RunOption(this.Option1_Click); };
             this.buttonOption2 = new ToolStripButton("印字設定") { Visible = false };
-            this.buttonOption2.Click += this.buttonOption2_Click;
+            this.buttonOption2.Click += delegate { this.RunOption(this.Option2_Click); };
             bar.Items.AddRange(new ToolStripItem[]
             {
                 new ToolStripButton("印刷", null, this.buttonPrint_Click),
@@ -159,17 +159,12 @@ namespace Hand.Fendevio
             }
         }
 
-        private void buttonOption1_Click(object sender, EventArgs e)
+        /// <summary>
+        /// オプションボタンの処理を帳票IDで呼び、true なら頁を描き直す
+        /// </summary>
+        private void RunOption(EventHandlerButtonClick option_)
         {
-            if (this.Option1_Click != null && this.Option1_Click(this, this.ID))
-            {
-                this.preview.InvalidatePreview();
-            }
-        }
-
-        private void buttonOption2_Click(object sender, EventArgs e)
-        {
-            if (this.Option2_Click != null && this.Option2_Click(this, this.ID))
+            if (option_ != null && option_(this, this.ID))
             {
                 this.preview.InvalidatePreview();
             }
