@@ -184,14 +184,14 @@ namespace Hand.Fendevio.Hojin29
             {
                 // 条件付きの項目だったら判定する。
                 if (outrec_.Jyoken.個別判定要素 == "都民税")
-                    outrec_.IsPrint = this.DataRows[0][recno_]["C1"].Equals("東京都");
+                    outrec_.IsPrint = this.DataRows[0][recno_]["C2"].Equals("東京都");
                 else if (outrec_.Jyoken.個別判定要素 == "県民税")
-                    outrec_.IsPrint = !this.DataRows[0][recno_]["C1"].Equals("東京都");
+                    outrec_.IsPrint = !this.DataRows[0][recno_]["C2"].Equals("東京都");
 
                 //特殊ケース用
                 switch (outrec_.FieldName.ToString())
                 {
-                    // Before this switch, 都民税 items print only for rows whose C1 is 東京都, and 県民税
+                    // Before this switch, 都民税 items print only for rows whose C2 is 東京都, and 県民税
                     // items only for other rows. PRINT_ID starts hidden, and it breaks out to the
                     // final IsPrint = true only when a row exists and its C1 is 27, 12 or 42.
                     case "PRINT_ID":

@@ -205,6 +205,19 @@ namespace Hand.Fendevio.Tests
         }
 
         [Fact]
+        public void PrefectureReturnOfATokyoRowPrintsTheTokyoItemNotThePrefectureOne()
+        {
+            // 都道府県民税申告書（C07001）の東京都（特別区）の行：C1 は都道府県コード、C2 が都道府県名
+            this.dm.CreateInitDBRows("C060001", 1);
+            DataRow row = this.dm.T.Tables["C060001"].Rows[0];
+            row["C1"] = "48";
+            row["C2"] = "東京都";
+            string text = this.PrintForm("C07001", pc => pc.SetSelectedItems(1));
+            Assert.Contains("都民税", text);
+            Assert.DoesNotContain("県民税", text);
+        }
+
+        [Fact]
         public void FixedRatesAndRatiosPrintWithTheirDecimals()
         {
             // 延納／分割額の内訳書の率 16.3、有価証券の譲渡益の課税の特例に関する明細書の割合 0.4・0.375（切ると 16・空白・空白）
