@@ -557,8 +557,8 @@ namespace Hand.Fendevio.Hojin29
                 foreach (DataRow dr in D.T.Tables["C060001"].Rows)
                 {
                     dr.BeginEdit();
-                    // C214 is zeroed on every row here, unlike OldExecute, which copies C32 into
-                    // it when both flags are "要".
+                    // C214 is zeroed first and, as in OldExecute, gets C32 below when both flags
+                    // are "要".
                     dr["C214"] = 0;
                     // Values are carried over only when both the common flag and the row's own
                     // C125 are "要". Otherwise the targets are zeroed so no previous figure
@@ -568,6 +568,7 @@ namespace Hand.Fendevio.Hojin29
                         dr["C269"] = dr["C180"];
                         dr["C212"] = dr["C30"];
                         dr["C213"] = dr["C31"];
+                        dr["C214"] = dr["C32"];
                         dr["C215"] = dr["C35"];
                     }
                     else

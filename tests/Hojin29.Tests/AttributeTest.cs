@@ -156,6 +156,25 @@ namespace Hand.Fendevio.Tests
         }
 
         [Fact]
+        public void InterimReturnCarriesTheRequiredLastYearDeductions()
+        {
+            // 事業年度 12 か月、所得金額 12,345,678、東京都の事業所：中間申告が要る（CKYOTU_T_6_1_3 が「要」）
+            foreach (string[] field in new[] { new[] { "FROMyy", "29" }, new[] { "FROMmm", "4" }, new[] { "FROMdd", "1" }, new[] { "TOyy", "30" }, new[] { "TOmm", "3" }, new[] { "TOdd", "31" } })
+            {
+                this.D["X_JIGYONENDO" + field[0]].SS = field[1];
+            }
+            this.Tokyo();
+            this.D["H04000_T_13_1_1"].SS = "12345678";
+            CalculateMain.AllExecute(this.D, EventArgs.Empty);
+            this.Prefecture()["C30"] = 1000m;
+            this.Prefecture()["C32"] = 300m;
+            Assert.Equal("要", this.D["CKYOTU_T_6_1_3"].S);
+
+            ConvertMain.Yotei(this.D);
+            Assert.Equal(new object[] { 1000m, 300m }, new[] { this.Prefecture()["C212"], this.Prefecture()["C214"] });
+        }
+
+        [Fact]
         public void ACalculatorFillsAFieldItOpensAndKeepsWhatIsTypedThere()
         {
             // 中小法人でない：別表三(一)の D 欄は計算クラスが入力欄にして、還付の額を転記する
