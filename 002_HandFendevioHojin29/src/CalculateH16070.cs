@@ -26,8 +26,8 @@ namespace Hand.Fendevio.Hojin29
         {
             try
             {
-                ClearFields(D);
                 decimal C_1 = D["H16070_T_1_1_1"].C;
+                ClearFields(D);
                 for (int C = 0; C < D.T.Tables["H160701"].Rows.Count; C++)
                 {
                     //修正46
@@ -43,7 +43,8 @@ namespace Hand.Fendevio.Hojin29
                     //修正46
                     Row.EndEdit();
                 }
-                // The flag is true whenever the total after the loop differs from C_1.
+                // The flag is true whenever the total after the loop differs from C_1, the total
+                // before ClearFields.
                 D["H16070_T_Flag01"].B = (C_1 != D["H16070_T_1_1_1"].C);
             }
             catch (Exception E)

@@ -75,6 +75,22 @@ namespace Hand.Fendevio.Tests
         }
 
         [Fact]
+        public void AllExecuteLeavesTheH16070ChangeFlagOffOnceItsTotalIsSettled()
+        {
+            // 明細 1 行（C7 1000、C8 400）：1 回目は合計が 0 から 600 に変わり、次の回からは変わらない
+            DataManager d = new DataManager { DataSet = new DB(), InvokeEvent = false };
+            CalculateMain.SetCalculators(d);
+            d.CreateInitDBRows("H160701", 1);
+            d.T.Tables["H160701"].Rows[0]["C7"] = 1000m;
+            d.T.Tables["H160701"].Rows[0]["C8"] = 400m;
+
+            CalculateMain.AllExecute(d, EventArgs.Empty);
+
+            Assert.Equal(600m, d["H16070_T_1_1_1"].C);
+            Assert.Equal(0, d["H16070_T_Flag01"].I);
+        }
+
+        [Fact]
         public void AllExecuteGivesHSAIEKNoShortfallAndNoRefundWithoutCreditRows()
         {
             // 控除額の明細行がなく、法人税額だけがある
