@@ -65,10 +65,7 @@ namespace Hand.Fendevio.Tests
             // 12 か月の事業年度で法人税額があり中間申告が要る。千代田区の行で C81 の半分 60,000 を 45,000 と入力する
             this.Tokyo();
             this.D.T.Tables["CJIGYO1"].Rows[0]["C5"] = "千代田区";
-            foreach (string[] field in new[] { new[] { "FROMyy", "29" }, new[] { "FROMmm", "4" }, new[] { "FROMdd", "1" }, new[] { "TOyy", "30" }, new[] { "TOmm", "3" }, new[] { "TOdd", "31" } })
-            {
-                this.D["X_JIGYONENDO" + field[0]].SS = field[1];
-            }
+            FullYear(this.D);
             this.D["H04000_T_13_1_1"].SS = "12345678";
             DataRow city = this.D.T.Tables["C200001"].Rows[0];
             city["C17"] = 1;
@@ -159,10 +156,7 @@ namespace Hand.Fendevio.Tests
         public void InterimReturnCarriesTheRequiredLastYearDeductions()
         {
             // 事業年度 12 か月、所得金額 12,345,678、東京都の事業所：中間申告が要る（CKYOTU_T_6_1_3 が「要」）
-            foreach (string[] field in new[] { new[] { "FROMyy", "29" }, new[] { "FROMmm", "4" }, new[] { "FROMdd", "1" }, new[] { "TOyy", "30" }, new[] { "TOmm", "3" }, new[] { "TOdd", "31" } })
-            {
-                this.D["X_JIGYONENDO" + field[0]].SS = field[1];
-            }
+            FullYear(this.D);
             this.Tokyo();
             this.D["H04000_T_13_1_1"].SS = "12345678";
             CalculateMain.AllExecute(this.D, EventArgs.Empty);
@@ -202,10 +196,7 @@ namespace Hand.Fendevio.Tests
         public void OneEditUpdatesAFormThatReadsAFormCalculatedLater()
         {
             // 事業年度 12 か月、所得金額 12,345,678、交際費等の支出あり
-            foreach (string[] field in new[] { new[] { "FROMyy", "29" }, new[] { "FROMmm", "4" }, new[] { "FROMdd", "1" }, new[] { "TOyy", "30" }, new[] { "TOmm", "3" }, new[] { "TOdd", "31" } })
-            {
-                this.D["X_JIGYONENDO" + field[0]].SS = field[1];
-            }
+            FullYear(this.D);
             this.D["H06490_T_2_2_1"].SS = "1";
             this.D["H04000_T_13_1_1"].SS = "12345678";
             this.D["H05010_T_3_5_1"].SS = "200000000";

@@ -116,6 +116,18 @@ namespace Hand.Fendevio.Tests
         }
 
         /// <summary>
+        /// 事業年度 H29.4.1～H30.3.31（12 か月）を入力する
+        /// </summary>
+        protected static void FullYear(DataManager d_)
+        {
+            string[] period = { "FROMyy", "29", "FROMmm", "4", "FROMdd", "1", "TOyy", "30", "TOmm", "3", "TOdd", "31" };
+            for (int i = 0; i < period.Length; i += 2)
+            {
+                d_["X_JIGYONENDO" + period[i]].SS = period[i + 1];
+            }
+        }
+
+        /// <summary>
         /// 画面の編集コントロール
         /// </summary>
         protected static laTextBox Editor(FormMDIBase form_)

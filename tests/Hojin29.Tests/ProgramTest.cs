@@ -109,10 +109,7 @@ namespace Hand.Fendevio.Tests
             // 事業年度 H29.4.1～H30.3.31。千代田区の事業所が H29.5.1～7.31 と H29.9.1～11.30（3 か月ずつ、間に 1 か月）
             DataManager d = new DataManager { DataSet = new DB(), InvokeEvent = false };
             CalculateMain.SetCalculators(d);
-            foreach (string[] field in new[] { new[] { "FROMyy", "29" }, new[] { "FROMmm", "4" }, new[] { "FROMdd", "1" }, new[] { "TOyy", "30" }, new[] { "TOmm", "3" }, new[] { "TOdd", "31" } })
-            {
-                d["X_JIGYONENDO" + field[0]].SS = field[1];
-            }
+            FullYear(d);
             d.CreateInitDBRows("CJIGYO1", 2);
             int[][] periods = { new[] { 29, 5, 1, 29, 7, 31 }, new[] { 29, 9, 1, 29, 11, 30 } };
             for (int i = 0; i < 2; i++)

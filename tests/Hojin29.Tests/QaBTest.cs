@@ -60,11 +60,7 @@ namespace Hand.Fendevio.Tests
         /// </summary>
         private static void LastYear(DataManager d_)
         {
-            string[] period = { "FROMyy", "29", "FROMmm", "4", "FROMdd", "1", "TOyy", "30", "TOmm", "3", "TOdd", "31" };
-            for (int i = 0; i < period.Length; i += 2)
-            {
-                d_["X_JIGYONENDO" + period[i]].SS = period[i + 1];
-            }
+            FullYear(d_);
             d_["X_TEISYUTSUDAYyy"].SS = "30";
             d_["X_TEISYUTSUDAYmm"].SS = "5";
             d_["X_TEISYUTSUDAYdd"].SS = "31";
